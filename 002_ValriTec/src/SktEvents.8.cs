@@ -1,0 +1,683 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ValriTec
+{
+	public partial class SktEvents : SktEventsBase
+	{
+		#region OnConversationGivenDisplayname
+		public event OnConversationGivenDisplaynameHandler OnConversationGivenDisplayname
+		{
+			add
+			{
+				OnConversationGivenDisplaynameHandler han;
+				OnConversationGivenDisplaynameHandler x = fj;
+				do
+				{
+					han = x;
+					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref fj, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationGivenDisplaynameHandler han;
+				OnConversationGivenDisplaynameHandler x = fj;
+				do
+				{
+					han = x;
+					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref fj, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationGivenDisplaynameInNewThread(object o)
+		{
+			OnConversationGivenDisplaynameArgs e = (OnConversationGivenDisplaynameArgs)o;
+			this.fj(e.sender, e);
+		}
+		internal void FireOnConversationGivenDisplayname(SktConversation sender, String value)
+		{
+			if (this.fj == null)
+			{
+				return;
+			}
+			OnConversationGivenDisplaynameArgs e = new OnConversationGivenDisplaynameArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationGivenDisplaynameInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fj, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationDisplayname
+		public event OnConversationDisplaynameHandler OnConversationDisplayname
+		{
+			add
+			{
+				OnConversationDisplaynameHandler han;
+				OnConversationDisplaynameHandler x = fk;
+				do
+				{
+					han = x;
+					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref fk, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationDisplaynameHandler han;
+				OnConversationDisplaynameHandler x = fk;
+				do
+				{
+					han = x;
+					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref fk, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationDisplaynameInNewThread(object o)
+		{
+			OnConversationDisplaynameArgs e = (OnConversationDisplaynameArgs)o;
+			this.fk(e.sender, e);
+		}
+		internal void FireOnConversationDisplayname(SktConversation sender, String value)
+		{
+			if (this.fk == null)
+			{
+				return;
+			}
+			OnConversationDisplaynameArgs e = new OnConversationDisplaynameArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationDisplaynameInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fk, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationLocalLivestatus
+		public event OnConversationLocalLivestatusHandler OnConversationLocalLivestatus
+		{
+			add
+			{
+				OnConversationLocalLivestatusHandler han;
+				OnConversationLocalLivestatusHandler x = fl;
+				do
+				{
+					han = x;
+					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref fl, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationLocalLivestatusHandler han;
+				OnConversationLocalLivestatusHandler x = fl;
+				do
+				{
+					han = x;
+					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref fl, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationLocalLivestatusInNewThread(object o)
+		{
+			OnConversationLocalLivestatusArgs e = (OnConversationLocalLivestatusArgs)o;
+			this.fl(e.sender, e);
+		}
+		internal void FireOnConversationLocalLivestatus(SktConversation sender, SktConversation.LOCAL_LIVESTATUS value)
+		{
+			if (this.fl == null)
+			{
+				return;
+			}
+			OnConversationLocalLivestatusArgs e = new OnConversationLocalLivestatusArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationLocalLivestatusInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fl, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationInboxTimestamp
+		public event OnConversationInboxTimestampHandler OnConversationInboxTimestamp
+		{
+			add
+			{
+				OnConversationInboxTimestampHandler han;
+				OnConversationInboxTimestampHandler x = fm;
+				do
+				{
+					han = x;
+					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref fm, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationInboxTimestampHandler han;
+				OnConversationInboxTimestampHandler x = fm;
+				do
+				{
+					han = x;
+					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref fm, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationInboxTimestampInNewThread(object o)
+		{
+			OnConversationInboxTimestampArgs e = (OnConversationInboxTimestampArgs)o;
+			this.fm(e.sender, e);
+		}
+		internal void FireOnConversationInboxTimestamp(SktConversation sender, DateTime value)
+		{
+			if (this.fm == null)
+			{
+				return;
+			}
+			OnConversationInboxTimestampArgs e = new OnConversationInboxTimestampArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationInboxTimestampInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fm, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationInboxMessageId
+		public event OnConversationInboxMessageIdHandler OnConversationInboxMessageId
+		{
+			add
+			{
+				OnConversationInboxMessageIdHandler han;
+				OnConversationInboxMessageIdHandler x = fn;
+				do
+				{
+					han = x;
+					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref fn, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationInboxMessageIdHandler han;
+				OnConversationInboxMessageIdHandler x = fn;
+				do
+				{
+					han = x;
+					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref fn, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationInboxMessageIdInNewThread(object o)
+		{
+			OnConversationInboxMessageIdArgs e = (OnConversationInboxMessageIdArgs)o;
+			this.fn(e.sender, e);
+		}
+		internal void FireOnConversationInboxMessageId(SktConversation sender, SktMessage value)
+		{
+			if (this.fn == null)
+			{
+				return;
+			}
+			OnConversationInboxMessageIdArgs e = new OnConversationInboxMessageIdArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationInboxMessageIdInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fn, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationUnconsumedSuppressedMessages
+		public event OnConversationUnconsumedSuppressedMessagesHandler OnConversationUnconsumedSuppressedMessages
+		{
+			add
+			{
+				OnConversationUnconsumedSuppressedMessagesHandler han;
+				OnConversationUnconsumedSuppressedMessagesHandler x = fo;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref fo, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationUnconsumedSuppressedMessagesHandler han;
+				OnConversationUnconsumedSuppressedMessagesHandler x = fo;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref fo, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationUnconsumedSuppressedMessagesInNewThread(object o)
+		{
+			OnConversationUnconsumedSuppressedMessagesArgs e = (OnConversationUnconsumedSuppressedMessagesArgs)o;
+			this.fo(e.sender, e);
+		}
+		internal void FireOnConversationUnconsumedSuppressedMessages(SktConversation sender, uint value)
+		{
+			if (this.fo == null)
+			{
+				return;
+			}
+			OnConversationUnconsumedSuppressedMessagesArgs e = new OnConversationUnconsumedSuppressedMessagesArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationUnconsumedSuppressedMessagesInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fo, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationUnconsumedNormalMessages
+		public event OnConversationUnconsumedNormalMessagesHandler OnConversationUnconsumedNormalMessages
+		{
+			add
+			{
+				OnConversationUnconsumedNormalMessagesHandler han;
+				OnConversationUnconsumedNormalMessagesHandler x = fp;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref fp, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationUnconsumedNormalMessagesHandler han;
+				OnConversationUnconsumedNormalMessagesHandler x = fp;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref fp, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationUnconsumedNormalMessagesInNewThread(object o)
+		{
+			OnConversationUnconsumedNormalMessagesArgs e = (OnConversationUnconsumedNormalMessagesArgs)o;
+			this.fp(e.sender, e);
+		}
+		internal void FireOnConversationUnconsumedNormalMessages(SktConversation sender, uint value)
+		{
+			if (this.fp == null)
+			{
+				return;
+			}
+			OnConversationUnconsumedNormalMessagesArgs e = new OnConversationUnconsumedNormalMessagesArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationUnconsumedNormalMessagesInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fp, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationUnconsumedElevatedMessages
+		public event OnConversationUnconsumedElevatedMessagesHandler OnConversationUnconsumedElevatedMessages
+		{
+			add
+			{
+				OnConversationUnconsumedElevatedMessagesHandler han;
+				OnConversationUnconsumedElevatedMessagesHandler x = fq;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref fq, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationUnconsumedElevatedMessagesHandler han;
+				OnConversationUnconsumedElevatedMessagesHandler x = fq;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref fq, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationUnconsumedElevatedMessagesInNewThread(object o)
+		{
+			OnConversationUnconsumedElevatedMessagesArgs e = (OnConversationUnconsumedElevatedMessagesArgs)o;
+			this.fq(e.sender, e);
+		}
+		internal void FireOnConversationUnconsumedElevatedMessages(SktConversation sender, uint value)
+		{
+			if (this.fq == null)
+			{
+				return;
+			}
+			OnConversationUnconsumedElevatedMessagesArgs e = new OnConversationUnconsumedElevatedMessagesArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationUnconsumedElevatedMessagesInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fq, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationUnconsumedMessagesVoice
+		public event OnConversationUnconsumedMessagesVoiceHandler OnConversationUnconsumedMessagesVoice
+		{
+			add
+			{
+				OnConversationUnconsumedMessagesVoiceHandler han;
+				OnConversationUnconsumedMessagesVoiceHandler x = fr;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref fr, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationUnconsumedMessagesVoiceHandler han;
+				OnConversationUnconsumedMessagesVoiceHandler x = fr;
+				do
+				{
+					han = x;
+					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref fr, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationUnconsumedMessagesVoiceInNewThread(object o)
+		{
+			OnConversationUnconsumedMessagesVoiceArgs e = (OnConversationUnconsumedMessagesVoiceArgs)o;
+			this.fr(e.sender, e);
+		}
+		internal void FireOnConversationUnconsumedMessagesVoice(SktConversation sender, bool value)
+		{
+			if (this.fr == null)
+			{
+				return;
+			}
+			OnConversationUnconsumedMessagesVoiceArgs e = new OnConversationUnconsumedMessagesVoiceArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationUnconsumedMessagesVoiceInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fr, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationActiveVmId
+		public event OnConversationActiveVmIdHandler OnConversationActiveVmId
+		{
+			add
+			{
+				OnConversationActiveVmIdHandler han;
+				OnConversationActiveVmIdHandler x = fs;
+				do
+				{
+					han = x;
+					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref fs, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationActiveVmIdHandler han;
+				OnConversationActiveVmIdHandler x = fs;
+				do
+				{
+					han = x;
+					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref fs, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationActiveVmIdInNewThread(object o)
+		{
+			OnConversationActiveVmIdArgs e = (OnConversationActiveVmIdArgs)o;
+			this.fs(e.sender, e);
+		}
+		internal void FireOnConversationActiveVmId(SktConversation sender, SktVoicemail value)
+		{
+			if (this.fs == null)
+			{
+				return;
+			}
+			OnConversationActiveVmIdArgs e = new OnConversationActiveVmIdArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationActiveVmIdInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fs, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationConsumptionHorizon
+		public event OnConversationConsumptionHorizonHandler OnConversationConsumptionHorizon
+		{
+			add
+			{
+				OnConversationConsumptionHorizonHandler han;
+				OnConversationConsumptionHorizonHandler x = ft;
+				do
+				{
+					han = x;
+					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ft, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationConsumptionHorizonHandler han;
+				OnConversationConsumptionHorizonHandler x = ft;
+				do
+				{
+					han = x;
+					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ft, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationConsumptionHorizonInNewThread(object o)
+		{
+			OnConversationConsumptionHorizonArgs e = (OnConversationConsumptionHorizonArgs)o;
+			this.ft(e.sender, e);
+		}
+		internal void FireOnConversationConsumptionHorizon(SktConversation sender, DateTime value)
+		{
+			if (this.ft == null)
+			{
+				return;
+			}
+			OnConversationConsumptionHorizonArgs e = new OnConversationConsumptionHorizonArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationConsumptionHorizonInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.ft, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationLastActivityTimestamp
+		public event OnConversationLastActivityTimestampHandler OnConversationLastActivityTimestamp
+		{
+			add
+			{
+				OnConversationLastActivityTimestampHandler han;
+				OnConversationLastActivityTimestampHandler x = fu;
+				do
+				{
+					han = x;
+					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref fu, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationLastActivityTimestampHandler han;
+				OnConversationLastActivityTimestampHandler x = fu;
+				do
+				{
+					han = x;
+					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref fu, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationLastActivityTimestampInNewThread(object o)
+		{
+			OnConversationLastActivityTimestampArgs e = (OnConversationLastActivityTimestampArgs)o;
+			this.fu(e.sender, e);
+		}
+		internal void FireOnConversationLastActivityTimestamp(SktConversation sender, DateTime value)
+		{
+			if (this.fu == null)
+			{
+				return;
+			}
+			OnConversationLastActivityTimestampArgs e = new OnConversationLastActivityTimestampArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationLastActivityTimestampInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fu, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationSpawnedFromConvoId
+		public event OnConversationSpawnedFromConvoIdHandler OnConversationSpawnedFromConvoId
+		{
+			add
+			{
+				OnConversationSpawnedFromConvoIdHandler han;
+				OnConversationSpawnedFromConvoIdHandler x = fv;
+				do
+				{
+					han = x;
+					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref fv, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationSpawnedFromConvoIdHandler han;
+				OnConversationSpawnedFromConvoIdHandler x = fv;
+				do
+				{
+					han = x;
+					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref fv, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationSpawnedFromConvoIdInNewThread(object o)
+		{
+			OnConversationSpawnedFromConvoIdArgs e = (OnConversationSpawnedFromConvoIdArgs)o;
+			this.fv(e.sender, e);
+		}
+		internal void FireOnConversationSpawnedFromConvoId(SktConversation sender, SktConversation value)
+		{
+			if (this.fv == null)
+			{
+				return;
+			}
+			OnConversationSpawnedFromConvoIdArgs e = new OnConversationSpawnedFromConvoIdArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationSpawnedFromConvoIdInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fv, sender, e);
+			}
+		}
+		#endregion
+		#region OnConversationCreator
+		public event OnConversationCreatorHandler OnConversationCreator
+		{
+			add
+			{
+				OnConversationCreatorHandler han;
+				OnConversationCreatorHandler x = fw;
+				do
+				{
+					han = x;
+					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Combine(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref fw, newhan, han);
+				} while (x != han);
+			}
+			remove
+			{
+				OnConversationCreatorHandler han;
+				OnConversationCreatorHandler x = fw;
+				do
+				{
+					han = x;
+					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Remove(han, value);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref fw, newhan, han);
+				} while (x != han);
+			}
+		}
+		internal void OnConversationCreatorInNewThread(object o)
+		{
+			OnConversationCreatorArgs e = (OnConversationCreatorArgs)o;
+			this.fw(e.sender, e);
+		}
+		internal void FireOnConversationCreator(SktConversation sender, String value)
+		{
+			if (this.fw == null)
+			{
+				return;
+			}
+			OnConversationCreatorArgs e = new OnConversationCreatorArgs(sender, value);
+			if (gui == null)
+			{
+				FireCallbackInSeparateThread(e, OnConversationCreatorInNewThread);
+			}
+			else
+			{
+				gui.BeginInvoke(this.fw, sender, e);
+			}
+		}
+		#endregion
+	}
+}
