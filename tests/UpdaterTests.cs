@@ -84,8 +84,7 @@ public class UpdaterTests : IDisposable
     string RunForm(string installed, string answer, bool cancel, out string title)
     {
         string messages = "", lastTitle = "";
-        var done = new ManualResetEvent(false);
-        OnUiThread(() =>
+        UiThread.Run(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             bool cancelled = false;
@@ -114,28 +113,9 @@ public class UpdaterTests : IDisposable
             timer.Start();
             Application.Run(new UpdaterForm(new Version(installed), url, false));
             timer.Stop();
-            done.Set();
         });
-        Assert.True(done.WaitOne(60000), "the updater window did not close");
         title = lastTitle;
         return messages;
-    }
-
-    // Mono's Windows Forms keeps to one UI thread: every form of these tests runs on the same one.
-    static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = StartUiThread();
-
-    static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
-    {
-        var work = new System.Collections.Concurrent.BlockingCollection<Action>();
-        var t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
-        t.SetApartmentState(ApartmentState.STA);
-        t.Start();
-        return work;
-    }
-
-    static void OnUiThread(Action a)
-    {
-        uiWork.Add(a);
     }
 
     static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)
