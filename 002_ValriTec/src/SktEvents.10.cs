@@ -15,13 +15,13 @@ namespace ValriTec
 		internal void OnSmsBodyInNewThread(object o)
 		{
 			OnSmsBodyArgs args = (OnSmsBodyArgs)o;
-			gz(args.sender, args);
+			ehForSmsOnBody(args.sender, args);
 		}
 
 	
 		internal void FireOnSmsBody(SktSms sender, string value)
 		{
-			if (gz == null) return;
+			if (ehForSmsOnBody == null) return;
 			OnSmsBodyArgs args = new OnSmsBodyArgs(sender, value);
 			if (gui == null)
 			{
@@ -29,7 +29,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(gz, new object[] { sender, args });
+				gui.BeginInvoke(ehForSmsOnBody, new object[] { sender, args });
 			}
 			
 		}
@@ -41,29 +41,29 @@ namespace ValriTec
 				OnSmsChatmsgIdHandler temp;
 				do
 				{
-					temp = ha;
-				} while(System.Threading.Interlocked.CompareExchange<OnSmsChatmsgIdHandler>(ref ha, (OnSmsChatmsgIdHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForSmsOnChatmsgId;
+				} while(System.Threading.Interlocked.CompareExchange<OnSmsChatmsgIdHandler>(ref ehForSmsOnChatmsgId, (OnSmsChatmsgIdHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnSmsChatmsgIdHandler temp;
 				do
 				{
-					temp = ha;
-				} while(System.Threading.Interlocked.CompareExchange<OnSmsChatmsgIdHandler>(ref ha, (OnSmsChatmsgIdHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForSmsOnChatmsgId;
+				} while(System.Threading.Interlocked.CompareExchange<OnSmsChatmsgIdHandler>(ref ehForSmsOnChatmsgId, (OnSmsChatmsgIdHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnSmsChatmsgIdInNewThread(object o)
 		{
 			OnSmsChatmsgIdArgs args = (OnSmsChatmsgIdArgs)o;
-			ha(args.sender, args);
+			ehForSmsOnChatmsgId(args.sender, args);
 		}
 
 	
 		internal void FireOnSmsChatmsgId(SktSms sender, SktMessage value)
 		{
-			if (ha == null) return;
+			if (ehForSmsOnChatmsgId == null) return;
 			OnSmsChatmsgIdArgs args = new OnSmsChatmsgIdArgs(sender, value);
 			if (gui == null)
 			{
@@ -71,7 +71,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(ha, new object[] { sender, args });
+				gui.BeginInvoke(ehForSmsOnChatmsgId, new object[] { sender, args });
 			}
 			
 		}
@@ -83,29 +83,29 @@ namespace ValriTec
 				OnAccountStatusHandler temp;
 				do
 				{
-					temp = hb;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountStatusHandler>(ref hb, (OnAccountStatusHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnStatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountStatusHandler>(ref ehForAccountOnStatus, (OnAccountStatusHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountStatusHandler temp;
 				do
 				{
-					temp = hb;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountStatusHandler>(ref hb, (OnAccountStatusHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnStatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountStatusHandler>(ref ehForAccountOnStatus, (OnAccountStatusHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountStatusInNewThread(object o)
 		{
 			OnAccountStatusArgs args = (OnAccountStatusArgs)o;
-			hb(args.sender, args);
+			ehForAccountOnStatus(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountStatus(SktAccount sender, SktAccount.STATUS value)
 		{
-			if (hb == null) return;
+			if (ehForAccountOnStatus == null) return;
 			OnAccountStatusArgs args = new OnAccountStatusArgs(sender, value);
 			if (gui == null)
 			{
@@ -113,7 +113,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hb, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnStatus, new object[] { sender, args });
 			}
 			
 		}
@@ -125,29 +125,29 @@ namespace ValriTec
 				OnAccountPwdchangestatusHandler temp;
 				do
 				{
-					temp = hc;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountPwdchangestatusHandler>(ref hc, (OnAccountPwdchangestatusHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnPwdchangestatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountPwdchangestatusHandler>(ref ehForAccountOnPwdchangestatus, (OnAccountPwdchangestatusHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountPwdchangestatusHandler temp;
 				do
 				{
-					temp = hc;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountPwdchangestatusHandler>(ref hc, (OnAccountPwdchangestatusHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnPwdchangestatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountPwdchangestatusHandler>(ref ehForAccountOnPwdchangestatus, (OnAccountPwdchangestatusHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountPwdchangestatusInNewThread(object o)
 		{
 			OnAccountPwdchangestatusArgs args = (OnAccountPwdchangestatusArgs)o;
-			hc(args.sender, args);
+			ehForAccountOnPwdchangestatus(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountPwdchangestatus(SktAccount sender, SktAccount.PWDCHANGESTATUS value)
 		{
-			if (hc == null) return;
+			if (ehForAccountOnPwdchangestatus == null) return;
 			OnAccountPwdchangestatusArgs args = new OnAccountPwdchangestatusArgs(sender, value);
 			if (gui == null)
 			{
@@ -155,7 +155,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hc, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnPwdchangestatus, new object[] { sender, args });
 			}
 			
 		}
@@ -167,29 +167,29 @@ namespace ValriTec
 				OnAccountLogoutreasonHandler temp;
 				do
 				{
-					temp = hd;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountLogoutreasonHandler>(ref hd, (OnAccountLogoutreasonHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnLogoutreason;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountLogoutreasonHandler>(ref ehForAccountOnLogoutreason, (OnAccountLogoutreasonHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountLogoutreasonHandler temp;
 				do
 				{
-					temp = hd;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountLogoutreasonHandler>(ref hd, (OnAccountLogoutreasonHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnLogoutreason;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountLogoutreasonHandler>(ref ehForAccountOnLogoutreason, (OnAccountLogoutreasonHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountLogoutreasonInNewThread(object o)
 		{
 			OnAccountLogoutreasonArgs args = (OnAccountLogoutreasonArgs)o;
-			hd(args.sender, args);
+			ehForAccountOnLogoutreason(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountLogoutreason(SktAccount sender, SktAccount.LOGOUTREASON value)
 		{
-			if (hd == null) return;
+			if (ehForAccountOnLogoutreason == null) return;
 			OnAccountLogoutreasonArgs args = new OnAccountLogoutreasonArgs(sender, value);
 			if (gui == null)
 			{
@@ -197,7 +197,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hd, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnLogoutreason, new object[] { sender, args });
 			}
 			
 		}
@@ -209,29 +209,29 @@ namespace ValriTec
 				OnAccountCommitstatusHandler temp;
 				do
 				{
-					temp = he;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCommitstatusHandler>(ref he, (OnAccountCommitstatusHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnCommitstatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCommitstatusHandler>(ref ehForAccountOnCommitstatus, (OnAccountCommitstatusHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountCommitstatusHandler temp;
 				do
 				{
-					temp = he;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCommitstatusHandler>(ref he, (OnAccountCommitstatusHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnCommitstatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCommitstatusHandler>(ref ehForAccountOnCommitstatus, (OnAccountCommitstatusHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountCommitstatusInNewThread(object o)
 		{
 			OnAccountCommitstatusArgs args = (OnAccountCommitstatusArgs)o;
-			he(args.sender, args);
+			ehForAccountOnCommitstatus(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountCommitstatus(SktAccount sender, SktAccount.COMMITSTATUS value)
 		{
-			if (he == null) return;
+			if (ehForAccountOnCommitstatus == null) return;
 			OnAccountCommitstatusArgs args = new OnAccountCommitstatusArgs(sender, value);
 			if (gui == null)
 			{
@@ -239,7 +239,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(he, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnCommitstatus, new object[] { sender, args });
 			}
 			
 		}
@@ -251,29 +251,29 @@ namespace ValriTec
 				OnAccountSuggestedSkypenameHandler temp;
 				do
 				{
-					temp = hf;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSuggestedSkypenameHandler>(ref hf, (OnAccountSuggestedSkypenameHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnSuggestedSkypename;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSuggestedSkypenameHandler>(ref ehForAccountOnSuggestedSkypename, (OnAccountSuggestedSkypenameHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountSuggestedSkypenameHandler temp;
 				do
 				{
-					temp = hf;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSuggestedSkypenameHandler>(ref hf, (OnAccountSuggestedSkypenameHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnSuggestedSkypename;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSuggestedSkypenameHandler>(ref ehForAccountOnSuggestedSkypename, (OnAccountSuggestedSkypenameHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountSuggestedSkypenameInNewThread(object o)
 		{
 			OnAccountSuggestedSkypenameArgs args = (OnAccountSuggestedSkypenameArgs)o;
-			hf(args.sender, args);
+			ehForAccountOnSuggestedSkypename(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountSuggestedSkypename(SktAccount sender, string value)
 		{
-			if (hf == null) return;
+			if (ehForAccountOnSuggestedSkypename == null) return;
 			OnAccountSuggestedSkypenameArgs args = new OnAccountSuggestedSkypenameArgs(sender, value);
 			if (gui == null)
 			{
@@ -281,7 +281,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hf, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnSuggestedSkypename, new object[] { sender, args });
 			}
 			
 		}
@@ -293,29 +293,29 @@ namespace ValriTec
 				OnAccountSkypeoutBalanceCurrencyHandler temp;
 				do
 				{
-					temp = hg;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceCurrencyHandler>(ref hg, (OnAccountSkypeoutBalanceCurrencyHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutBalanceCurrency;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceCurrencyHandler>(ref ehForAccountOnSkypeoutBalanceCurrency, (OnAccountSkypeoutBalanceCurrencyHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountSkypeoutBalanceCurrencyHandler temp;
 				do
 				{
-					temp = hg;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceCurrencyHandler>(ref hg, (OnAccountSkypeoutBalanceCurrencyHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutBalanceCurrency;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceCurrencyHandler>(ref ehForAccountOnSkypeoutBalanceCurrency, (OnAccountSkypeoutBalanceCurrencyHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountSkypeoutBalanceCurrencyInNewThread(object o)
 		{
 			OnAccountSkypeoutBalanceCurrencyArgs args = (OnAccountSkypeoutBalanceCurrencyArgs)o;
-			hg(args.sender, args);
+			ehForAccountOnSkypeoutBalanceCurrency(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountSkypeoutBalanceCurrency(SktAccount sender, string value)
 		{
-			if (hg == null) return;
+			if (ehForAccountOnSkypeoutBalanceCurrency == null) return;
 			OnAccountSkypeoutBalanceCurrencyArgs args = new OnAccountSkypeoutBalanceCurrencyArgs(sender, value);
 			if (gui == null)
 			{
@@ -323,7 +323,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hg, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnSkypeoutBalanceCurrency, new object[] { sender, args });
 			}
 			
 		}
@@ -335,29 +335,29 @@ namespace ValriTec
 				OnAccountSkypeoutBalanceHandler temp;
 				do
 				{
-					temp = hh;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceHandler>(ref hh, (OnAccountSkypeoutBalanceHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutBalance;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceHandler>(ref ehForAccountOnSkypeoutBalance, (OnAccountSkypeoutBalanceHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountSkypeoutBalanceHandler temp;
 				do
 				{
-					temp = hh;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceHandler>(ref hh, (OnAccountSkypeoutBalanceHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutBalance;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutBalanceHandler>(ref ehForAccountOnSkypeoutBalance, (OnAccountSkypeoutBalanceHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountSkypeoutBalanceInNewThread(object o)
 		{
 			OnAccountSkypeoutBalanceArgs args = (OnAccountSkypeoutBalanceArgs)o;
-			hh(args.sender, args);
+			ehForAccountOnSkypeoutBalance(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountSkypeoutBalance(SktAccount sender, uint value)
 		{
-			if (hh == null) return;
+			if (ehForAccountOnSkypeoutBalance == null) return;
 			OnAccountSkypeoutBalanceArgs args = new OnAccountSkypeoutBalanceArgs(sender, value);
 			if (gui == null)
 			{
@@ -365,7 +365,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hh, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnSkypeoutBalance, new object[] { sender, args });
 			}
 			
 		}
@@ -377,29 +377,29 @@ namespace ValriTec
 				OnAccountSkypeoutPrecisionHandler temp;
 				do
 				{
-					temp = hi;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutPrecisionHandler>(ref hi, (OnAccountSkypeoutPrecisionHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutPrecision;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutPrecisionHandler>(ref ehForAccountOnSkypeoutPrecision, (OnAccountSkypeoutPrecisionHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountSkypeoutPrecisionHandler temp;
 				do
 				{
-					temp = hi;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutPrecisionHandler>(ref hi, (OnAccountSkypeoutPrecisionHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeoutPrecision;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeoutPrecisionHandler>(ref ehForAccountOnSkypeoutPrecision, (OnAccountSkypeoutPrecisionHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountSkypeoutPrecisionInNewThread(object o)
 		{
 			OnAccountSkypeoutPrecisionArgs args = (OnAccountSkypeoutPrecisionArgs)o;
-			hi(args.sender, args);
+			ehForAccountOnSkypeoutPrecision(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountSkypeoutPrecision(SktAccount sender, uint value)
 		{
-			if (hi == null) return;
+			if (ehForAccountOnSkypeoutPrecision == null) return;
 			OnAccountSkypeoutPrecisionArgs args = new OnAccountSkypeoutPrecisionArgs(sender, value);
 			if (gui == null)
 			{
@@ -407,7 +407,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hi, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnSkypeoutPrecision, new object[] { sender, args });
 			}
 			
 		}
@@ -419,29 +419,29 @@ namespace ValriTec
 				OnAccountSkypeinNumbersHandler temp;
 				do
 				{
-					temp = hj;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeinNumbersHandler>(ref hj, (OnAccountSkypeinNumbersHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeinNumbers;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeinNumbersHandler>(ref ehForAccountOnSkypeinNumbers, (OnAccountSkypeinNumbersHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountSkypeinNumbersHandler temp;
 				do
 				{
-					temp = hj;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeinNumbersHandler>(ref hj, (OnAccountSkypeinNumbersHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnSkypeinNumbers;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountSkypeinNumbersHandler>(ref ehForAccountOnSkypeinNumbers, (OnAccountSkypeinNumbersHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountSkypeinNumbersInNewThread(object o)
 		{
 			OnAccountSkypeinNumbersArgs args = (OnAccountSkypeinNumbersArgs)o;
-			hj(args.sender, args);
+			ehForAccountOnSkypeinNumbers(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountSkypeinNumbers(SktAccount sender, string value)
 		{
-			if (hj == null) return;
+			if (ehForAccountOnSkypeinNumbers == null) return;
 			OnAccountSkypeinNumbersArgs args = new OnAccountSkypeinNumbersArgs(sender, value);
 			if (gui == null)
 			{
@@ -449,7 +449,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hj, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnSkypeinNumbers, new object[] { sender, args });
 			}
 			
 		}
@@ -461,29 +461,29 @@ namespace ValriTec
 				OnAccountCblsyncstatusHandler temp;
 				do
 				{
-					temp = hk;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCblsyncstatusHandler>(ref hk, (OnAccountCblsyncstatusHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnCblsyncstatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCblsyncstatusHandler>(ref ehForAccountOnCblsyncstatus, (OnAccountCblsyncstatusHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountCblsyncstatusHandler temp;
 				do
 				{
-					temp = hk;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCblsyncstatusHandler>(ref hk, (OnAccountCblsyncstatusHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnCblsyncstatus;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCblsyncstatusHandler>(ref ehForAccountOnCblsyncstatus, (OnAccountCblsyncstatusHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountCblsyncstatusInNewThread(object o)
 		{
 			OnAccountCblsyncstatusArgs args = (OnAccountCblsyncstatusArgs)o;
-			hk(args.sender, args);
+			ehForAccountOnCblsyncstatus(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountCblsyncstatus(SktAccount sender, SktAccount.CBLSYNCSTATUS value)
 		{
-			if (hk == null) return;
+			if (ehForAccountOnCblsyncstatus == null) return;
 			OnAccountCblsyncstatusArgs args = new OnAccountCblsyncstatusArgs(sender, value);
 			if (gui == null)
 			{
@@ -491,7 +491,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hk, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnCblsyncstatus, new object[] { sender, args });
 			}
 			
 		}
@@ -503,29 +503,29 @@ namespace ValriTec
 				OnAccountOfflineCallforwardHandler temp;
 				do
 				{
-					temp = hl;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountOfflineCallforwardHandler>(ref hl, (OnAccountOfflineCallforwardHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnOfflineCallforward;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountOfflineCallforwardHandler>(ref ehForAccountOnOfflineCallforward, (OnAccountOfflineCallforwardHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountOfflineCallforwardHandler temp;
 				do
 				{
-					temp = hl;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountOfflineCallforwardHandler>(ref hl, (OnAccountOfflineCallforwardHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnOfflineCallforward;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountOfflineCallforwardHandler>(ref ehForAccountOnOfflineCallforward, (OnAccountOfflineCallforwardHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountOfflineCallforwardInNewThread(object o)
 		{
 			OnAccountOfflineCallforwardArgs args = (OnAccountOfflineCallforwardArgs)o;
-			hl(args.sender, args);
+			ehForAccountOnOfflineCallforward(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountOfflineCallforward(SktAccount sender, string value)
 		{
-			if (hl == null) return;
+			if (ehForAccountOnOfflineCallforward == null) return;
 			OnAccountOfflineCallforwardArgs args = new OnAccountOfflineCallforwardArgs(sender, value);
 			if (gui == null)
 			{
@@ -533,7 +533,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hl, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnOfflineCallforward, new object[] { sender, args });
 			}
 			
 		}
@@ -545,29 +545,29 @@ namespace ValriTec
 				OnAccountChatPolicyHandler temp;
 				do
 				{
-					temp = hm;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountChatPolicyHandler>(ref hm, (OnAccountChatPolicyHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnChatPolicy;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountChatPolicyHandler>(ref ehForAccountOnChatPolicy, (OnAccountChatPolicyHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountChatPolicyHandler temp;
 				do
 				{
-					temp = hm;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountChatPolicyHandler>(ref hm, (OnAccountChatPolicyHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnChatPolicy;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountChatPolicyHandler>(ref ehForAccountOnChatPolicy, (OnAccountChatPolicyHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountChatPolicyInNewThread(object o)
 		{
 			OnAccountChatPolicyArgs args = (OnAccountChatPolicyArgs)o;
-			hm(args.sender, args);
+			ehForAccountOnChatPolicy(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountChatPolicy(SktAccount sender, SktAccount.CHATPOLICY value)
 		{
-			if (hm == null) return;
+			if (ehForAccountOnChatPolicy == null) return;
 			OnAccountChatPolicyArgs args = new OnAccountChatPolicyArgs(sender, value);
 			if (gui == null)
 			{
@@ -575,7 +575,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hm, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnChatPolicy, new object[] { sender, args });
 			}
 			
 		}
@@ -587,29 +587,29 @@ namespace ValriTec
 				OnAccountCyvotraCallPolicyHandler temp;
 				do
 				{
-					temp = hn;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCyvotraCallPolicyHandler>(ref hn, (OnAccountCyvotraCallPolicyHandler)Delegate.Combine(temp, value), temp) != temp);
+					temp = ehForAccountOnCyvotraCallPolicy;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCyvotraCallPolicyHandler>(ref ehForAccountOnCyvotraCallPolicy, (OnAccountCyvotraCallPolicyHandler)Delegate.Combine(temp, value), temp) != temp);
 			}
 			remove
 			{
 				OnAccountCyvotraCallPolicyHandler temp;
 				do
 				{
-					temp = hn;
-				} while(System.Threading.Interlocked.CompareExchange<OnAccountCyvotraCallPolicyHandler>(ref hn, (OnAccountCyvotraCallPolicyHandler)Delegate.Remove(temp, value), temp) != temp);
+					temp = ehForAccountOnCyvotraCallPolicy;
+				} while(System.Threading.Interlocked.CompareExchange<OnAccountCyvotraCallPolicyHandler>(ref ehForAccountOnCyvotraCallPolicy, (OnAccountCyvotraCallPolicyHandler)Delegate.Remove(temp, value), temp) != temp);
 			}
 		}
 
 		internal void OnAccountCyvotraCallPolicyInNewThread(object o)
 		{
 			OnAccountCyvotraCallPolicyArgs args = (OnAccountCyvotraCallPolicyArgs)o;
-			hn(args.sender, args);
+			ehForAccountOnCyvotraCallPolicy(args.sender, args);
 		}
 
 	
 		internal void FireOnAccountCyvotraCallPolicy(SktAccount sender, SktAccount.SKYPECALLPOLICY value)
 		{
-			if (hn == null) return;
+			if (ehForAccountOnCyvotraCallPolicy == null) return;
 			OnAccountCyvotraCallPolicyArgs args = new OnAccountCyvotraCallPolicyArgs(sender, value);
 			if (gui == null)
 			{
@@ -617,7 +617,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(hn, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnCyvotraCallPolicy, new object[] { sender, args });
 			}
 			
 		}

@@ -13,10 +13,10 @@ namespace ValriTec
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountGender(SktAccount sender, uint value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ic == null) return;
+			if (ehForAccountOnGender == null) return;
 			SktEvents.OnAccountGenderArgs args = new SktEvents.OnAccountGenderArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ic, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnGender, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountGenderInNewThread));
@@ -25,16 +25,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountLanguagesInNewThread(object o) {
 			SktEvents.OnAccountLanguagesArgs args = (SktEvents.OnAccountLanguagesArgs)o;
-			ie(args.sender, args);
+			ehForAccountOnLanguages(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountLanguages(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ie == null) return;
+			if (ehForAccountOnLanguages == null) return;
 			SktEvents.OnAccountLanguagesArgs args = new SktEvents.OnAccountLanguagesArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ie, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnLanguages, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountLanguagesInNewThread));
@@ -43,16 +43,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountCountryInNewThread(object o) {
 			SktEvents.OnAccountCountryArgs args = (SktEvents.OnAccountCountryArgs)o;
-			ig(args.sender, args);
+			ehForAccountOnCountry(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountCountry(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ig == null) return;
+			if (ehForAccountOnCountry == null) return;
 			SktEvents.OnAccountCountryArgs args = new SktEvents.OnAccountCountryArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ig, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnCountry, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountCountryInNewThread));
@@ -61,16 +61,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountProvinceInNewThread(object o) {
 			SktEvents.OnAccountProvinceArgs args = (SktEvents.OnAccountProvinceArgs)o;
-			ih(args.sender, args);
+			ehForAccountOnProvince(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountProvince(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ih == null) return;
+			if (ehForAccountOnProvince == null) return;
 			SktEvents.OnAccountProvinceArgs args = new SktEvents.OnAccountProvinceArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ih, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnProvince, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountProvinceInNewThread));
@@ -79,16 +79,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountCityInNewThread(object o) {
 			SktEvents.OnAccountCityArgs args = (SktEvents.OnAccountCityArgs)o;
-			ii(args.sender, args);
+			ehForAccountOnCity(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountCity(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ii == null) return;
+			if (ehForAccountOnCity == null) return;
 			SktEvents.OnAccountCityArgs args = new SktEvents.OnAccountCityArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ii, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnCity, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountCityInNewThread));
@@ -97,16 +97,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneHomeInNewThread(object o) {
 			SktEvents.OnAccountPhoneHomeArgs args = (SktEvents.OnAccountPhoneHomeArgs)o;
-			ij(args.sender, args);
+			ehForAccountOnPhoneHome(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountPhoneHome(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ij == null) return;
+			if (ehForAccountOnPhoneHome == null) return;
 			SktEvents.OnAccountPhoneHomeArgs args = new SktEvents.OnAccountPhoneHomeArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ij, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnPhoneHome, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountPhoneHomeInNewThread));
@@ -115,16 +115,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneOfficeInNewThread(object o) {
 			SktEvents.OnAccountPhoneOfficeArgs args = (SktEvents.OnAccountPhoneOfficeArgs)o;
-			ik(args.sender, args);
+			ehForAccountOnPhoneOffice(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountPhoneOffice(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ik == null) return;
+			if (ehForAccountOnPhoneOffice == null) return;
 			SktEvents.OnAccountPhoneOfficeArgs args = new SktEvents.OnAccountPhoneOfficeArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ik, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnPhoneOffice, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountPhoneOfficeInNewThread));
@@ -133,16 +133,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneMobileInNewThread(object o) {
 			SktEvents.OnAccountPhoneMobileArgs args = (SktEvents.OnAccountPhoneMobileArgs)o;
-			il(args.sender, args);
+			ehForAccountOnPhoneMobile(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountPhoneMobile(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (il == null) return;
+			if (ehForAccountOnPhoneMobile == null) return;
 			SktEvents.OnAccountPhoneMobileArgs args = new SktEvents.OnAccountPhoneMobileArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(il, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnPhoneMobile, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountPhoneMobileInNewThread));
@@ -151,16 +151,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountEmailsInNewThread(object o) {
 			SktEvents.OnAccountEmailsArgs args = (SktEvents.OnAccountEmailsArgs)o;
-			im(args.sender, args);
+			ehForAccountOnEmails(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountEmails(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (im == null) return;
+			if (ehForAccountOnEmails == null) return;
 			SktEvents.OnAccountEmailsArgs args = new SktEvents.OnAccountEmailsArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(im, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnEmails, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountEmailsInNewThread));
@@ -169,16 +169,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountHomepageInNewThread(object o) {
 			SktEvents.OnAccountHomepageArgs args = (SktEvents.OnAccountHomepageArgs)o;
-			io(args.sender, args);
+			ehForAccountOnHomepage(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountHomepage(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (io == null) return;
+			if (ehForAccountOnHomepage == null) return;
 			SktEvents.OnAccountHomepageArgs args = new SktEvents.OnAccountHomepageArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(io, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnHomepage, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountHomepageInNewThread));
@@ -187,16 +187,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountAboutInNewThread(object o) {
 			SktEvents.OnAccountAboutArgs args = (SktEvents.OnAccountAboutArgs)o;
-			ip(args.sender, args);
+			ehForAccountOnAbout(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountAbout(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ip == null) return;
+			if (ehForAccountOnAbout == null) return;
 			SktEvents.OnAccountAboutArgs args = new SktEvents.OnAccountAboutArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ip, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnAbout, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountAboutInNewThread));
@@ -205,16 +205,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountProfileTimestampInNewThread(object o) {
 			SktEvents.OnAccountProfileTimestampArgs args = (SktEvents.OnAccountProfileTimestampArgs)o;
-			iq(args.sender, args);
+			ehForAccountOnProfileTimestamp(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountProfileTimestamp(SktAccount sender, DateTime value) {
 			// No handler? Nobody is interested, skipping notification
-			if (iq == null) return;
+			if (ehForAccountOnProfileTimestamp == null) return;
 			SktEvents.OnAccountProfileTimestampArgs args = new SktEvents.OnAccountProfileTimestampArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(iq, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnProfileTimestamp, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountProfileTimestampInNewThread));
@@ -223,16 +223,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountMoodTextInNewThread(object o) {
 			SktEvents.OnAccountMoodTextArgs args = (SktEvents.OnAccountMoodTextArgs)o;
-			ir(args.sender, args);
+			ehForAccountOnMoodText(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountMoodText(SktAccount sender, String value) {
 			// No handler? Nobody is interested, skipping notification
-			if (ir == null) return;
+			if (ehForAccountOnMoodText == null) return;
 			SktEvents.OnAccountMoodTextArgs args = new SktEvents.OnAccountMoodTextArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(ir, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnMoodText, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountMoodTextInNewThread));
@@ -241,16 +241,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountTimezoneInNewThread(object o) {
 			SktEvents.OnAccountTimezoneArgs args = (SktEvents.OnAccountTimezoneArgs)o;
-			it(args.sender, args);
+			ehForAccountOnTimezone(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountTimezone(SktAccount sender, uint value) {
 			// No handler? Nobody is interested, skipping notification
-			if (it == null) return;
+			if (ehForAccountOnTimezone == null) return;
 			SktEvents.OnAccountTimezoneArgs args = new SktEvents.OnAccountTimezoneArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(it, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnTimezone, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountTimezoneInNewThread));
@@ -259,16 +259,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountNrofAuthedBuddiesInNewThread(object o) {
 			SktEvents.OnAccountNrofAuthedBuddiesArgs args = (SktEvents.OnAccountNrofAuthedBuddiesArgs)o;
-			iu(args.sender, args);
+			ehForAccountOnNrofAuthedBuddies(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountNrofAuthedBuddies(SktAccount sender, uint value) {
 			// No handler? Nobody is interested, skipping notification
-			if (iu == null) return;
+			if (ehForAccountOnNrofAuthedBuddies == null) return;
 			SktEvents.OnAccountNrofAuthedBuddiesArgs args = new SktEvents.OnAccountNrofAuthedBuddiesArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(iu, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnNrofAuthedBuddies, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountNrofAuthedBuddiesInNewThread));
@@ -277,16 +277,16 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountAvailabilityInNewThread(object o) {
 			SktEvents.OnAccountAvailabilityArgs args = (SktEvents.OnAccountAvailabilityArgs)o;
-			iv(args.sender, args);
+			ehForAccountOnAvailability(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
 		internal void FireOnAccountAvailability(SktAccount sender, SktContact.AVAILABILITY value) {
 			// No handler? Nobody is interested, skipping notification
-			if (iv == null) return;
+			if (ehForAccountOnAvailability == null) return;
 			SktEvents.OnAccountAvailabilityArgs args = new SktEvents.OnAccountAvailabilityArgs(sender, value);
 			if (this.gui != null) {
-				gui.BeginInvoke(iv, new object[] { sender, args });
+				gui.BeginInvoke(ehForAccountOnAvailability, new object[] { sender, args });
 				return;
 			}
 			FireCallbackInSeparateThread(args, new ParameterizedThreadStart(OnAccountAvailabilityInNewThread));
@@ -298,17 +298,17 @@ namespace ValriTec
 				SktEvents.OnAccountLanguagesHandler oldHandler;
 				SktEvents.OnAccountLanguagesHandler newHandler;
 				do {
-					oldHandler = this.ie;
+					oldHandler = this.ehForAccountOnLanguages;
 					newHandler = (SktEvents.OnAccountLanguagesHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountLanguagesHandler>(ref this.ie, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountLanguagesHandler>(ref this.ehForAccountOnLanguages, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountLanguagesHandler oldHandler;
 				SktEvents.OnAccountLanguagesHandler newHandler;
 				do {
-					oldHandler = this.ie;
+					oldHandler = this.ehForAccountOnLanguages;
 					newHandler = (SktEvents.OnAccountLanguagesHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountLanguagesHandler>(ref this.ie, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountLanguagesHandler>(ref this.ehForAccountOnLanguages, newHandler, oldHandler));
 			}
 		}
 
@@ -318,17 +318,17 @@ namespace ValriTec
 				SktEvents.OnAccountCountryHandler oldHandler;
 				SktEvents.OnAccountCountryHandler newHandler;
 				do {
-					oldHandler = this.ig;
+					oldHandler = this.ehForAccountOnCountry;
 					newHandler = (SktEvents.OnAccountCountryHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCountryHandler>(ref this.ig, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCountryHandler>(ref this.ehForAccountOnCountry, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountCountryHandler oldHandler;
 				SktEvents.OnAccountCountryHandler newHandler;
 				do {
-					oldHandler = this.ig;
+					oldHandler = this.ehForAccountOnCountry;
 					newHandler = (SktEvents.OnAccountCountryHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCountryHandler>(ref this.ig, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCountryHandler>(ref this.ehForAccountOnCountry, newHandler, oldHandler));
 			}
 		}
 
@@ -338,17 +338,17 @@ namespace ValriTec
 				SktEvents.OnAccountProvinceHandler oldHandler;
 				SktEvents.OnAccountProvinceHandler newHandler;
 				do {
-					oldHandler = this.ih;
+					oldHandler = this.ehForAccountOnProvince;
 					newHandler = (SktEvents.OnAccountProvinceHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProvinceHandler>(ref this.ih, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProvinceHandler>(ref this.ehForAccountOnProvince, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountProvinceHandler oldHandler;
 				SktEvents.OnAccountProvinceHandler newHandler;
 				do {
-					oldHandler = this.ih;
+					oldHandler = this.ehForAccountOnProvince;
 					newHandler = (SktEvents.OnAccountProvinceHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProvinceHandler>(ref this.ih, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProvinceHandler>(ref this.ehForAccountOnProvince, newHandler, oldHandler));
 			}
 		}
 
@@ -358,17 +358,17 @@ namespace ValriTec
 				SktEvents.OnAccountCityHandler oldHandler;
 				SktEvents.OnAccountCityHandler newHandler;
 				do {
-					oldHandler = this.ii;
+					oldHandler = this.ehForAccountOnCity;
 					newHandler = (SktEvents.OnAccountCityHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCityHandler>(ref this.ii, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCityHandler>(ref this.ehForAccountOnCity, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountCityHandler oldHandler;
 				SktEvents.OnAccountCityHandler newHandler;
 				do {
-					oldHandler = this.ii;
+					oldHandler = this.ehForAccountOnCity;
 					newHandler = (SktEvents.OnAccountCityHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCityHandler>(ref this.ii, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountCityHandler>(ref this.ehForAccountOnCity, newHandler, oldHandler));
 			}
 		}
 
@@ -378,17 +378,17 @@ namespace ValriTec
 				SktEvents.OnAccountPhoneHomeHandler oldHandler;
 				SktEvents.OnAccountPhoneHomeHandler newHandler;
 				do {
-					oldHandler = this.ij;
+					oldHandler = this.ehForAccountOnPhoneHome;
 					newHandler = (SktEvents.OnAccountPhoneHomeHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneHomeHandler>(ref this.ij, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneHomeHandler>(ref this.ehForAccountOnPhoneHome, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountPhoneHomeHandler oldHandler;
 				SktEvents.OnAccountPhoneHomeHandler newHandler;
 				do {
-					oldHandler = this.ij;
+					oldHandler = this.ehForAccountOnPhoneHome;
 					newHandler = (SktEvents.OnAccountPhoneHomeHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneHomeHandler>(ref this.ij, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneHomeHandler>(ref this.ehForAccountOnPhoneHome, newHandler, oldHandler));
 			}
 		}
 
@@ -398,17 +398,17 @@ namespace ValriTec
 				SktEvents.OnAccountPhoneOfficeHandler oldHandler;
 				SktEvents.OnAccountPhoneOfficeHandler newHandler;
 				do {
-					oldHandler = this.ik;
+					oldHandler = this.ehForAccountOnPhoneOffice;
 					newHandler = (SktEvents.OnAccountPhoneOfficeHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneOfficeHandler>(ref this.ik, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneOfficeHandler>(ref this.ehForAccountOnPhoneOffice, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountPhoneOfficeHandler oldHandler;
 				SktEvents.OnAccountPhoneOfficeHandler newHandler;
 				do {
-					oldHandler = this.ik;
+					oldHandler = this.ehForAccountOnPhoneOffice;
 					newHandler = (SktEvents.OnAccountPhoneOfficeHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneOfficeHandler>(ref this.ik, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneOfficeHandler>(ref this.ehForAccountOnPhoneOffice, newHandler, oldHandler));
 			}
 		}
 
@@ -418,17 +418,17 @@ namespace ValriTec
 				SktEvents.OnAccountPhoneMobileHandler oldHandler;
 				SktEvents.OnAccountPhoneMobileHandler newHandler;
 				do {
-					oldHandler = this.il;
+					oldHandler = this.ehForAccountOnPhoneMobile;
 					newHandler = (SktEvents.OnAccountPhoneMobileHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneMobileHandler>(ref this.il, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneMobileHandler>(ref this.ehForAccountOnPhoneMobile, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountPhoneMobileHandler oldHandler;
 				SktEvents.OnAccountPhoneMobileHandler newHandler;
 				do {
-					oldHandler = this.il;
+					oldHandler = this.ehForAccountOnPhoneMobile;
 					newHandler = (SktEvents.OnAccountPhoneMobileHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneMobileHandler>(ref this.il, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountPhoneMobileHandler>(ref this.ehForAccountOnPhoneMobile, newHandler, oldHandler));
 			}
 		}
 
@@ -438,17 +438,17 @@ namespace ValriTec
 				SktEvents.OnAccountEmailsHandler oldHandler;
 				SktEvents.OnAccountEmailsHandler newHandler;
 				do {
-					oldHandler = this.im;
+					oldHandler = this.ehForAccountOnEmails;
 					newHandler = (SktEvents.OnAccountEmailsHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountEmailsHandler>(ref this.im, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountEmailsHandler>(ref this.ehForAccountOnEmails, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountEmailsHandler oldHandler;
 				SktEvents.OnAccountEmailsHandler newHandler;
 				do {
-					oldHandler = this.im;
+					oldHandler = this.ehForAccountOnEmails;
 					newHandler = (SktEvents.OnAccountEmailsHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountEmailsHandler>(ref this.im, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountEmailsHandler>(ref this.ehForAccountOnEmails, newHandler, oldHandler));
 			}
 		}
 
@@ -458,17 +458,17 @@ namespace ValriTec
 				SktEvents.OnAccountHomepageHandler oldHandler;
 				SktEvents.OnAccountHomepageHandler newHandler;
 				do {
-					oldHandler = this.io;
+					oldHandler = this.ehForAccountOnHomepage;
 					newHandler = (SktEvents.OnAccountHomepageHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountHomepageHandler>(ref this.io, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountHomepageHandler>(ref this.ehForAccountOnHomepage, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountHomepageHandler oldHandler;
 				SktEvents.OnAccountHomepageHandler newHandler;
 				do {
-					oldHandler = this.io;
+					oldHandler = this.ehForAccountOnHomepage;
 					newHandler = (SktEvents.OnAccountHomepageHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountHomepageHandler>(ref this.io, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountHomepageHandler>(ref this.ehForAccountOnHomepage, newHandler, oldHandler));
 			}
 		}
 
@@ -478,17 +478,17 @@ namespace ValriTec
 				SktEvents.OnAccountAboutHandler oldHandler;
 				SktEvents.OnAccountAboutHandler newHandler;
 				do {
-					oldHandler = this.ip;
+					oldHandler = this.ehForAccountOnAbout;
 					newHandler = (SktEvents.OnAccountAboutHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAboutHandler>(ref this.ip, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAboutHandler>(ref this.ehForAccountOnAbout, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountAboutHandler oldHandler;
 				SktEvents.OnAccountAboutHandler newHandler;
 				do {
-					oldHandler = this.ip;
+					oldHandler = this.ehForAccountOnAbout;
 					newHandler = (SktEvents.OnAccountAboutHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAboutHandler>(ref this.ip, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAboutHandler>(ref this.ehForAccountOnAbout, newHandler, oldHandler));
 			}
 		}
 
@@ -498,17 +498,17 @@ namespace ValriTec
 				SktEvents.OnAccountProfileTimestampHandler oldHandler;
 				SktEvents.OnAccountProfileTimestampHandler newHandler;
 				do {
-					oldHandler = this.iq;
+					oldHandler = this.ehForAccountOnProfileTimestamp;
 					newHandler = (SktEvents.OnAccountProfileTimestampHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProfileTimestampHandler>(ref this.iq, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProfileTimestampHandler>(ref this.ehForAccountOnProfileTimestamp, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountProfileTimestampHandler oldHandler;
 				SktEvents.OnAccountProfileTimestampHandler newHandler;
 				do {
-					oldHandler = this.iq;
+					oldHandler = this.ehForAccountOnProfileTimestamp;
 					newHandler = (SktEvents.OnAccountProfileTimestampHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProfileTimestampHandler>(ref this.iq, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountProfileTimestampHandler>(ref this.ehForAccountOnProfileTimestamp, newHandler, oldHandler));
 			}
 		}
 
@@ -518,17 +518,17 @@ namespace ValriTec
 				SktEvents.OnAccountMoodTextHandler oldHandler;
 				SktEvents.OnAccountMoodTextHandler newHandler;
 				do {
-					oldHandler = this.ir;
+					oldHandler = this.ehForAccountOnMoodText;
 					newHandler = (SktEvents.OnAccountMoodTextHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountMoodTextHandler>(ref this.ir, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountMoodTextHandler>(ref this.ehForAccountOnMoodText, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountMoodTextHandler oldHandler;
 				SktEvents.OnAccountMoodTextHandler newHandler;
 				do {
-					oldHandler = this.ir;
+					oldHandler = this.ehForAccountOnMoodText;
 					newHandler = (SktEvents.OnAccountMoodTextHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountMoodTextHandler>(ref this.ir, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountMoodTextHandler>(ref this.ehForAccountOnMoodText, newHandler, oldHandler));
 			}
 		}
 
@@ -538,17 +538,17 @@ namespace ValriTec
 				SktEvents.OnAccountTimezoneHandler oldHandler;
 				SktEvents.OnAccountTimezoneHandler newHandler;
 				do {
-					oldHandler = this.it;
+					oldHandler = this.ehForAccountOnTimezone;
 					newHandler = (SktEvents.OnAccountTimezoneHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountTimezoneHandler>(ref this.it, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountTimezoneHandler>(ref this.ehForAccountOnTimezone, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountTimezoneHandler oldHandler;
 				SktEvents.OnAccountTimezoneHandler newHandler;
 				do {
-					oldHandler = this.it;
+					oldHandler = this.ehForAccountOnTimezone;
 					newHandler = (SktEvents.OnAccountTimezoneHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountTimezoneHandler>(ref this.it, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountTimezoneHandler>(ref this.ehForAccountOnTimezone, newHandler, oldHandler));
 			}
 		}
 
@@ -558,17 +558,17 @@ namespace ValriTec
 				SktEvents.OnAccountNrofAuthedBuddiesHandler oldHandler;
 				SktEvents.OnAccountNrofAuthedBuddiesHandler newHandler;
 				do {
-					oldHandler = this.iu;
+					oldHandler = this.ehForAccountOnNrofAuthedBuddies;
 					newHandler = (SktEvents.OnAccountNrofAuthedBuddiesHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountNrofAuthedBuddiesHandler>(ref this.iu, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountNrofAuthedBuddiesHandler>(ref this.ehForAccountOnNrofAuthedBuddies, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountNrofAuthedBuddiesHandler oldHandler;
 				SktEvents.OnAccountNrofAuthedBuddiesHandler newHandler;
 				do {
-					oldHandler = this.iu;
+					oldHandler = this.ehForAccountOnNrofAuthedBuddies;
 					newHandler = (SktEvents.OnAccountNrofAuthedBuddiesHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountNrofAuthedBuddiesHandler>(ref this.iu, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountNrofAuthedBuddiesHandler>(ref this.ehForAccountOnNrofAuthedBuddies, newHandler, oldHandler));
 			}
 		}
 
@@ -578,17 +578,17 @@ namespace ValriTec
 				SktEvents.OnAccountAvailabilityHandler oldHandler;
 				SktEvents.OnAccountAvailabilityHandler newHandler;
 				do {
-					oldHandler = this.iv;
+					oldHandler = this.ehForAccountOnAvailability;
 					newHandler = (SktEvents.OnAccountAvailabilityHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvailabilityHandler>(ref this.iv, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvailabilityHandler>(ref this.ehForAccountOnAvailability, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountAvailabilityHandler oldHandler;
 				SktEvents.OnAccountAvailabilityHandler newHandler;
 				do {
-					oldHandler = this.iv;
+					oldHandler = this.ehForAccountOnAvailability;
 					newHandler = (SktEvents.OnAccountAvailabilityHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvailabilityHandler>(ref this.iv, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvailabilityHandler>(ref this.ehForAccountOnAvailability, newHandler, oldHandler));
 			}
 		}
 
@@ -598,17 +598,17 @@ namespace ValriTec
 				SktEvents.OnAccountAvatarImageHandler oldHandler;
 				SktEvents.OnAccountAvatarImageHandler newHandler;
 				do {
-					oldHandler = this.iw;
+					oldHandler = this.ehForAccountOnAvatarImage;
 					newHandler = (SktEvents.OnAccountAvatarImageHandler)Delegate.Combine(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvatarImageHandler>(ref this.iw, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvatarImageHandler>(ref this.ehForAccountOnAvatarImage, newHandler, oldHandler));
 			}
 			remove {
 				SktEvents.OnAccountAvatarImageHandler oldHandler;
 				SktEvents.OnAccountAvatarImageHandler newHandler;
 				do {
-					oldHandler = this.iw;
+					oldHandler = this.ehForAccountOnAvatarImage;
 					newHandler = (SktEvents.OnAccountAvatarImageHandler)Delegate.Remove(oldHandler, value);
-				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvatarImageHandler>(ref this.iw, newHandler, oldHandler));
+				} while (oldHandler != Interlocked.CompareExchange<SktEvents.OnAccountAvatarImageHandler>(ref this.ehForAccountOnAvatarImage, newHandler, oldHandler));
 			}
 		}
 	}

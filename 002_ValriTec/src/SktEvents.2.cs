@@ -18,10 +18,10 @@ namespace ValriTec
                 OnParticipantLiveSessionVideosChangedHandler originalHandle;
                 do
                 {
-                    curHandle = _OnParticipantLiveSessionVideosChanged;
+                    curHandle = ehForParticipantOnLiveSessionVideosChanged;
                     OnParticipantLiveSessionVideosChangedHandler newHandle = (OnParticipantLiveSessionVideosChangedHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnParticipantLiveSessionVideosChangedHandler>(
-                        ref _OnParticipantLiveSessionVideosChanged, newHandle, curHandle);
+                        ref ehForParticipantOnLiveSessionVideosChanged, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -30,23 +30,23 @@ namespace ValriTec
                 OnParticipantLiveSessionVideosChangedHandler originalHandle;
                 do
                 {
-                    curHandle = _OnParticipantLiveSessionVideosChanged;
+                    curHandle = ehForParticipantOnLiveSessionVideosChanged;
                     OnParticipantLiveSessionVideosChangedHandler newHandle = (OnParticipantLiveSessionVideosChangedHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnParticipantLiveSessionVideosChangedHandler>(
-                        ref _OnParticipantLiveSessionVideosChanged, newHandle, curHandle);
+                        ref ehForParticipantOnLiveSessionVideosChanged, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnParticipantLiveSessionVideosChangedInNewThread(Object e) {
             OnParticipantLiveSessionVideosChangedArgs args = (OnParticipantLiveSessionVideosChangedArgs)e;
-            _OnParticipantLiveSessionVideosChanged(args.senderobj, args);
+            ehForParticipantOnLiveSessionVideosChanged(args.senderobj, args);
         }
         internal void FireOnParticipantLiveSessionVideosChanged(SktParticipant sender, OnParticipantLiveSessionVideosChangedArgs e) {
-            if (_OnParticipantLiveSessionVideosChanged == null) { return; }
+            if (ehForParticipantOnLiveSessionVideosChanged == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnParticipantLiveSessionVideosChangedInNewThread));
             else 
-                gui.BeginInvoke(_OnParticipantLiveSessionVideosChanged, new object[] { sender, e });
+                gui.BeginInvoke(ehForParticipantOnLiveSessionVideosChanged, new object[] { sender, e });
         }
 
         internal void ProcessOnParticipantLiveSessionVideosChanged(SktParticipant sender) {
@@ -84,10 +84,10 @@ namespace ValriTec
                 OnCyvotraNewCustomContactGroupHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraNewCustomContactGroup;
+                    curHandle = ehForCyvotraOnNewCustomContactGroup;
                     OnCyvotraNewCustomContactGroupHandler newHandle = (OnCyvotraNewCustomContactGroupHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraNewCustomContactGroupHandler>(
-                        ref _OnCyvotraNewCustomContactGroup, newHandle, curHandle);
+                        ref ehForCyvotraOnNewCustomContactGroup, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -96,23 +96,23 @@ namespace ValriTec
                 OnCyvotraNewCustomContactGroupHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraNewCustomContactGroup;
+                    curHandle = ehForCyvotraOnNewCustomContactGroup;
                     OnCyvotraNewCustomContactGroupHandler newHandle = (OnCyvotraNewCustomContactGroupHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraNewCustomContactGroupHandler>(
-                        ref _OnCyvotraNewCustomContactGroup, newHandle, curHandle);
+                        ref ehForCyvotraOnNewCustomContactGroup, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraNewCustomContactGroupInNewThread(Object e) {
             OnCyvotraNewCustomContactGroupArgs args = (OnCyvotraNewCustomContactGroupArgs)e;
-            _OnCyvotraNewCustomContactGroup(args.senderobj, args);
+            ehForCyvotraOnNewCustomContactGroup(args.senderobj, args);
         }
         internal void FireOnCyvotraNewCustomContactGroup(SktCyvotra sender, OnCyvotraNewCustomContactGroupArgs e) {
-            if (_OnCyvotraNewCustomContactGroup == null) { return; }
+            if (ehForCyvotraOnNewCustomContactGroup == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraNewCustomContactGroupInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraNewCustomContactGroup, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnNewCustomContactGroup, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraNewCustomContactGroup(SktCyvotra sender) {
@@ -158,10 +158,10 @@ namespace ValriTec
                 OnCyvotraContactOnlineAppearanceHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraContactOnlineAppearance;
+                    curHandle = ehForCyvotraOnContactOnlineAppearance;
                     OnCyvotraContactOnlineAppearanceHandler newHandle = (OnCyvotraContactOnlineAppearanceHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraContactOnlineAppearanceHandler>(
-                        ref _OnCyvotraContactOnlineAppearance, newHandle, curHandle);
+                        ref ehForCyvotraOnContactOnlineAppearance, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -170,23 +170,23 @@ namespace ValriTec
                 OnCyvotraContactOnlineAppearanceHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraContactOnlineAppearance;
+                    curHandle = ehForCyvotraOnContactOnlineAppearance;
                     OnCyvotraContactOnlineAppearanceHandler newHandle = (OnCyvotraContactOnlineAppearanceHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraContactOnlineAppearanceHandler>(
-                        ref _OnCyvotraContactOnlineAppearance, newHandle, curHandle);
+                        ref ehForCyvotraOnContactOnlineAppearance, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraContactOnlineAppearanceInNewThread(Object e) {
             OnCyvotraContactOnlineAppearanceArgs args = (OnCyvotraContactOnlineAppearanceArgs)e;
-            _OnCyvotraContactOnlineAppearance(args.senderobj, args);
+            ehForCyvotraOnContactOnlineAppearance(args.senderobj, args);
         }
         internal void FireOnCyvotraContactOnlineAppearance(SktCyvotra sender, OnCyvotraContactOnlineAppearanceArgs e) {
-            if (_OnCyvotraContactOnlineAppearance == null) { return; }
+            if (ehForCyvotraOnContactOnlineAppearance == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraContactOnlineAppearanceInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraContactOnlineAppearance, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnContactOnlineAppearance, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraContactOnlineAppearance(SktCyvotra sender) {
@@ -232,10 +232,10 @@ namespace ValriTec
                 OnCyvotraContactGoneOfflineHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraContactGoneOffline;
+                    curHandle = ehForCyvotraOnContactGoneOffline;
                     OnCyvotraContactGoneOfflineHandler newHandle = (OnCyvotraContactGoneOfflineHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraContactGoneOfflineHandler>(
-                        ref _OnCyvotraContactGoneOffline, newHandle, curHandle);
+                        ref ehForCyvotraOnContactGoneOffline, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -244,23 +244,23 @@ namespace ValriTec
                 OnCyvotraContactGoneOfflineHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraContactGoneOffline;
+                    curHandle = ehForCyvotraOnContactGoneOffline;
                     OnCyvotraContactGoneOfflineHandler newHandle = (OnCyvotraContactGoneOfflineHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraContactGoneOfflineHandler>(
-                        ref _OnCyvotraContactGoneOffline, newHandle, curHandle);
+                        ref ehForCyvotraOnContactGoneOffline, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraContactGoneOfflineInNewThread(Object e) {
             OnCyvotraContactGoneOfflineArgs args = (OnCyvotraContactGoneOfflineArgs)e;
-            _OnCyvotraContactGoneOffline(args.senderobj, args);
+            ehForCyvotraOnContactGoneOffline(args.senderobj, args);
         }
         internal void FireOnCyvotraContactGoneOffline(SktCyvotra sender, OnCyvotraContactGoneOfflineArgs e) {
-            if (_OnCyvotraContactGoneOffline == null) { return; }
+            if (ehForCyvotraOnContactGoneOffline == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraContactGoneOfflineInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraContactGoneOffline, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnContactGoneOffline, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraContactGoneOffline(SktCyvotra sender) {
@@ -306,10 +306,10 @@ namespace ValriTec
                 OnCyvotraConversationListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraConversationListChange;
+                    curHandle = ehForCyvotraOnConversationListChange;
                     OnCyvotraConversationListChangeHandler newHandle = (OnCyvotraConversationListChangeHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraConversationListChangeHandler>(
-                        ref _OnCyvotraConversationListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnConversationListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -318,23 +318,23 @@ namespace ValriTec
                 OnCyvotraConversationListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraConversationListChange;
+                    curHandle = ehForCyvotraOnConversationListChange;
                     OnCyvotraConversationListChangeHandler newHandle = (OnCyvotraConversationListChangeHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraConversationListChangeHandler>(
-                        ref _OnCyvotraConversationListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnConversationListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraConversationListChangeInNewThread(Object e) {
             OnCyvotraConversationListChangeArgs args = (OnCyvotraConversationListChangeArgs)e;
-            _OnCyvotraConversationListChange(args.senderobj, args);
+            ehForCyvotraOnConversationListChange(args.senderobj, args);
         }
         internal void FireOnCyvotraConversationListChange(SktCyvotra sender, OnCyvotraConversationListChangeArgs e) {
-            if (_OnCyvotraConversationListChange == null) { return; }
+            if (ehForCyvotraOnConversationListChange == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraConversationListChangeInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraConversationListChange, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnConversationListChange, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraConversationListChange(SktCyvotra sender) {
@@ -388,10 +388,10 @@ namespace ValriTec
                 OnCyvotraMessageHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraMessage;
+                    curHandle = ehForCyvotraOnMessage;
                     OnCyvotraMessageHandler newHandle = (OnCyvotraMessageHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraMessageHandler>(
-                        ref _OnCyvotraMessage, newHandle, curHandle);
+                        ref ehForCyvotraOnMessage, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -400,23 +400,23 @@ namespace ValriTec
                 OnCyvotraMessageHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraMessage;
+                    curHandle = ehForCyvotraOnMessage;
                     OnCyvotraMessageHandler newHandle = (OnCyvotraMessageHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraMessageHandler>(
-                        ref _OnCyvotraMessage, newHandle, curHandle);
+                        ref ehForCyvotraOnMessage, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraMessageInNewThread(Object e) {
             OnCyvotraMessageArgs args = (OnCyvotraMessageArgs)e;
-            _OnCyvotraMessage(args.senderobj, args);
+            ehForCyvotraOnMessage(args.senderobj, args);
         }
         internal void FireOnCyvotraMessage(SktCyvotra sender, OnCyvotraMessageArgs e) {
-            if (_OnCyvotraMessage == null) { return; }
+            if (ehForCyvotraOnMessage == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraMessageInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraMessage, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnMessage, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraMessage(SktCyvotra sender) {
@@ -462,7 +462,7 @@ namespace ValriTec
             
             FireOnCyvotraMessage(sender, args);
             
-            if (_OnConversationMessage != null){
+            if (ehForConversationOnMessage != null){
                 OnConversationMessageArgs args2 = new OnConversationMessageArgs();
                 args2.message = args.message;
                 args2.senderobj = args.conversation;
@@ -481,10 +481,10 @@ namespace ValriTec
                 OnCyvotraAvailableVideoDeviceListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraAvailableVideoDeviceListChange;
+                    curHandle = ehForCyvotraOnAvailableVideoDeviceListChange;
                     OnCyvotraAvailableVideoDeviceListChangeHandler newHandle = (OnCyvotraAvailableVideoDeviceListChangeHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraAvailableVideoDeviceListChangeHandler>(
-                        ref _OnCyvotraAvailableVideoDeviceListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnAvailableVideoDeviceListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -493,23 +493,23 @@ namespace ValriTec
                 OnCyvotraAvailableVideoDeviceListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraAvailableVideoDeviceListChange;
+                    curHandle = ehForCyvotraOnAvailableVideoDeviceListChange;
                     OnCyvotraAvailableVideoDeviceListChangeHandler newHandle = (OnCyvotraAvailableVideoDeviceListChangeHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraAvailableVideoDeviceListChangeHandler>(
-                        ref _OnCyvotraAvailableVideoDeviceListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnAvailableVideoDeviceListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraAvailableVideoDeviceListChangeInNewThread(Object e) {
             OnCyvotraAvailableVideoDeviceListChangeArgs args = (OnCyvotraAvailableVideoDeviceListChangeArgs)e;
-            _OnCyvotraAvailableVideoDeviceListChange(args.senderobj, args);
+            ehForCyvotraOnAvailableVideoDeviceListChange(args.senderobj, args);
         }
         internal void FireOnCyvotraAvailableVideoDeviceListChange(SktCyvotra sender, OnCyvotraAvailableVideoDeviceListChangeArgs e) {
-            if (_OnCyvotraAvailableVideoDeviceListChange == null) { return; }
+            if (ehForCyvotraOnAvailableVideoDeviceListChange == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraAvailableVideoDeviceListChangeInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraAvailableVideoDeviceListChange, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnAvailableVideoDeviceListChange, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraAvailableVideoDeviceListChange(SktCyvotra sender) {
@@ -547,10 +547,10 @@ namespace ValriTec
                 OnCyvotraH264ActivatedHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraH264Activated;
+                    curHandle = ehForCyvotraOnH264Activated;
                     OnCyvotraH264ActivatedHandler newHandle = (OnCyvotraH264ActivatedHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraH264ActivatedHandler>(
-                        ref _OnCyvotraH264Activated, newHandle, curHandle);
+                        ref ehForCyvotraOnH264Activated, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -559,23 +559,23 @@ namespace ValriTec
                 OnCyvotraH264ActivatedHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraH264Activated;
+                    curHandle = ehForCyvotraOnH264Activated;
                     OnCyvotraH264ActivatedHandler newHandle = (OnCyvotraH264ActivatedHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraH264ActivatedHandler>(
-                        ref _OnCyvotraH264Activated, newHandle, curHandle);
+                        ref ehForCyvotraOnH264Activated, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraH264ActivatedInNewThread(Object e) {
             OnCyvotraH264ActivatedArgs args = (OnCyvotraH264ActivatedArgs)e;
-            _OnCyvotraH264Activated(args.senderobj, args);
+            ehForCyvotraOnH264Activated(args.senderobj, args);
         }
         internal void FireOnCyvotraH264Activated(SktCyvotra sender, OnCyvotraH264ActivatedArgs e) {
-            if (_OnCyvotraH264Activated == null) { return; }
+            if (ehForCyvotraOnH264Activated == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraH264ActivatedInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraH264Activated, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnH264Activated, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraH264Activated(SktCyvotra sender) {
@@ -613,10 +613,10 @@ namespace ValriTec
                 OnCyvotraQualityTestResultHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraQualityTestResult;
+                    curHandle = ehForCyvotraOnQualityTestResult;
                     OnCyvotraQualityTestResultHandler newHandle = (OnCyvotraQualityTestResultHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraQualityTestResultHandler>(
-                        ref _OnCyvotraQualityTestResult, newHandle, curHandle);
+                        ref ehForCyvotraOnQualityTestResult, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -625,23 +625,23 @@ namespace ValriTec
                 OnCyvotraQualityTestResultHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraQualityTestResult;
+                    curHandle = ehForCyvotraOnQualityTestResult;
                     OnCyvotraQualityTestResultHandler newHandle = (OnCyvotraQualityTestResultHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraQualityTestResultHandler>(
-                        ref _OnCyvotraQualityTestResult, newHandle, curHandle);
+                        ref ehForCyvotraOnQualityTestResult, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraQualityTestResultInNewThread(Object e) {
             OnCyvotraQualityTestResultArgs args = (OnCyvotraQualityTestResultArgs)e;
-            _OnCyvotraQualityTestResult(args.senderobj, args);
+            ehForCyvotraOnQualityTestResult(args.senderobj, args);
         }
         internal void FireOnCyvotraQualityTestResult(SktCyvotra sender, OnCyvotraQualityTestResultArgs e) {
-            if (_OnCyvotraQualityTestResult == null) { return; }
+            if (ehForCyvotraOnQualityTestResult == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraQualityTestResultInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraQualityTestResult, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnQualityTestResult, new object[] { sender, e });
         }
 
         internal void ProcessOnCyvotraQualityTestResult(SktCyvotra sender) {
@@ -703,10 +703,10 @@ namespace ValriTec
                 OnCyvotraAvailableDeviceListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraAvailableDeviceListChange;
+                    curHandle = ehForCyvotraOnAvailableDeviceListChange;
                     OnCyvotraAvailableDeviceListChangeHandler newHandle = (OnCyvotraAvailableDeviceListChangeHandler)Delegate.Combine(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraAvailableDeviceListChangeHandler>(
-                        ref _OnCyvotraAvailableDeviceListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnAvailableDeviceListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
             remove
@@ -715,23 +715,23 @@ namespace ValriTec
                 OnCyvotraAvailableDeviceListChangeHandler originalHandle;
                 do
                 {
-                    curHandle = _OnCyvotraAvailableDeviceListChange;
+                    curHandle = ehForCyvotraOnAvailableDeviceListChange;
                     OnCyvotraAvailableDeviceListChangeHandler newHandle = (OnCyvotraAvailableDeviceListChangeHandler)Delegate.Remove(curHandle, value);
                     originalHandle = System.Threading.Interlocked.CompareExchange<OnCyvotraAvailableDeviceListChangeHandler>(
-                        ref _OnCyvotraAvailableDeviceListChange, newHandle, curHandle);
+                        ref ehForCyvotraOnAvailableDeviceListChange, newHandle, curHandle);
                 } while (originalHandle != curHandle);
             }
         }
         internal void OnCyvotraAvailableDeviceListChangeInNewThread(Object e) {
             OnCyvotraAvailableDeviceListChangeArgs args = (OnCyvotraAvailableDeviceListChangeArgs)e;
-            _OnCyvotraAvailableDeviceListChange(args.senderobj, args);
+            ehForCyvotraOnAvailableDeviceListChange(args.senderobj, args);
         }
         internal void FireOnCyvotraAvailableDeviceListChange(SktCyvotra sender, OnCyvotraAvailableDeviceListChangeArgs e) {
-            if (_OnCyvotraAvailableDeviceListChange == null) { return; }
+            if (ehForCyvotraOnAvailableDeviceListChange == null) { return; }
             if (gui == null) 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnCyvotraAvailableDeviceListChangeInNewThread));
             else 
-                gui.BeginInvoke(_OnCyvotraAvailableDeviceListChange, new object[] { sender, e });
+                gui.BeginInvoke(ehForCyvotraOnAvailableDeviceListChange, new object[] { sender, e });
         }
 
         #endregion

@@ -11,23 +11,23 @@ namespace ValriTec
             internal void OnContactGroupNrofcontactsInNewThread(object o)
             {
                 OnContactGroupNrofcontactsArgs e = (OnContactGroupNrofcontactsArgs)o;
-                bd(e.sender, e);
+                ehForContactGroupOnNrofcontacts(e.sender, e);
             }
 
             internal void FireOnContactGroupNrofcontacts(SktContactGroup sender, uint value)
             {
-                if (bd == null) return;
+                if (ehForContactGroupOnNrofcontacts == null) return;
                 OnContactGroupNrofcontactsArgs e = new OnContactGroupNrofcontactsArgs(sender, value);
                 if (gui == null)
                     FireCallbackInSeparateThread(e, OnContactGroupNrofcontactsInNewThread);
                 else
-                    gui.BeginInvoke(bd, sender, e);
+                    gui.BeginInvoke(ehForContactGroupOnNrofcontacts, sender, e);
             }
 
             internal void OnContactGroupNrofcontactsOnlineInNewThread(object o)
             {
                 OnContactGroupNrofcontactsOnlineArgs e = (OnContactGroupNrofcontactsOnlineArgs)o;
-                be(e.sender, e);
+                ehForContactGroupOnNrofcontactsOnline(e.sender, e);
             }
 
             public event OnContactGroupNrofcontactsOnlineHandler OnContactGroupNrofcontactsOnline
@@ -35,41 +35,41 @@ namespace ValriTec
                 add
                 {
                     OnContactGroupNrofcontactsOnlineHandler a, c;
-                    a = this.be;
+                    a = this.ehForContactGroupOnNrofcontactsOnline;
                     do
                     {
                         c = a;
                         OnContactGroupNrofcontactsOnlineHandler b = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Combine(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.be, (OnContactGroupNrofcontactsOnlineHandler)b, c);
+                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, (OnContactGroupNrofcontactsOnlineHandler)b, c);
                     } while ((object)a != (object)c);
                 }
                 remove
                 {
                     OnContactGroupNrofcontactsOnlineHandler a, c;
-                    a = this.be;
+                    a = this.ehForContactGroupOnNrofcontactsOnline;
                     do
                     {
                         c = a;
                         OnContactGroupNrofcontactsOnlineHandler b = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Remove(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.be, (OnContactGroupNrofcontactsOnlineHandler)b, c);
+                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, (OnContactGroupNrofcontactsOnlineHandler)b, c);
                     } while ((object)a != (object)c);
                 }
             }
 
             internal void FireOnContactGroupNrofcontactsOnline(SktContactGroup sender, uint value)
             {
-                if (be == null) return;
+                if (ehForContactGroupOnNrofcontactsOnline == null) return;
                 OnContactGroupNrofcontactsOnlineArgs e = new OnContactGroupNrofcontactsOnlineArgs(sender, value);
                 if (gui == null)
                     FireCallbackInSeparateThread(e, OnContactGroupNrofcontactsOnlineInNewThread);
                 else
-                    gui.BeginInvoke(be, sender, e);
+                    gui.BeginInvoke(ehForContactGroupOnNrofcontactsOnline, sender, e);
             }
 
             internal void OnContactGroupChangeConversationInNewThread(object e)
             {
                 OnContactGroupChangeConversationArgs args = (OnContactGroupChangeConversationArgs)e;
-                bf(args.senderobj, args);
+                ehForContactGroupOnChangeConversation(args.senderobj, args);
             }
 
             public event OnContactGroupChangeConversationHandler OnContactGroupChangeConversation
@@ -77,34 +77,34 @@ namespace ValriTec
                 add
                 {
                     OnContactGroupChangeConversationHandler a, c;
-                    a = this.bf;
+                    a = this.ehForContactGroupOnChangeConversation;
                     do
                     {
                         c = a;
                         OnContactGroupChangeConversationHandler b = (OnContactGroupChangeConversationHandler)System.Delegate.Combine(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.bf, (OnContactGroupChangeConversationHandler)b, c);
+                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, (OnContactGroupChangeConversationHandler)b, c);
                     } while ((object)a != (object)c);
                 }
                 remove
                 {
                     OnContactGroupChangeConversationHandler a, c;
-                    a = this.bf;
+                    a = this.ehForContactGroupOnChangeConversation;
                     do
                     {
                         c = a;
                         OnContactGroupChangeConversationHandler b = (OnContactGroupChangeConversationHandler)System.Delegate.Remove(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.bf, (OnContactGroupChangeConversationHandler)b, c);
+                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, (OnContactGroupChangeConversationHandler)b, c);
                     } while ((object)a != (object)c);
                 }
             }
 
             internal void FireOnContactGroupChangeConversation(SktContactGroup sender, OnContactGroupChangeConversationArgs e)
             {
-                if (bf == null) return;
+                if (ehForContactGroupOnChangeConversation == null) return;
                 if (gui == null)
                     FireCallbackInSeparateThread(e, OnContactGroupChangeConversationInNewThread);
                 else
-                    gui.BeginInvoke(bf, sender, e);
+                    gui.BeginInvoke(ehForContactGroupOnChangeConversation, sender, e);
             }
 
             internal void ProcessOnContactGroupChangeConversation(SktContactGroup sender)
@@ -139,7 +139,7 @@ e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
         internal void OnContactGroupChangeInNewThread(object e)
         {
             OnContactGroupChangeArgs args = (OnContactGroupChangeArgs)e;
-            bg(args.senderobj, args);
+            ehForContactGroupOnChange(args.senderobj, args);
         }
 
         public event OnContactGroupChangeHandler OnContactGroupChange
@@ -147,34 +147,34 @@ e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
             add
             {
                 OnContactGroupChangeHandler a, c;
-                a = this.bg;
+                a = this.ehForContactGroupOnChange;
                 do
                 {
                     c = a;
                     OnContactGroupChangeHandler b = (OnContactGroupChangeHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.bg, (OnContactGroupChangeHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, (OnContactGroupChangeHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnContactGroupChangeHandler a, c;
-                a = this.bg;
+                a = this.ehForContactGroupOnChange;
                 do
                 {
                     c = a;
                     OnContactGroupChangeHandler b = (OnContactGroupChangeHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.bg, (OnContactGroupChangeHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, (OnContactGroupChangeHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
 
         internal void FireOnContactGroupChange(SktContactGroup sender, OnContactGroupChangeArgs e)
         {
-            if (bg == null) return;
+            if (ehForContactGroupOnChange == null) return;
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnContactGroupChangeInNewThread);
             else
-                gui.BeginInvoke(bg, sender, e);
+                gui.BeginInvoke(ehForContactGroupOnChange, sender, e);
         }
 
         internal void ProcessOnContactGroupChange(SktContactGroup sender)
@@ -211,23 +211,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoStatusHandler a, c;
-                a = this.bh;
+                a = this.ehForVideoOnStatus;
                 do
                 {
                     c = a;
                     OnVideoStatusHandler b = (OnVideoStatusHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.bh, (OnVideoStatusHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, (OnVideoStatusHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoStatusHandler a, c;
-                a = this.bh;
+                a = this.ehForVideoOnStatus;
                 do
                 {
                     c = a;
                     OnVideoStatusHandler b = (OnVideoStatusHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.bh, (OnVideoStatusHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, (OnVideoStatusHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -235,17 +235,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoStatusInNewThread(object o)
         {
             OnVideoStatusArgs e = (OnVideoStatusArgs)o;
-            bh(e.sender, e);
+            ehForVideoOnStatus(e.sender, e);
         }
 
         internal void FireOnVideoStatus(SktVideo sender, SktVideo.STATUS value)
         {
-            if (bh == null) return;
+            if (ehForVideoOnStatus == null) return;
             OnVideoStatusArgs e = new OnVideoStatusArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoStatusInNewThread);
             else
-                gui.BeginInvoke(bh, sender, e);
+                gui.BeginInvoke(ehForVideoOnStatus, sender, e);
         }
 
         public event OnVideoErrorHandler OnVideoError
@@ -253,23 +253,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoErrorHandler a, c;
-                a = this.bi;
+                a = this.ehForVideoOnError;
                 do
                 {
                     c = a;
                     OnVideoErrorHandler b = (OnVideoErrorHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.bi, (OnVideoErrorHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, (OnVideoErrorHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoErrorHandler a, c;
-                a = this.bi;
+                a = this.ehForVideoOnError;
                 do
                 {
                     c = a;
                     OnVideoErrorHandler b = (OnVideoErrorHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.bi, (OnVideoErrorHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, (OnVideoErrorHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -277,17 +277,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoErrorInNewThread(object o)
         {
             OnVideoErrorArgs e = (OnVideoErrorArgs)o;
-            bi(e.sender, e);
+            ehForVideoOnError(e.sender, e);
         }
 
         internal void FireOnVideoError(SktVideo sender, string value)
         {
-            if (bi == null) return;
+            if (ehForVideoOnError == null) return;
             OnVideoErrorArgs e = new OnVideoErrorArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoErrorInNewThread);
             else
-                gui.BeginInvoke(bi, sender, e);
+                gui.BeginInvoke(ehForVideoOnError, sender, e);
         }
 
         public event OnVideoDebuginfoHandler OnVideoDebuginfo
@@ -295,23 +295,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoDebuginfoHandler a, c;
-                a = this.bj;
+                a = this.ehForVideoOnDebuginfo;
                 do
                 {
                     c = a;
                     OnVideoDebuginfoHandler b = (OnVideoDebuginfoHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.bj, (OnVideoDebuginfoHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, (OnVideoDebuginfoHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoDebuginfoHandler a, c;
-                a = this.bj;
+                a = this.ehForVideoOnDebuginfo;
                 do
                 {
                     c = a;
                     OnVideoDebuginfoHandler b = (OnVideoDebuginfoHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.bj, (OnVideoDebuginfoHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, (OnVideoDebuginfoHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -319,17 +319,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDebuginfoInNewThread(object o)
         {
             OnVideoDebuginfoArgs e = (OnVideoDebuginfoArgs)o;
-            bj(e.sender, e);
+            ehForVideoOnDebuginfo(e.sender, e);
         }
 
         internal void FireOnVideoDebuginfo(SktVideo sender, string value)
         {
-            if (bj == null) return;
+            if (ehForVideoOnDebuginfo == null) return;
             OnVideoDebuginfoArgs e = new OnVideoDebuginfoArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoDebuginfoInNewThread);
             else
-                gui.BeginInvoke(bj, sender, e);
+                gui.BeginInvoke(ehForVideoOnDebuginfo, sender, e);
         }
 
         public event OnVideoDimensionsHandler OnVideoDimensions
@@ -337,23 +337,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoDimensionsHandler a, c;
-                a = this.bk;
+                a = this.ehForVideoOnDimensions;
                 do
                 {
                     c = a;
                     OnVideoDimensionsHandler b = (OnVideoDimensionsHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.bk, (OnVideoDimensionsHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, (OnVideoDimensionsHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoDimensionsHandler a, c;
-                a = this.bk;
+                a = this.ehForVideoOnDimensions;
                 do
                 {
                     c = a;
                     OnVideoDimensionsHandler b = (OnVideoDimensionsHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.bk, (OnVideoDimensionsHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, (OnVideoDimensionsHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -361,17 +361,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDimensionsInNewThread(object o)
         {
             OnVideoDimensionsArgs e = (OnVideoDimensionsArgs)o;
-            bk(e.sender, e);
+            ehForVideoOnDimensions(e.sender, e);
         }
 
         internal void FireOnVideoDimensions(SktVideo sender, string value)
         {
-            if (bk == null) return;
+            if (ehForVideoOnDimensions == null) return;
             OnVideoDimensionsArgs e = new OnVideoDimensionsArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoDimensionsInNewThread);
             else
-                gui.BeginInvoke(bk, sender, e);
+                gui.BeginInvoke(ehForVideoOnDimensions, sender, e);
         }
 
         public event OnVideoMediaTypeHandler OnVideoMediaType
@@ -379,23 +379,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoMediaTypeHandler a, c;
-                a = this.bl;
+                a = this.ehForVideoOnMediaType;
                 do
                 {
                     c = a;
                     OnVideoMediaTypeHandler b = (OnVideoMediaTypeHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.bl, (OnVideoMediaTypeHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, (OnVideoMediaTypeHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoMediaTypeHandler a, c;
-                a = this.bl;
+                a = this.ehForVideoOnMediaType;
                 do
                 {
                     c = a;
                     OnVideoMediaTypeHandler b = (OnVideoMediaTypeHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.bl, (OnVideoMediaTypeHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, (OnVideoMediaTypeHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -403,17 +403,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoMediaTypeInNewThread(object o)
         {
             OnVideoMediaTypeArgs e = (OnVideoMediaTypeArgs)o;
-            bl(e.sender, e);
+            ehForVideoOnMediaType(e.sender, e);
         }
 
         internal void FireOnVideoMediaType(SktVideo sender, SktVideo.MEDIATYPE value)
         {
-            if (bl == null) return;
+            if (ehForVideoOnMediaType == null) return;
             OnVideoMediaTypeArgs e = new OnVideoMediaTypeArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoMediaTypeInNewThread);
             else
-                gui.BeginInvoke(bl, sender, e);
+                gui.BeginInvoke(ehForVideoOnMediaType, sender, e);
         }
 
         public event OnVideoConvoIdHandler OnVideoConvoId
@@ -421,23 +421,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoConvoIdHandler a, c;
-                a = this.bm;
+                a = this.ehForVideoOnConvoId;
                 do
                 {
                     c = a;
                     OnVideoConvoIdHandler b = (OnVideoConvoIdHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.bm, (OnVideoConvoIdHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, (OnVideoConvoIdHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoConvoIdHandler a, c;
-                a = this.bm;
+                a = this.ehForVideoOnConvoId;
                 do
                 {
                     c = a;
                     OnVideoConvoIdHandler b = (OnVideoConvoIdHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.bm, (OnVideoConvoIdHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, (OnVideoConvoIdHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -445,17 +445,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoConvoIdInNewThread(object o)
         {
             OnVideoConvoIdArgs e = (OnVideoConvoIdArgs)o;
-            bm(e.sender, e);
+            ehForVideoOnConvoId(e.sender, e);
         }
 
         internal void FireOnVideoConvoId(SktVideo sender, SktConversation value)
         {
-            if (bm == null) return;
+            if (ehForVideoOnConvoId == null) return;
             OnVideoConvoIdArgs e = new OnVideoConvoIdArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoConvoIdInNewThread);
             else
-                gui.BeginInvoke(bm, sender, e);
+                gui.BeginInvoke(ehForVideoOnConvoId, sender, e);
         }
 
         public event OnVideoDevicePathHandler OnVideoDevicePath
@@ -463,23 +463,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnVideoDevicePathHandler a, c;
-                a = this.bn;
+                a = this.ehForVideoOnDevicePath;
                 do
                 {
                     c = a;
                     OnVideoDevicePathHandler b = (OnVideoDevicePathHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.bn, (OnVideoDevicePathHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, (OnVideoDevicePathHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnVideoDevicePathHandler a, c;
-                a = this.bn;
+                a = this.ehForVideoOnDevicePath;
                 do
                 {
                     c = a;
                     OnVideoDevicePathHandler b = (OnVideoDevicePathHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.bn, (OnVideoDevicePathHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, (OnVideoDevicePathHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -487,17 +487,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDevicePathInNewThread(object o)
         {
             OnVideoDevicePathArgs e = (OnVideoDevicePathArgs)o;
-            bn(e.sender, e);
+            ehForVideoOnDevicePath(e.sender, e);
         }
 
         internal void FireOnVideoDevicePath(SktVideo sender, string value)
         {
-            if (bn == null) return;
+            if (ehForVideoOnDevicePath == null) return;
             OnVideoDevicePathArgs e = new OnVideoDevicePathArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnVideoDevicePathInNewThread);
             else
-                gui.BeginInvoke(bn, sender, e);
+                gui.BeginInvoke(ehForVideoOnDevicePath, sender, e);
         }
 
         public event OnMessageConvoIdHandler OnMessageConvoId
@@ -505,23 +505,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnMessageConvoIdHandler a, c;
-                a = this.bo;
+                a = this.ehForMessageOnConvoId;
                 do
                 {
                     c = a;
                     OnMessageConvoIdHandler b = (OnMessageConvoIdHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.bo, (OnMessageConvoIdHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, (OnMessageConvoIdHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnMessageConvoIdHandler a, c;
-                a = this.bo;
+                a = this.ehForMessageOnConvoId;
                 do
                 {
                     c = a;
                     OnMessageConvoIdHandler b = (OnMessageConvoIdHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.bo, (OnMessageConvoIdHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, (OnMessageConvoIdHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -529,17 +529,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageConvoIdInNewThread(object o)
         {
             OnMessageConvoIdArgs e = (OnMessageConvoIdArgs)o;
-            bo(e.sender, e);
+            ehForMessageOnConvoId(e.sender, e);
         }
 
         internal void FireOnMessageConvoId(SktMessage sender, SktConversation value)
         {
-            if (bo == null) return;
+            if (ehForMessageOnConvoId == null) return;
             OnMessageConvoIdArgs e = new OnMessageConvoIdArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnMessageConvoIdInNewThread);
             else
-                gui.BeginInvoke(bo, sender, e);
+                gui.BeginInvoke(ehForMessageOnConvoId, sender, e);
         }
 
         public event OnMessageConvoGuidHandler OnMessageConvoGuid
@@ -547,23 +547,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnMessageConvoGuidHandler a, c;
-                a = this.bp;
+                a = this.ehForMessageOnConvoGuid;
                 do
                 {
                     c = a;
                     OnMessageConvoGuidHandler b = (OnMessageConvoGuidHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.bp, (OnMessageConvoGuidHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, (OnMessageConvoGuidHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnMessageConvoGuidHandler a, c;
-                a = this.bp;
+                a = this.ehForMessageOnConvoGuid;
                 do
                 {
                     c = a;
                     OnMessageConvoGuidHandler b = (OnMessageConvoGuidHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.bp, (OnMessageConvoGuidHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, (OnMessageConvoGuidHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -571,17 +571,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageConvoGuidInNewThread(object o)
         {
             OnMessageConvoGuidArgs e = (OnMessageConvoGuidArgs)o;
-            bp(e.sender, e);
+            ehForMessageOnConvoGuid(e.sender, e);
         }
 
         internal void FireOnMessageConvoGuid(SktMessage sender, string value)
         {
-            if (bp == null) return;
+            if (ehForMessageOnConvoGuid == null) return;
             OnMessageConvoGuidArgs e = new OnMessageConvoGuidArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnMessageConvoGuidInNewThread);
             else
-                gui.BeginInvoke(bp, sender, e);
+                gui.BeginInvoke(ehForMessageOnConvoGuid, sender, e);
         }
 
         public event OnMessageAuthorHandler OnMessageAuthor
@@ -589,23 +589,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnMessageAuthorHandler a, c;
-                a = this.bq;
+                a = this.ehForMessageOnAuthor;
                 do
                 {
                     c = a;
                     OnMessageAuthorHandler b = (OnMessageAuthorHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.bq, (OnMessageAuthorHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, (OnMessageAuthorHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnMessageAuthorHandler a, c;
-                a = this.bq;
+                a = this.ehForMessageOnAuthor;
                 do
                 {
                     c = a;
                     OnMessageAuthorHandler b = (OnMessageAuthorHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.bq, (OnMessageAuthorHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, (OnMessageAuthorHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -613,17 +613,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageAuthorInNewThread(object o)
         {
             OnMessageAuthorArgs e = (OnMessageAuthorArgs)o;
-            bq(e.sender, e);
+            ehForMessageOnAuthor(e.sender, e);
         }
 
         internal void FireOnMessageAuthor(SktMessage sender, string value)
         {
-            if (bq == null) return;
+            if (ehForMessageOnAuthor == null) return;
             OnMessageAuthorArgs e = new OnMessageAuthorArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnMessageAuthorInNewThread);
             else
-                gui.BeginInvoke(bq, sender, e);
+                gui.BeginInvoke(ehForMessageOnAuthor, sender, e);
         }
 
         public event OnMessageAuthorDisplaynameHandler OnMessageAuthorDisplayname
@@ -631,23 +631,23 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
             add
             {
                 OnMessageAuthorDisplaynameHandler a, c;
-                a = this.br;
+                a = this.ehForMessageOnAuthorDisplayname;
                 do
                 {
                     c = a;
                     OnMessageAuthorDisplaynameHandler b = (OnMessageAuthorDisplaynameHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.br, (OnMessageAuthorDisplaynameHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, (OnMessageAuthorDisplaynameHandler)b, c);
                 } while ((object)a != (object)c);
             }
             remove
             {
                 OnMessageAuthorDisplaynameHandler a, c;
-                a = this.br;
+                a = this.ehForMessageOnAuthorDisplayname;
                 do
                 {
                     c = a;
                     OnMessageAuthorDisplaynameHandler b = (OnMessageAuthorDisplaynameHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.br, (OnMessageAuthorDisplaynameHandler)b, c);
+                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, (OnMessageAuthorDisplaynameHandler)b, c);
                 } while ((object)a != (object)c);
             }
         }
@@ -655,17 +655,17 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageAuthorDisplaynameInNewThread(object o)
         {
             OnMessageAuthorDisplaynameArgs e = (OnMessageAuthorDisplaynameArgs)o;
-            br(e.sender, e);
+            ehForMessageOnAuthorDisplayname(e.sender, e);
         }
 
         internal void FireOnMessageAuthorDisplayname(SktMessage sender, string value)
         {
-            if (br == null) return;
+            if (ehForMessageOnAuthorDisplayname == null) return;
             OnMessageAuthorDisplaynameArgs e = new OnMessageAuthorDisplaynameArgs(sender, value);
             if (gui == null)
                 FireCallbackInSeparateThread(e, OnMessageAuthorDisplaynameInNewThread);
             else
-                gui.BeginInvoke(br, sender, e);
+                gui.BeginInvoke(ehForMessageOnAuthorDisplayname, sender, e);
         }
     }
 }

@@ -16,9 +16,9 @@ namespace ValriTec
 				OnMessageGuidHandler newHandler;
 				do
 				{
-					handler = bs;
+					handler = ehForMessageOnGuid;
 					newHandler = (OnMessageGuidHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bs, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnGuid, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -26,22 +26,22 @@ namespace ValriTec
 				OnMessageGuidHandler newHandler;
 				do
 				{
-					handler = bs;
+					handler = ehForMessageOnGuid;
 					newHandler = (OnMessageGuidHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bs, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnGuid, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageGuidInNewThread(object o)
 		{
 			OnMessageGuidArgs me = (OnMessageGuidArgs)o;
-			bs(me.sender, me);
+			ehForMessageOnGuid(me.sender, me);
 		}
 		internal void FireOnMessageGuid( SktMessage sender, byte[] value )
 		{
-			if (bs==null) return;
+			if (ehForMessageOnGuid==null) return;
 			OnMessageGuidArgs me = new OnMessageGuidArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bs, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnGuid, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageGuidInNewThread));
 		}
 #endregion
@@ -55,9 +55,9 @@ namespace ValriTec
 				OnMessageOriginallyMeantForHandler newHandler;
 				do
 				{
-					handler = bt;
+					handler = ehForMessageOnOriginallyMeantFor;
 					newHandler = (OnMessageOriginallyMeantForHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bt, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnOriginallyMeantFor, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -65,22 +65,22 @@ namespace ValriTec
 				OnMessageOriginallyMeantForHandler newHandler;
 				do
 				{
-					handler = bt;
+					handler = ehForMessageOnOriginallyMeantFor;
 					newHandler = (OnMessageOriginallyMeantForHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bt, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnOriginallyMeantFor, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageOriginallyMeantForInNewThread(object o)
 		{
 			OnMessageOriginallyMeantForArgs me = (OnMessageOriginallyMeantForArgs)o;
-			bt(me.sender, me);
+			ehForMessageOnOriginallyMeantFor(me.sender, me);
 		}
 		internal void FireOnMessageOriginallyMeantFor( SktMessage sender, string value )
 		{
-			if (bt==null) return;
+			if (ehForMessageOnOriginallyMeantFor==null) return;
 			OnMessageOriginallyMeantForArgs me = new OnMessageOriginallyMeantForArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bt, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnOriginallyMeantFor, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageOriginallyMeantForInNewThread));
 		}
 #endregion
@@ -94,9 +94,9 @@ namespace ValriTec
 				OnMessageTimestampHandler newHandler;
 				do
 				{
-					handler = bu;
+					handler = ehForMessageOnTimestamp;
 					newHandler = (OnMessageTimestampHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bu, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnTimestamp, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -104,22 +104,22 @@ namespace ValriTec
 				OnMessageTimestampHandler newHandler;
 				do
 				{
-					handler = bu;
+					handler = ehForMessageOnTimestamp;
 					newHandler = (OnMessageTimestampHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bu, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnTimestamp, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageTimestampInNewThread(object o)
 		{
 			OnMessageTimestampArgs me = (OnMessageTimestampArgs)o;
-			bu(me.sender, me);
+			ehForMessageOnTimestamp(me.sender, me);
 		}
 		internal void FireOnMessageTimestamp( SktMessage sender, DateTime value )
 		{
-			if (bu==null) return;
+			if (ehForMessageOnTimestamp==null) return;
 			OnMessageTimestampArgs me = new OnMessageTimestampArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bu, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnTimestamp, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageTimestampInNewThread));
 		}
 #endregion
@@ -133,9 +133,9 @@ namespace ValriTec
 				OnMessageTypeHandler newHandler;
 				do
 				{
-					handler = bv;
+					handler = ehForMessageOnType;
 					newHandler = (OnMessageTypeHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bv, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnType, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -143,22 +143,22 @@ namespace ValriTec
 				OnMessageTypeHandler newHandler;
 				do
 				{
-					handler = bv;
+					handler = ehForMessageOnType;
 					newHandler = (OnMessageTypeHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bv, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnType, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageTypeInNewThread(object o)
 		{
 			OnMessageTypeArgs me = (OnMessageTypeArgs)o;
-			bv(me.sender, me);
+			ehForMessageOnType(me.sender, me);
 		}
 		internal void FireOnMessageType( SktMessage sender, SktMessage.TYPE value )
 		{
-			if (bv==null) return;
+			if (ehForMessageOnType==null) return;
 			OnMessageTypeArgs me = new OnMessageTypeArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bv, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnType, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageTypeInNewThread));
 		}
 #endregion
@@ -172,9 +172,9 @@ namespace ValriTec
 				OnMessageSendingStatusHandler newHandler;
 				do
 				{
-					handler = bw;
+					handler = ehForMessageOnSendingStatus;
 					newHandler = (OnMessageSendingStatusHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bw, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnSendingStatus, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -182,22 +182,22 @@ namespace ValriTec
 				OnMessageSendingStatusHandler newHandler;
 				do
 				{
-					handler = bw;
+					handler = ehForMessageOnSendingStatus;
 					newHandler = (OnMessageSendingStatusHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bw, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnSendingStatus, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageSendingStatusInNewThread(object o)
 		{
 			OnMessageSendingStatusArgs me = (OnMessageSendingStatusArgs)o;
-			bw(me.sender, me);
+			ehForMessageOnSendingStatus(me.sender, me);
 		}
 		internal void FireOnMessageSendingStatus( SktMessage sender, SktMessage.SENDING_STATUS value )
 		{
-			if (bw==null) return;
+			if (ehForMessageOnSendingStatus==null) return;
 			OnMessageSendingStatusArgs me = new OnMessageSendingStatusArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bw, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnSendingStatus, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageSendingStatusInNewThread));
 		}
 #endregion
@@ -211,9 +211,9 @@ namespace ValriTec
 				OnMessageConsumptionStatusHandler newHandler;
 				do
 				{
-					handler = bx;
+					handler = ehForMessageOnConsumptionStatus;
 					newHandler = (OnMessageConsumptionStatusHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bx, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnConsumptionStatus, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -221,22 +221,22 @@ namespace ValriTec
 				OnMessageConsumptionStatusHandler newHandler;
 				do
 				{
-					handler = bx;
+					handler = ehForMessageOnConsumptionStatus;
 					newHandler = (OnMessageConsumptionStatusHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bx, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnConsumptionStatus, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageConsumptionStatusInNewThread(object o)
 		{
 			OnMessageConsumptionStatusArgs me = (OnMessageConsumptionStatusArgs)o;
-			bx(me.sender, me);
+			ehForMessageOnConsumptionStatus(me.sender, me);
 		}
 		internal void FireOnMessageConsumptionStatus( SktMessage sender, SktMessage.CONSUMPTION_STATUS value )
 		{
-			if (bx==null) return;
+			if (ehForMessageOnConsumptionStatus==null) return;
 			OnMessageConsumptionStatusArgs me = new OnMessageConsumptionStatusArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bx, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnConsumptionStatus, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageConsumptionStatusInNewThread));
 		}
 #endregion
@@ -250,9 +250,9 @@ namespace ValriTec
 				OnMessageEditedByHandler newHandler;
 				do
 				{
-					handler = bz;
+					handler = ehForMessageOnEditedBy;
 					newHandler = (OnMessageEditedByHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref bz, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnEditedBy, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -260,22 +260,22 @@ namespace ValriTec
 				OnMessageEditedByHandler newHandler;
 				do
 				{
-					handler = bz;
+					handler = ehForMessageOnEditedBy;
 					newHandler = (OnMessageEditedByHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref bz, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnEditedBy, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageEditedByInNewThread(object o)
 		{
 			OnMessageEditedByArgs me = (OnMessageEditedByArgs)o;
-			bz(me.sender, me);
+			ehForMessageOnEditedBy(me.sender, me);
 		}
 		internal void FireOnMessageEditedBy( SktMessage sender, string value )
 		{
-			if (bz==null) return;
+			if (ehForMessageOnEditedBy==null) return;
 			OnMessageEditedByArgs me = new OnMessageEditedByArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(bz, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnEditedBy, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageEditedByInNewThread));
 		}
 #endregion
@@ -289,9 +289,9 @@ namespace ValriTec
 				OnMessageEditTimestampHandler newHandler;
 				do
 				{
-					handler = ca;
+					handler = ehForMessageOnEditTimestamp;
 					newHandler = (OnMessageEditTimestampHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref ca, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnEditTimestamp, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -299,22 +299,22 @@ namespace ValriTec
 				OnMessageEditTimestampHandler newHandler;
 				do
 				{
-					handler = ca;
+					handler = ehForMessageOnEditTimestamp;
 					newHandler = (OnMessageEditTimestampHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref ca, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnEditTimestamp, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageEditTimestampInNewThread(object o)
 		{
 			OnMessageEditTimestampArgs me = (OnMessageEditTimestampArgs)o;
-			ca(me.sender, me);
+			ehForMessageOnEditTimestamp(me.sender, me);
 		}
 		internal void FireOnMessageEditTimestamp( SktMessage sender, DateTime value )
 		{
-			if (ca==null) return;
+			if (ehForMessageOnEditTimestamp==null) return;
 			OnMessageEditTimestampArgs me = new OnMessageEditTimestampArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(ca, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnEditTimestamp, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageEditTimestampInNewThread));
 		}
 #endregion
@@ -328,9 +328,9 @@ namespace ValriTec
 				OnMessageParamKeyHandler newHandler;
 				do
 				{
-					handler = cb;
+					handler = ehForMessageOnParamKey;
 					newHandler = (OnMessageParamKeyHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref cb, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParamKey, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -338,22 +338,22 @@ namespace ValriTec
 				OnMessageParamKeyHandler newHandler;
 				do
 				{
-					handler = cb;
+					handler = ehForMessageOnParamKey;
 					newHandler = (OnMessageParamKeyHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref cb, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParamKey, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageParamKeyInNewThread(object o)
 		{
 			OnMessageParamKeyArgs me = (OnMessageParamKeyArgs)o;
-			cb(me.sender, me);
+			ehForMessageOnParamKey(me.sender, me);
 		}
 		internal void FireOnMessageParamKey( SktMessage sender, uint value )
 		{
-			if (cb==null) return;
+			if (ehForMessageOnParamKey==null) return;
 			OnMessageParamKeyArgs me = new OnMessageParamKeyArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(cb, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnParamKey, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageParamKeyInNewThread));
 		}
 #endregion
@@ -367,9 +367,9 @@ namespace ValriTec
 				OnMessageParamValueHandler newHandler;
 				do
 				{
-					handler = cc;
+					handler = ehForMessageOnParamValue;
 					newHandler = (OnMessageParamValueHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref cc, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParamValue, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -377,22 +377,22 @@ namespace ValriTec
 				OnMessageParamValueHandler newHandler;
 				do
 				{
-					handler = cc;
+					handler = ehForMessageOnParamValue;
 					newHandler = (OnMessageParamValueHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref cc, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParamValue, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageParamValueInNewThread(object o)
 		{
 			OnMessageParamValueArgs me = (OnMessageParamValueArgs)o;
-			cc(me.sender, me);
+			ehForMessageOnParamValue(me.sender, me);
 		}
 		internal void FireOnMessageParamValue( SktMessage sender, uint value )
 		{
-			if (cc==null) return;
+			if (ehForMessageOnParamValue==null) return;
 			OnMessageParamValueArgs me = new OnMessageParamValueArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(cc, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnParamValue, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageParamValueInNewThread));
 		}
 #endregion
@@ -406,9 +406,9 @@ namespace ValriTec
 				OnMessageBodyXmlHandler newHandler;
 				do
 				{
-					handler = cd;
+					handler = ehForMessageOnBodyXml;
 					newHandler = (OnMessageBodyXmlHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref cd, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnBodyXml, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -416,22 +416,22 @@ namespace ValriTec
 				OnMessageBodyXmlHandler newHandler;
 				do
 				{
-					handler = cd;
+					handler = ehForMessageOnBodyXml;
 					newHandler = (OnMessageBodyXmlHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref cd, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnBodyXml, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageBodyXmlInNewThread(object o)
 		{
 			OnMessageBodyXmlArgs me = (OnMessageBodyXmlArgs)o;
-			cd(me.sender, me);
+			ehForMessageOnBodyXml(me.sender, me);
 		}
 		internal void FireOnMessageBodyXml( SktMessage sender, string value )
 		{
-			if (cd==null) return;
+			if (ehForMessageOnBodyXml==null) return;
 			OnMessageBodyXmlArgs me = new OnMessageBodyXmlArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(cd, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnBodyXml, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageBodyXmlInNewThread));
 		}
 #endregion
@@ -445,9 +445,9 @@ namespace ValriTec
 				OnMessageIdentitiesHandler newHandler;
 				do
 				{
-					handler = ce;
+					handler = ehForMessageOnIdentities;
 					newHandler = (OnMessageIdentitiesHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref ce, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnIdentities, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -455,22 +455,22 @@ namespace ValriTec
 				OnMessageIdentitiesHandler newHandler;
 				do
 				{
-					handler = ce;
+					handler = ehForMessageOnIdentities;
 					newHandler = (OnMessageIdentitiesHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref ce, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnIdentities, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageIdentitiesInNewThread(object o)
 		{
 			OnMessageIdentitiesArgs me = (OnMessageIdentitiesArgs)o;
-			ce(me.sender, me);
+			ehForMessageOnIdentities(me.sender, me);
 		}
 		internal void FireOnMessageIdentities( SktMessage sender, string value )
 		{
-			if (ce==null) return;
+			if (ehForMessageOnIdentities==null) return;
 			OnMessageIdentitiesArgs me = new OnMessageIdentitiesArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(ce, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnIdentities, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageIdentitiesInNewThread));
 		}
 #endregion
@@ -484,9 +484,9 @@ namespace ValriTec
 				OnMessageReasonHandler newHandler;
 				do
 				{
-					handler = cf;
+					handler = ehForMessageOnReason;
 					newHandler = (OnMessageReasonHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref cf, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnReason, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -494,22 +494,22 @@ namespace ValriTec
 				OnMessageReasonHandler newHandler;
 				do
 				{
-					handler = cf;
+					handler = ehForMessageOnReason;
 					newHandler = (OnMessageReasonHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref cf, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnReason, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageReasonInNewThread(object o)
 		{
 			OnMessageReasonArgs me = (OnMessageReasonArgs)o;
-			cf(me.sender, me);
+			ehForMessageOnReason(me.sender, me);
 		}
 		internal void FireOnMessageReason( SktMessage sender, string value )
 		{
-			if (cf==null) return;
+			if (ehForMessageOnReason==null) return;
 			OnMessageReasonArgs me = new OnMessageReasonArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(cf, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnReason, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageReasonInNewThread));
 		}
 #endregion
@@ -523,9 +523,9 @@ namespace ValriTec
 				OnMessageLeavereasonHandler newHandler;
 				do
 				{
-					handler = cg;
+					handler = ehForMessageOnLeavereason;
 					newHandler = (OnMessageLeavereasonHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref cg, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnLeavereason, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -533,22 +533,22 @@ namespace ValriTec
 				OnMessageLeavereasonHandler newHandler;
 				do
 				{
-					handler = cg;
+					handler = ehForMessageOnLeavereason;
 					newHandler = (OnMessageLeavereasonHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref cg, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnLeavereason, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageLeavereasonInNewThread(object o)
 		{
 			OnMessageLeavereasonArgs me = (OnMessageLeavereasonArgs)o;
-			cg(me.sender, me);
+			ehForMessageOnLeavereason(me.sender, me);
 		}
 		internal void FireOnMessageLeavereason( SktMessage sender, SktCyvotra.LEAVE_REASON value )
 		{
-			if (cg==null) return;
+			if (ehForMessageOnLeavereason==null) return;
 			OnMessageLeavereasonArgs me = new OnMessageLeavereasonArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(cg, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnLeavereason, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageLeavereasonInNewThread));
 		}
 #endregion
@@ -562,9 +562,9 @@ namespace ValriTec
 				OnMessageParticipantCountHandler newHandler;
 				do
 				{
-					handler = ch;
+					handler = ehForMessageOnParticipantCount;
 					newHandler = (OnMessageParticipantCountHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref ch, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParticipantCount, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -572,22 +572,22 @@ namespace ValriTec
 				OnMessageParticipantCountHandler newHandler;
 				do
 				{
-					handler = ch;
+					handler = ehForMessageOnParticipantCount;
 					newHandler = (OnMessageParticipantCountHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref ch, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForMessageOnParticipantCount, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnMessageParticipantCountInNewThread(object o)
 		{
 			OnMessageParticipantCountArgs me = (OnMessageParticipantCountArgs)o;
-			ch(me.sender, me);
+			ehForMessageOnParticipantCount(me.sender, me);
 		}
 		internal void FireOnMessageParticipantCount( SktMessage sender, uint value )
 		{
-			if (ch==null) return;
+			if (ehForMessageOnParticipantCount==null) return;
 			OnMessageParticipantCountArgs me = new OnMessageParticipantCountArgs( sender, value );
-			if (gui!=null) gui.BeginInvoke(ch, new Object[] { sender, me });
+			if (gui!=null) gui.BeginInvoke(ehForMessageOnParticipantCount, new Object[] { sender, me });
 			else FireCallbackInSeparateThread(me, new ParameterizedThreadStart(OnMessageParticipantCountInNewThread));
 		}
 #endregion
@@ -601,9 +601,9 @@ namespace ValriTec
 				OnVoicemailTypeHandler newHandler;
 				do
 				{
-					handler = ci;
+					handler = ehForVoicemailOnType;
 					newHandler = (OnVoicemailTypeHandler)Delegate.Combine(handler, value);
-				} while (Interlocked.CompareExchange(ref ci, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForVoicemailOnType, newHandler, handler) != handler);
 			}
 			remove
 			{
@@ -611,16 +611,16 @@ namespace ValriTec
 				OnVoicemailTypeHandler newHandler;
 				do
 				{
-					handler = ci;
+					handler = ehForVoicemailOnType;
 					newHandler = (OnVoicemailTypeHandler)Delegate.Remove(handler, value);
-				} while (Interlocked.CompareExchange(ref ci, newHandler, handler) != handler);
+				} while (Interlocked.CompareExchange(ref ehForVoicemailOnType, newHandler, handler) != handler);
 			}
 		}
 
 		internal void OnVoicemailTypeInNewThread(object o)
 		{
 			OnVoicemailTypeArgs me = (OnVoicemailTypeArgs)o;
-			ci(me.sender, me);
+			ehForVoicemailOnType(me.sender, me);
 		}
 #endregion
 

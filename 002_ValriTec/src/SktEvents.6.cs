@@ -25,7 +25,7 @@ namespace ValriTec
 
         internal void FireOnTransferStatus(SktTransfer sender, SktTransfer.STATUS value)
         {
-            if (((cx == null)))
+            if (((ehForTransferOnStatus == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -43,7 +43,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(cx, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnStatus, new Object[] { sender, e });
 
 
             }
@@ -61,7 +61,7 @@ namespace ValriTec
             {
 
                 OnTransferFailurereasonHandler oldEventHandler;
-                OnTransferFailurereasonHandler startValue = cy;
+                OnTransferFailurereasonHandler startValue = ehForTransferOnFailurereason;
 
                 do
                 {
@@ -70,7 +70,7 @@ namespace ValriTec
 
                     OnTransferFailurereasonHandler newEventHandler = (OnTransferFailurereasonHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref cy, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -79,7 +79,7 @@ namespace ValriTec
             {
 
                 OnTransferFailurereasonHandler oldEventHandler;
-                OnTransferFailurereasonHandler startValue = cy;
+                OnTransferFailurereasonHandler startValue = ehForTransferOnFailurereason;
 
                 do
                 {
@@ -88,7 +88,7 @@ namespace ValriTec
 
                     OnTransferFailurereasonHandler newEventHandler = (OnTransferFailurereasonHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref cy, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -100,12 +100,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferFailurereasonArgs e = (SktEvents.OnTransferFailurereasonArgs)o;
 
-            cy(e.sender, e);
+            ehForTransferOnFailurereason(e.sender, e);
         }
 
         internal void FireOnTransferFailurereason(SktTransfer sender, SktTransfer.FAILUREREASON value)
         {
-            if (((cy == null)))
+            if (((ehForTransferOnFailurereason == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -123,7 +123,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(cy, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnFailurereason, new Object[] { sender, e });
 
 
             }
@@ -141,7 +141,7 @@ namespace ValriTec
             {
 
                 OnTransferStarttimeHandler oldEventHandler;
-                OnTransferStarttimeHandler startValue = cz;
+                OnTransferStarttimeHandler startValue = ehForTransferOnStarttime;
 
                 do
                 {
@@ -150,7 +150,7 @@ namespace ValriTec
 
                     OnTransferStarttimeHandler newEventHandler = (OnTransferStarttimeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref cz, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -159,7 +159,7 @@ namespace ValriTec
             {
 
                 OnTransferStarttimeHandler oldEventHandler;
-                OnTransferStarttimeHandler startValue = cz;
+                OnTransferStarttimeHandler startValue = ehForTransferOnStarttime;
 
                 do
                 {
@@ -168,7 +168,7 @@ namespace ValriTec
 
                     OnTransferStarttimeHandler newEventHandler = (OnTransferStarttimeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref cz, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -180,12 +180,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferStarttimeArgs e = (SktEvents.OnTransferStarttimeArgs)o;
 
-            cz(e.sender, e);
+            ehForTransferOnStarttime(e.sender, e);
         }
 
         internal void FireOnTransferStarttime(SktTransfer sender, System.DateTime value)
         {
-            if (((cz == null)))
+            if (((ehForTransferOnStarttime == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -203,7 +203,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(cz, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnStarttime, new Object[] { sender, e });
 
 
             }
@@ -221,7 +221,7 @@ namespace ValriTec
             {
 
                 OnTransferFinishtimeHandler oldEventHandler;
-                OnTransferFinishtimeHandler startValue = da;
+                OnTransferFinishtimeHandler startValue = ehForTransferOnFinishtime;
 
                 do
                 {
@@ -230,7 +230,7 @@ namespace ValriTec
 
                     OnTransferFinishtimeHandler newEventHandler = (OnTransferFinishtimeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref da, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -239,7 +239,7 @@ namespace ValriTec
             {
 
                 OnTransferFinishtimeHandler oldEventHandler;
-                OnTransferFinishtimeHandler startValue = da;
+                OnTransferFinishtimeHandler startValue = ehForTransferOnFinishtime;
 
                 do
                 {
@@ -248,7 +248,7 @@ namespace ValriTec
 
                     OnTransferFinishtimeHandler newEventHandler = (OnTransferFinishtimeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref da, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -260,12 +260,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferFinishtimeArgs e = (SktEvents.OnTransferFinishtimeArgs)o;
 
-            da(e.sender, e);
+            ehForTransferOnFinishtime(e.sender, e);
         }
 
         internal void FireOnTransferFinishtime(SktTransfer sender, System.DateTime value)
         {
-            if (((da == null)))
+            if (((ehForTransferOnFinishtime == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -283,7 +283,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(da, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnFinishtime, new Object[] { sender, e });
 
 
             }
@@ -301,7 +301,7 @@ namespace ValriTec
             {
 
                 OnTransferFilepathHandler oldEventHandler;
-                OnTransferFilepathHandler startValue = db;
+                OnTransferFilepathHandler startValue = ehForTransferOnFilepath;
 
                 do
                 {
@@ -310,7 +310,7 @@ namespace ValriTec
 
                     OnTransferFilepathHandler newEventHandler = (OnTransferFilepathHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref db, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -319,7 +319,7 @@ namespace ValriTec
             {
 
                 OnTransferFilepathHandler oldEventHandler;
-                OnTransferFilepathHandler startValue = db;
+                OnTransferFilepathHandler startValue = ehForTransferOnFilepath;
 
                 do
                 {
@@ -328,7 +328,7 @@ namespace ValriTec
 
                     OnTransferFilepathHandler newEventHandler = (OnTransferFilepathHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref db, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -340,12 +340,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilepathArgs e = (SktEvents.OnTransferFilepathArgs)o;
 
-            db(e.sender, e);
+            ehForTransferOnFilepath(e.sender, e);
         }
 
         internal void FireOnTransferFilepath(SktTransfer sender, string value)
         {
-            if (((db == null)))
+            if (((ehForTransferOnFilepath == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -363,7 +363,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(db, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnFilepath, new Object[] { sender, e });
 
 
             }
@@ -381,7 +381,7 @@ namespace ValriTec
             {
 
                 OnTransferFilenameHandler oldEventHandler;
-                OnTransferFilenameHandler startValue = dc;
+                OnTransferFilenameHandler startValue = ehForTransferOnFilename;
 
                 do
                 {
@@ -390,7 +390,7 @@ namespace ValriTec
 
                     OnTransferFilenameHandler newEventHandler = (OnTransferFilenameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref dc, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -399,7 +399,7 @@ namespace ValriTec
             {
 
                 OnTransferFilenameHandler oldEventHandler;
-                OnTransferFilenameHandler startValue = dc;
+                OnTransferFilenameHandler startValue = ehForTransferOnFilename;
 
                 do
                 {
@@ -408,7 +408,7 @@ namespace ValriTec
 
                     OnTransferFilenameHandler newEventHandler = (OnTransferFilenameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref dc, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -420,12 +420,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilenameArgs e = (SktEvents.OnTransferFilenameArgs)o;
 
-            dc(e.sender, e);
+            ehForTransferOnFilename(e.sender, e);
         }
 
         internal void FireOnTransferFilename(SktTransfer sender, string value)
         {
-            if (((dc == null)))
+            if (((ehForTransferOnFilename == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -443,7 +443,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dc, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnFilename, new Object[] { sender, e });
 
 
             }
@@ -461,7 +461,7 @@ namespace ValriTec
             {
 
                 OnTransferFilesizeHandler oldEventHandler;
-                OnTransferFilesizeHandler startValue = dd;
+                OnTransferFilesizeHandler startValue = ehForTransferOnFilesize;
 
                 do
                 {
@@ -470,7 +470,7 @@ namespace ValriTec
 
                     OnTransferFilesizeHandler newEventHandler = (OnTransferFilesizeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref dd, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -479,7 +479,7 @@ namespace ValriTec
             {
 
                 OnTransferFilesizeHandler oldEventHandler;
-                OnTransferFilesizeHandler startValue = dd;
+                OnTransferFilesizeHandler startValue = ehForTransferOnFilesize;
 
                 do
                 {
@@ -488,7 +488,7 @@ namespace ValriTec
 
                     OnTransferFilesizeHandler newEventHandler = (OnTransferFilesizeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref dd, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -500,12 +500,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilesizeArgs e = (SktEvents.OnTransferFilesizeArgs)o;
 
-            dd(e.sender, e);
+            ehForTransferOnFilesize(e.sender, e);
         }
 
         internal void FireOnTransferFilesize(SktTransfer sender, string value)
         {
-            if (((dd == null)))
+            if (((ehForTransferOnFilesize == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -523,7 +523,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dd, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnFilesize, new Object[] { sender, e });
 
 
             }
@@ -541,7 +541,7 @@ namespace ValriTec
             {
 
                 OnTransferBytestransferredHandler oldEventHandler;
-                OnTransferBytestransferredHandler startValue = de;
+                OnTransferBytestransferredHandler startValue = ehForTransferOnBytestransferred;
 
                 do
                 {
@@ -550,7 +550,7 @@ namespace ValriTec
 
                     OnTransferBytestransferredHandler newEventHandler = (OnTransferBytestransferredHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref de, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -559,7 +559,7 @@ namespace ValriTec
             {
 
                 OnTransferBytestransferredHandler oldEventHandler;
-                OnTransferBytestransferredHandler startValue = de;
+                OnTransferBytestransferredHandler startValue = ehForTransferOnBytestransferred;
 
                 do
                 {
@@ -568,7 +568,7 @@ namespace ValriTec
 
                     OnTransferBytestransferredHandler newEventHandler = (OnTransferBytestransferredHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref de, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -580,12 +580,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferBytestransferredArgs e = (SktEvents.OnTransferBytestransferredArgs)o;
 
-            de(e.sender, e);
+            ehForTransferOnBytestransferred(e.sender, e);
         }
 
         internal void FireOnTransferBytestransferred(SktTransfer sender, string value)
         {
-            if (((de == null)))
+            if (((ehForTransferOnBytestransferred == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -603,7 +603,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(de, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnBytestransferred, new Object[] { sender, e });
 
 
             }
@@ -621,7 +621,7 @@ namespace ValriTec
             {
 
                 OnTransferBytespersecondHandler oldEventHandler;
-                OnTransferBytespersecondHandler startValue = df;
+                OnTransferBytespersecondHandler startValue = ehForTransferOnBytespersecond;
 
                 do
                 {
@@ -630,7 +630,7 @@ namespace ValriTec
 
                     OnTransferBytespersecondHandler newEventHandler = (OnTransferBytespersecondHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref df, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -639,7 +639,7 @@ namespace ValriTec
             {
 
                 OnTransferBytespersecondHandler oldEventHandler;
-                OnTransferBytespersecondHandler startValue = df;
+                OnTransferBytespersecondHandler startValue = ehForTransferOnBytespersecond;
 
                 do
                 {
@@ -648,7 +648,7 @@ namespace ValriTec
 
                     OnTransferBytespersecondHandler newEventHandler = (OnTransferBytespersecondHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref df, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -660,12 +660,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferBytespersecondArgs e = (SktEvents.OnTransferBytespersecondArgs)o;
 
-            df(e.sender, e);
+            ehForTransferOnBytespersecond(e.sender, e);
         }
 
         internal void FireOnTransferBytespersecond(SktTransfer sender, uint value)
         {
-            if (((df == null)))
+            if (((ehForTransferOnBytespersecond == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -683,7 +683,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(df, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnBytespersecond, new Object[] { sender, e });
 
 
             }
@@ -701,7 +701,7 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgGuidHandler oldEventHandler;
-                OnTransferChatmsgGuidHandler startValue = dg;
+                OnTransferChatmsgGuidHandler startValue = ehForTransferOnChatmsgGuid;
 
                 do
                 {
@@ -710,7 +710,7 @@ namespace ValriTec
 
                     OnTransferChatmsgGuidHandler newEventHandler = (OnTransferChatmsgGuidHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref dg, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -719,7 +719,7 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgGuidHandler oldEventHandler;
-                OnTransferChatmsgGuidHandler startValue = dg;
+                OnTransferChatmsgGuidHandler startValue = ehForTransferOnChatmsgGuid;
 
                 do
                 {
@@ -728,7 +728,7 @@ namespace ValriTec
 
                     OnTransferChatmsgGuidHandler newEventHandler = (OnTransferChatmsgGuidHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref dg, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -740,12 +740,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferChatmsgGuidArgs e = (SktEvents.OnTransferChatmsgGuidArgs)o;
 
-            dg(e.sender, e);
+            ehForTransferOnChatmsgGuid(e.sender, e);
         }
 
         internal void FireOnTransferChatmsgGuid(SktTransfer sender, byte [] value)
         {
-            if (((dg == null)))
+            if (((ehForTransferOnChatmsgGuid == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -763,7 +763,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dg, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnChatmsgGuid, new Object[] { sender, e });
 
 
             }
@@ -781,7 +781,7 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgIndexHandler oldEventHandler;
-                OnTransferChatmsgIndexHandler startValue = dh;
+                OnTransferChatmsgIndexHandler startValue = ehForTransferOnChatmsgIndex;
 
                 do
                 {
@@ -790,7 +790,7 @@ namespace ValriTec
 
                     OnTransferChatmsgIndexHandler newEventHandler = (OnTransferChatmsgIndexHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref dh, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -799,7 +799,7 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgIndexHandler oldEventHandler;
-                OnTransferChatmsgIndexHandler startValue = dh;
+                OnTransferChatmsgIndexHandler startValue = ehForTransferOnChatmsgIndex;
 
                 do
                 {
@@ -808,7 +808,7 @@ namespace ValriTec
 
                     OnTransferChatmsgIndexHandler newEventHandler = (OnTransferChatmsgIndexHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref dh, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -820,12 +820,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferChatmsgIndexArgs e = (SktEvents.OnTransferChatmsgIndexArgs)o;
 
-            dh(e.sender, e);
+            ehForTransferOnChatmsgIndex(e.sender, e);
         }
 
         internal void FireOnTransferChatmsgIndex(SktTransfer sender, uint value)
         {
-            if (((dh == null)))
+            if (((ehForTransferOnChatmsgIndex == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -843,7 +843,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dh, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnChatmsgIndex, new Object[] { sender, e });
 
 
             }
@@ -861,7 +861,7 @@ namespace ValriTec
             {
 
                 OnTransferConvoIdHandler oldEventHandler;
-                OnTransferConvoIdHandler startValue = di;
+                OnTransferConvoIdHandler startValue = ehForTransferOnConvoId;
 
                 do
                 {
@@ -870,7 +870,7 @@ namespace ValriTec
 
                     OnTransferConvoIdHandler newEventHandler = (OnTransferConvoIdHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref di, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -879,7 +879,7 @@ namespace ValriTec
             {
 
                 OnTransferConvoIdHandler oldEventHandler;
-                OnTransferConvoIdHandler startValue = di;
+                OnTransferConvoIdHandler startValue = ehForTransferOnConvoId;
 
                 do
                 {
@@ -888,7 +888,7 @@ namespace ValriTec
 
                     OnTransferConvoIdHandler newEventHandler = (OnTransferConvoIdHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref di, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -900,12 +900,12 @@ namespace ValriTec
         {
             SktEvents.OnTransferConvoIdArgs e = (SktEvents.OnTransferConvoIdArgs)o;
 
-            di(e.sender, e);
+            ehForTransferOnConvoId(e.sender, e);
         }
 
         internal void FireOnTransferConvoId(SktTransfer sender, SktConversation value)
         {
-            if (((di == null)))
+            if (((ehForTransferOnConvoId == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -923,7 +923,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(di, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForTransferOnConvoId, new Object[] { sender, e });
 
 
             }
@@ -940,7 +940,7 @@ namespace ValriTec
             {
 
                 OnContactTypeHandler oldEventHandler;
-                OnContactTypeHandler startValue = dj;
+                OnContactTypeHandler startValue = ehForContactOnType;
 
                 do
                 {
@@ -949,7 +949,7 @@ namespace ValriTec
 
                     OnContactTypeHandler newEventHandler = (OnContactTypeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref dj, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -958,7 +958,7 @@ namespace ValriTec
             {
 
                 OnContactTypeHandler oldEventHandler;
-                OnContactTypeHandler startValue = dj;
+                OnContactTypeHandler startValue = ehForContactOnType;
 
                 do
                 {
@@ -967,7 +967,7 @@ namespace ValriTec
 
                     OnContactTypeHandler newEventHandler = (OnContactTypeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref dj, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -979,12 +979,12 @@ namespace ValriTec
         {
             SktEvents.OnContactTypeArgs e = (SktEvents.OnContactTypeArgs)o;
 
-            dj(e.sender, e);
+            ehForContactOnType(e.sender, e);
         }
 
         internal void FireOnContactType(SktContact sender, SktContact.TYPE value)
         {
-            if (((dj == null)))
+            if (((ehForContactOnType == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1002,7 +1002,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dj, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForContactOnType, new Object[] { sender, e });
 
 
             }
@@ -1019,7 +1019,7 @@ namespace ValriTec
             {
 
                 OnContactSkypenameHandler oldEventHandler;
-                OnContactSkypenameHandler startValue = dk;
+                OnContactSkypenameHandler startValue = ehForContactOnSkypename;
 
                 do
                 {
@@ -1028,7 +1028,7 @@ namespace ValriTec
 
                     OnContactSkypenameHandler newEventHandler = (OnContactSkypenameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref dk, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1037,7 +1037,7 @@ namespace ValriTec
             {
 
                 OnContactSkypenameHandler oldEventHandler;
-                OnContactSkypenameHandler startValue = dk;
+                OnContactSkypenameHandler startValue = ehForContactOnSkypename;
 
                 do
                 {
@@ -1046,7 +1046,7 @@ namespace ValriTec
 
                     OnContactSkypenameHandler newEventHandler = (OnContactSkypenameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref dk, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1058,12 +1058,12 @@ namespace ValriTec
         {
             SktEvents.OnContactSkypenameArgs e = (SktEvents.OnContactSkypenameArgs)o;
 
-            dk(e.sender, e);
+            ehForContactOnSkypename(e.sender, e);
         }
 
         internal void FireOnContactSkypename(SktContact sender, string value)
         {
-            if (((dk == null)))
+            if (((ehForContactOnSkypename == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1081,7 +1081,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dk, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForContactOnSkypename, new Object[] { sender, e });
 
 
             }
@@ -1098,7 +1098,7 @@ namespace ValriTec
             {
 
                 OnContactPstnnumberHandler oldEventHandler;
-                OnContactPstnnumberHandler startValue = dl;
+                OnContactPstnnumberHandler startValue = ehForContactOnPstnnumber;
 
                 do
                 {
@@ -1107,7 +1107,7 @@ namespace ValriTec
 
                     OnContactPstnnumberHandler newEventHandler = (OnContactPstnnumberHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref dl, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1116,7 +1116,7 @@ namespace ValriTec
             {
 
                 OnContactPstnnumberHandler oldEventHandler;
-                OnContactPstnnumberHandler startValue = dl;
+                OnContactPstnnumberHandler startValue = ehForContactOnPstnnumber;
 
                 do
                 {
@@ -1125,7 +1125,7 @@ namespace ValriTec
 
                     OnContactPstnnumberHandler newEventHandler = (OnContactPstnnumberHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref dl, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1137,12 +1137,12 @@ namespace ValriTec
         {
             SktEvents.OnContactPstnnumberArgs e = (SktEvents.OnContactPstnnumberArgs)o;
 
-            dl(e.sender, e);
+            ehForContactOnPstnnumber(e.sender, e);
         }
 
         internal void FireOnContactPstnnumber(SktContact sender, string value)
         {
-            if (((dl == null)))
+            if (((ehForContactOnPstnnumber == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1160,7 +1160,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dl, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForContactOnPstnnumber, new Object[] { sender, e });
 
 
             }
@@ -1177,7 +1177,7 @@ namespace ValriTec
             {
 
                 OnContactFullnameHandler oldEventHandler;
-                OnContactFullnameHandler startValue = dm;
+                OnContactFullnameHandler startValue = ehForContactOnFullname;
 
                 do
                 {
@@ -1186,7 +1186,7 @@ namespace ValriTec
 
                     OnContactFullnameHandler newEventHandler = (OnContactFullnameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref dm, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1195,7 +1195,7 @@ namespace ValriTec
             {
 
                 OnContactFullnameHandler oldEventHandler;
-                OnContactFullnameHandler startValue = dm;
+                OnContactFullnameHandler startValue = ehForContactOnFullname;
 
                 do
                 {
@@ -1204,7 +1204,7 @@ namespace ValriTec
 
                     OnContactFullnameHandler newEventHandler = (OnContactFullnameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref dm, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1216,12 +1216,12 @@ namespace ValriTec
         {
             SktEvents.OnContactFullnameArgs e = (SktEvents.OnContactFullnameArgs)o;
 
-            dm(e.sender, e);
+            ehForContactOnFullname(e.sender, e);
         }
 
         internal void FireOnContactFullname(SktContact sender, string value)
         {
-            if (((dm == null)))
+            if (((ehForContactOnFullname == null)))
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1239,7 +1239,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(dm, new Object[] { sender, e });
+                ((Form)(gui)).BeginInvoke(ehForContactOnFullname, new Object[] { sender, e });
 
 
             }
@@ -1256,7 +1256,7 @@ namespace ValriTec
             {
 
                 OnContactBirthdayHandler oldEventHandler;
-                OnContactBirthdayHandler startValue = dn;
+                OnContactBirthdayHandler startValue = ehForContactOnBirthday;
 
                 do
                 {
@@ -1265,7 +1265,7 @@ namespace ValriTec
 
                     OnContactBirthdayHandler newEventHandler = (OnContactBirthdayHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref dn, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1274,7 +1274,7 @@ namespace ValriTec
             {
 
                 OnContactBirthdayHandler oldEventHandler;
-                OnContactBirthdayHandler startValue = dn;
+                OnContactBirthdayHandler startValue = ehForContactOnBirthday;
 
                 do
                 {
@@ -1283,7 +1283,7 @@ namespace ValriTec
 
                     OnContactBirthdayHandler newEventHandler = (OnContactBirthdayHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref dn, newEventHandler, oldEventHandler);
+                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
 
                 } while ((startValue != oldEventHandler));
 
@@ -1295,7 +1295,7 @@ namespace ValriTec
         {
             SktEvents.OnContactBirthdayArgs e = (SktEvents.OnContactBirthdayArgs)o;
 
-            dn(e.sender, e);
+            ehForContactOnBirthday(e.sender, e);
         }
 
     #endregion

@@ -9,91 +9,91 @@ namespace ValriTec
         internal void OnContactAssignedCommentInNewThread(object o)
         {
             OnContactAssignedCommentArgs e = (OnContactAssignedCommentArgs) o;
-            this.es(e.sender, e);
+            this.ehForContactOnAssignedComment(e.sender, e);
         }
 
         internal void OnContactAuthreqTimestampInNewThread(object o)
         {
             OnContactAuthreqTimestampArgs e = (OnContactAuthreqTimestampArgs) o;
-            this.el(e.sender, e);
+            this.ehForContactOnAuthreqTimestamp(e.sender, e);
         }
 
         internal void OnContactAvailabilityInNewThread(object o)
         {
             OnContactAvailabilityArgs e = (OnContactAvailabilityArgs) o;
-            this.en(e.sender, e);
+            this.ehForContactOnAvailability(e.sender, e);
         }
 
         internal void OnContactAvatarTimestampInNewThread(object o)
         {
             OnContactAvatarTimestampArgs e = (OnContactAvatarTimestampArgs) o;
-            this.ei(e.sender, e);
+            this.ehForContactOnAvatarTimestamp(e.sender, e);
         }
 
         internal void OnContactDisplaynameInNewThread(object o)
         {
             OnContactDisplaynameArgs e = (OnContactDisplaynameArgs) o;
-            this.eo(e.sender, e);
+            this.ehForContactOnDisplayname(e.sender, e);
         }
 
         internal void OnContactGivenAuthlevelInNewThread(object o)
         {
             OnContactGivenAuthlevelArgs e = (OnContactGivenAuthlevelArgs) o;
-            this.eq(e.sender, e);
+            this.ehForContactOnGivenAuthlevel(e.sender, e);
         }
 
         internal void OnContactGivenDisplaynameInNewThread(object o)
         {
             OnContactGivenDisplaynameArgs e = (OnContactGivenDisplaynameArgs) o;
-            this.er(e.sender, e);
+            this.ehForContactOnGivenDisplayname(e.sender, e);
         }
 
         internal void OnContactIpcountryInNewThread(object o)
         {
             OnContactIpcountryArgs e = (OnContactIpcountryArgs) o;
-            this.eh(e.sender, e);
+            this.ehForContactOnIpcountry(e.sender, e);
         }
 
         internal void OnContactLastonlineTimestampInNewThread(object o)
         {
             OnContactLastonlineTimestampArgs e = (OnContactLastonlineTimestampArgs) o;
-            this.em(e.sender, e);
+            this.ehForContactOnLastonlineTimestamp(e.sender, e);
         }
 
         internal void OnContactLastusedTimestampInNewThread(object o)
         {
             OnContactLastusedTimestampArgs e = (OnContactLastusedTimestampArgs) o;
-            this.et(e.sender, e);
+            this.ehForContactOnLastusedTimestamp(e.sender, e);
         }
 
         internal void OnContactMoodTimestampInNewThread(object o)
         {
             OnContactMoodTimestampArgs e = (OnContactMoodTimestampArgs) o;
-            this.ej(e.sender, e);
+            this.ehForContactOnMoodTimestamp(e.sender, e);
         }
 
         internal void OnContactNrofAuthedBuddiesInNewThread(object o)
         {
             OnContactNrofAuthedBuddiesArgs e = (OnContactNrofAuthedBuddiesArgs) o;
-            this.eg(e.sender, e);
+            this.ehForContactOnNrofAuthedBuddies(e.sender, e);
         }
 
         internal void OnContactProfileTimestampInNewThread(object o)
         {
             OnContactProfileTimestampArgs e = (OnContactProfileTimestampArgs) o;
-            this.ef(e.sender, e);
+            this.ehForContactOnProfileTimestamp(e.sender, e);
         }
 
         internal void OnContactReceivedAuthrequestInNewThread(object o)
         {
             OnContactReceivedAuthrequestArgs e = (OnContactReceivedAuthrequestArgs) o;
-            this.ek(e.sender, e);
+            this.ehForContactOnReceivedAuthrequest(e.sender, e);
         }
 
         internal void OnContactRefreshingInNewThread(object o)
         {
             OnContactRefreshingArgs e = (OnContactRefreshingArgs) o;
-            this.ep(e.sender, e);
+            this.ehForContactOnRefreshing(e.sender, e);
         }
 
         public event OnContactAssignedCommentHandler OnContactAssignedComment
@@ -101,24 +101,24 @@ namespace ValriTec
             add
             {
                 OnContactAssignedCommentHandler acomHandler;
-                OnContactAssignedCommentHandler onContactAssignedComment = this.es;
+                OnContactAssignedCommentHandler onContactAssignedComment = this.ehForContactOnAssignedComment;
                 do
                 {
                     acomHandler = onContactAssignedComment;
                     OnContactAssignedCommentHandler handler3 = (OnContactAssignedCommentHandler) Delegate.Combine(acomHandler, value);
-                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.es, handler3, acomHandler);
+                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, handler3, acomHandler);
                 }
                 while (onContactAssignedComment != acomHandler);
             }
             remove
             {
                 OnContactAssignedCommentHandler acomHandler;
-                OnContactAssignedCommentHandler onContactAssignedComment = this.es;
+                OnContactAssignedCommentHandler onContactAssignedComment = this.ehForContactOnAssignedComment;
                 do
                 {
                     acomHandler = onContactAssignedComment;
                     OnContactAssignedCommentHandler handler3 = (OnContactAssignedCommentHandler) Delegate.Remove(acomHandler, value);
-                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.es, handler3, acomHandler);
+                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, handler3, acomHandler);
                 }
                 while (onContactAssignedComment != acomHandler);
             }
@@ -129,24 +129,24 @@ namespace ValriTec
             add
             {
                 OnContactAuthreqTimestampHandler ahrtHandler;
-                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.el;
+                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.ehForContactOnAuthreqTimestamp;
                 do
                 {
                     ahrtHandler = onContactAuthreqTimestamp;
                     OnContactAuthreqTimestampHandler handler3 = (OnContactAuthreqTimestampHandler) Delegate.Combine(ahrtHandler, value);
-                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.el, handler3, ahrtHandler);
+                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, handler3, ahrtHandler);
                 }
                 while (onContactAuthreqTimestamp != ahrtHandler);
             }
             remove
             {
                 OnContactAuthreqTimestampHandler ahrtHandler;
-                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.el;
+                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.ehForContactOnAuthreqTimestamp;
                 do
                 {
                     ahrtHandler = onContactAuthreqTimestamp;
                     OnContactAuthreqTimestampHandler handler3 = (OnContactAuthreqTimestampHandler) Delegate.Remove(ahrtHandler, value);
-                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.el, handler3, ahrtHandler);
+                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, handler3, ahrtHandler);
                 }
                 while (onContactAuthreqTimestamp != ahrtHandler);
             }
@@ -157,24 +157,24 @@ namespace ValriTec
             add
             {
                 OnContactAvailabilityHandler avalHandler;
-                OnContactAvailabilityHandler onContactAvailability = this.en;
+                OnContactAvailabilityHandler onContactAvailability = this.ehForContactOnAvailability;
                 do
                 {
                     avalHandler = onContactAvailability;
                     OnContactAvailabilityHandler handler3 = (OnContactAvailabilityHandler) Delegate.Combine(avalHandler, value);
-                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.en, handler3, avalHandler);
+                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, handler3, avalHandler);
                 }
                 while (onContactAvailability != avalHandler);
             }
             remove
             {
                 OnContactAvailabilityHandler avalHandler;
-                OnContactAvailabilityHandler onContactAvailability = this.en;
+                OnContactAvailabilityHandler onContactAvailability = this.ehForContactOnAvailability;
                 do
                 {
                     avalHandler = onContactAvailability;
                     OnContactAvailabilityHandler handler3 = (OnContactAvailabilityHandler) Delegate.Remove(avalHandler, value);
-                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.en, handler3, avalHandler);
+                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, handler3, avalHandler);
                 }
                 while (onContactAvailability != avalHandler);
             }
@@ -185,24 +185,24 @@ namespace ValriTec
             add
             {
                 OnContactAvatarTimestampHandler avtrHandler;
-                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ei;
+                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ehForContactOnAvatarTimestamp;
                 do
                 {
                     avtrHandler = onContactAvatarTimestamp;
                     OnContactAvatarTimestampHandler handler3 = (OnContactAvatarTimestampHandler) Delegate.Combine(avtrHandler, value);
-                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ei, handler3, avtrHandler);
+                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, handler3, avtrHandler);
                 }
                 while (onContactAvatarTimestamp != avtrHandler);
             }
             remove
             {
                 OnContactAvatarTimestampHandler avtrHandler;
-                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ei;
+                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ehForContactOnAvatarTimestamp;
                 do
                 {
                     avtrHandler = onContactAvatarTimestamp;
                     OnContactAvatarTimestampHandler handler3 = (OnContactAvatarTimestampHandler) Delegate.Remove(avtrHandler, value);
-                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ei, handler3, avtrHandler);
+                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, handler3, avtrHandler);
                 }
                 while (onContactAvatarTimestamp != avtrHandler);
             }
@@ -213,24 +213,24 @@ namespace ValriTec
             add
             {
                 OnContactDisplaynameHandler dnamHandler;
-                OnContactDisplaynameHandler onContactDisplayname = this.eo;
+                OnContactDisplaynameHandler onContactDisplayname = this.ehForContactOnDisplayname;
                 do
                 {
                     dnamHandler = onContactDisplayname;
                     OnContactDisplaynameHandler handler3 = (OnContactDisplaynameHandler) Delegate.Combine(dnamHandler, value);
-                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.eo, handler3, dnamHandler);
+                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, handler3, dnamHandler);
                 }
                 while (onContactDisplayname != dnamHandler);
             }
             remove
             {
                 OnContactDisplaynameHandler dnamHandler;
-                OnContactDisplaynameHandler onContactDisplayname = this.eo;
+                OnContactDisplaynameHandler onContactDisplayname = this.ehForContactOnDisplayname;
                 do
                 {
                     dnamHandler = onContactDisplayname;
                     OnContactDisplaynameHandler handler3 = (OnContactDisplaynameHandler) Delegate.Remove(dnamHandler, value);
-                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.eo, handler3, dnamHandler);
+                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, handler3, dnamHandler);
                 }
                 while (onContactDisplayname != dnamHandler);
             }
@@ -241,24 +241,24 @@ namespace ValriTec
             add
             {
                 OnContactGivenAuthlevelHandler gathHandler;
-                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.eq;
+                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.ehForContactOnGivenAuthlevel;
                 do
                 {
                     gathHandler = onContactGivenAuthlevel;
                     OnContactGivenAuthlevelHandler handler3 = (OnContactGivenAuthlevelHandler) Delegate.Combine(gathHandler, value);
-                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.eq, handler3, gathHandler);
+                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, handler3, gathHandler);
                 }
                 while (onContactGivenAuthlevel != gathHandler);
             }
             remove
             {
                 OnContactGivenAuthlevelHandler gathHandler;
-                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.eq;
+                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.ehForContactOnGivenAuthlevel;
                 do
                 {
                     gathHandler = onContactGivenAuthlevel;
                     OnContactGivenAuthlevelHandler handler3 = (OnContactGivenAuthlevelHandler) Delegate.Remove(gathHandler, value);
-                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.eq, handler3, gathHandler);
+                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, handler3, gathHandler);
                 }
                 while (onContactGivenAuthlevel != gathHandler);
             }
@@ -269,24 +269,24 @@ namespace ValriTec
             add
             {
                 OnContactGivenDisplaynameHandler gdnmHandler;
-                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.er;
+                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.ehForContactOnGivenDisplayname;
                 do
                 {
                     gdnmHandler = onContactGivenDisplayname;
                     OnContactGivenDisplaynameHandler handler3 = (OnContactGivenDisplaynameHandler) Delegate.Combine(gdnmHandler, value);
-                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.er, handler3, gdnmHandler);
+                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, handler3, gdnmHandler);
                 }
                 while (onContactGivenDisplayname != gdnmHandler);
             }
             remove
             {
                 OnContactGivenDisplaynameHandler gdnmHandler;
-                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.er;
+                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.ehForContactOnGivenDisplayname;
                 do
                 {
                     gdnmHandler = onContactGivenDisplayname;
                     OnContactGivenDisplaynameHandler handler3 = (OnContactGivenDisplaynameHandler) Delegate.Remove(gdnmHandler, value);
-                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.er, handler3, gdnmHandler);
+                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, handler3, gdnmHandler);
                 }
                 while (onContactGivenDisplayname != gdnmHandler);
             }
@@ -297,24 +297,24 @@ namespace ValriTec
             add
             {
                 OnContactIpcountryHandler ipctHandler;
-                OnContactIpcountryHandler onContactIpcountry = this.eh;
+                OnContactIpcountryHandler onContactIpcountry = this.ehForContactOnIpcountry;
                 do
                 {
                     ipctHandler = onContactIpcountry;
                     OnContactIpcountryHandler handler3 = (OnContactIpcountryHandler) Delegate.Combine(ipctHandler, value);
-                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.eh, handler3, ipctHandler);
+                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, handler3, ipctHandler);
                 }
                 while (onContactIpcountry != ipctHandler);
             }
             remove
             {
                 OnContactIpcountryHandler ipctHandler;
-                OnContactIpcountryHandler onContactIpcountry = this.eh;
+                OnContactIpcountryHandler onContactIpcountry = this.ehForContactOnIpcountry;
                 do
                 {
                     ipctHandler = onContactIpcountry;
                     OnContactIpcountryHandler handler3 = (OnContactIpcountryHandler) Delegate.Remove(ipctHandler, value);
-                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.eh, handler3, ipctHandler);
+                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, handler3, ipctHandler);
                 }
                 while (onContactIpcountry != ipctHandler);
             }
@@ -325,24 +325,24 @@ namespace ValriTec
             add
             {
                 OnContactLastonlineTimestampHandler lotsHandler;
-                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.em;
+                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.ehForContactOnLastonlineTimestamp;
                 do
                 {
                     lotsHandler = onContactLastonlineTimestamp;
                     OnContactLastonlineTimestampHandler handler3 = (OnContactLastonlineTimestampHandler) Delegate.Combine(lotsHandler, value);
-                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.em, handler3, lotsHandler);
+                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, handler3, lotsHandler);
                 }
                 while (onContactLastonlineTimestamp != lotsHandler);
             }
             remove
             {
                 OnContactLastonlineTimestampHandler lotsHandler;
-                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.em;
+                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.ehForContactOnLastonlineTimestamp;
                 do
                 {
                     lotsHandler = onContactLastonlineTimestamp;
                     OnContactLastonlineTimestampHandler handler3 = (OnContactLastonlineTimestampHandler) Delegate.Remove(lotsHandler, value);
-                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.em, handler3, lotsHandler);
+                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, handler3, lotsHandler);
                 }
                 while (onContactLastonlineTimestamp != lotsHandler);
             }
@@ -353,24 +353,24 @@ namespace ValriTec
             add
             {
                 OnContactLastusedTimestampHandler luttHandler;
-                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.et;
+                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.ehForContactOnLastusedTimestamp;
                 do
                 {
                     luttHandler = onContactLastusedTimestamp;
                     OnContactLastusedTimestampHandler handler3 = (OnContactLastusedTimestampHandler) Delegate.Combine(luttHandler, value);
-                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.et, handler3, luttHandler);
+                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, handler3, luttHandler);
                 }
                 while (onContactLastusedTimestamp != luttHandler);
             }
             remove
             {
                 OnContactLastusedTimestampHandler luttHandler;
-                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.et;
+                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.ehForContactOnLastusedTimestamp;
                 do
                 {
                     luttHandler = onContactLastusedTimestamp;
                     OnContactLastusedTimestampHandler handler3 = (OnContactLastusedTimestampHandler) Delegate.Remove(luttHandler, value);
-                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.et, handler3, luttHandler);
+                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, handler3, luttHandler);
                 }
                 while (onContactLastusedTimestamp != luttHandler);
             }
@@ -381,24 +381,24 @@ namespace ValriTec
             add
             {
                 OnContactMoodTimestampHandler mdtsHandler;
-                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ej;
+                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ehForContactOnMoodTimestamp;
                 do
                 {
                     mdtsHandler = onContactMoodTimestamp;
                     OnContactMoodTimestampHandler handler3 = (OnContactMoodTimestampHandler) Delegate.Combine(mdtsHandler, value);
-                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ej, handler3, mdtsHandler);
+                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, handler3, mdtsHandler);
                 }
                 while (onContactMoodTimestamp != mdtsHandler);
             }
             remove
             {
                 OnContactMoodTimestampHandler mdtsHandler;
-                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ej;
+                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ehForContactOnMoodTimestamp;
                 do
                 {
                     mdtsHandler = onContactMoodTimestamp;
                     OnContactMoodTimestampHandler handler3 = (OnContactMoodTimestampHandler) Delegate.Remove(mdtsHandler, value);
-                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ej, handler3, mdtsHandler);
+                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, handler3, mdtsHandler);
                 }
                 while (onContactMoodTimestamp != mdtsHandler);
             }
@@ -409,24 +409,24 @@ namespace ValriTec
             add
             {
                 OnContactNrofAuthedBuddiesHandler nfabHandler;
-                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.eg;
+                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.ehForContactOnNrofAuthedBuddies;
                 do
                 {
                     nfabHandler = onContactNrofAuthedBuddies;
                     OnContactNrofAuthedBuddiesHandler handler3 = (OnContactNrofAuthedBuddiesHandler) Delegate.Combine(nfabHandler, value);
-                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.eg, handler3, nfabHandler);
+                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, handler3, nfabHandler);
                 }
                 while (onContactNrofAuthedBuddies != nfabHandler);
             }
             remove
             {
                 OnContactNrofAuthedBuddiesHandler nfabHandler;
-                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.eg;
+                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.ehForContactOnNrofAuthedBuddies;
                 do
                 {
                     nfabHandler = onContactNrofAuthedBuddies;
                     OnContactNrofAuthedBuddiesHandler handler3 = (OnContactNrofAuthedBuddiesHandler) Delegate.Remove(nfabHandler, value);
-                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.eg, handler3, nfabHandler);
+                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, handler3, nfabHandler);
                 }
                 while (onContactNrofAuthedBuddies != nfabHandler);
             }
@@ -437,24 +437,24 @@ namespace ValriTec
             add
             {
                 OnContactProfileTimestampHandler pftsHandler;
-                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ef;
+                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ehForContactOnProfileTimestamp;
                 do
                 {
                     pftsHandler = onContactProfileTimestamp;
                     OnContactProfileTimestampHandler handler3 = (OnContactProfileTimestampHandler) Delegate.Combine(pftsHandler, value);
-                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ef, handler3, pftsHandler);
+                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, handler3, pftsHandler);
                 }
                 while (onContactProfileTimestamp != pftsHandler);
             }
             remove
             {
                 OnContactProfileTimestampHandler pftsHandler;
-                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ef;
+                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ehForContactOnProfileTimestamp;
                 do
                 {
                     pftsHandler = onContactProfileTimestamp;
                     OnContactProfileTimestampHandler handler3 = (OnContactProfileTimestampHandler) Delegate.Remove(pftsHandler, value);
-                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ef, handler3, pftsHandler);
+                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, handler3, pftsHandler);
                 }
                 while (onContactProfileTimestamp != pftsHandler);
             }
@@ -465,24 +465,24 @@ namespace ValriTec
             add
             {
                 OnContactReceivedAuthrequestHandler rqthHandler;
-                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ek;
+                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ehForContactOnReceivedAuthrequest;
                 do
                 {
                     rqthHandler = onContactReceivedAuthrequest;
                     OnContactReceivedAuthrequestHandler handler3 = (OnContactReceivedAuthrequestHandler) Delegate.Combine(rqthHandler, value);
-                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ek, handler3, rqthHandler);
+                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, handler3, rqthHandler);
                 }
                 while (onContactReceivedAuthrequest != rqthHandler);
             }
             remove
             {
                 OnContactReceivedAuthrequestHandler rqthHandler;
-                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ek;
+                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ehForContactOnReceivedAuthrequest;
                 do
                 {
                     rqthHandler = onContactReceivedAuthrequest;
                     OnContactReceivedAuthrequestHandler handler3 = (OnContactReceivedAuthrequestHandler) Delegate.Remove(rqthHandler, value);
-                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ek, handler3, rqthHandler);
+                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, handler3, rqthHandler);
                 }
                 while (onContactReceivedAuthrequest != rqthHandler);
             }
@@ -493,24 +493,24 @@ namespace ValriTec
             add
             {
                 OnContactRefreshingHandler rfshHandler;
-                OnContactRefreshingHandler onContactRefreshing = this.ep;
+                OnContactRefreshingHandler onContactRefreshing = this.ehForContactOnRefreshing;
                 do
                 {
                     rfshHandler = onContactRefreshing;
                     OnContactRefreshingHandler handler3 = (OnContactRefreshingHandler) Delegate.Combine(rfshHandler, value);
-                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ep, handler3, rfshHandler);
+                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, handler3, rfshHandler);
                 }
                 while (onContactRefreshing != rfshHandler);
             }
             remove
             {
                 OnContactRefreshingHandler rfshHandler;
-                OnContactRefreshingHandler onContactRefreshing = this.ep;
+                OnContactRefreshingHandler onContactRefreshing = this.ehForContactOnRefreshing;
                 do
                 {
                     rfshHandler = onContactRefreshing;
                     OnContactRefreshingHandler handler3 = (OnContactRefreshingHandler) Delegate.Remove(rfshHandler, value);
-                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ep, handler3, rfshHandler);
+                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, handler3, rfshHandler);
                 }
                 while (onContactRefreshing != rfshHandler);
             }
@@ -518,12 +518,12 @@ namespace ValriTec
 
         internal void FireOnContactAssignedComment(SktContact sender, string value)
         {
-            if (this.es != null)
+            if (this.ehForContactOnAssignedComment != null)
             {
                 OnContactAssignedCommentArgs e = new OnContactAssignedCommentArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.es, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnAssignedComment, new object[] { sender, e });
                 }
                 else
                 {
@@ -534,12 +534,12 @@ namespace ValriTec
 
         internal void FireOnContactAuthreqTimestamp(SktContact sender, DateTime value)
         {
-            if (this.el != null)
+            if (this.ehForContactOnAuthreqTimestamp != null)
             {
                 OnContactAuthreqTimestampArgs e = new OnContactAuthreqTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.el, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnAuthreqTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -550,12 +550,12 @@ namespace ValriTec
 
         internal void FireOnContactAvailability(SktContact sender, SktContact.AVAILABILITY value)
         {
-            if (this.en != null)
+            if (this.ehForContactOnAvailability != null)
             {
                 OnContactAvailabilityArgs e = new OnContactAvailabilityArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.en, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnAvailability, new object[] { sender, e });
                 }
                 else
                 {
@@ -566,12 +566,12 @@ namespace ValriTec
 
         internal void FireOnContactAvatarTimestamp(SktContact sender, DateTime value)
         {
-            if (this.ei != null)
+            if (this.ehForContactOnAvatarTimestamp != null)
             {
                 OnContactAvatarTimestampArgs e = new OnContactAvatarTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.ei, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnAvatarTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -582,12 +582,12 @@ namespace ValriTec
 
         internal void FireOnContactDisplayname(SktContact sender, string value)
         {
-            if (this.eo != null)
+            if (this.ehForContactOnDisplayname != null)
             {
                 OnContactDisplaynameArgs e = new OnContactDisplaynameArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.eo, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnDisplayname, new object[] { sender, e });
                 }
                 else
                 {
@@ -598,12 +598,12 @@ namespace ValriTec
 
         internal void FireOnContactGivenAuthlevel(SktContact sender, SktContact.AUTHLEVEL value)
         {
-            if (this.eq != null)
+            if (this.ehForContactOnGivenAuthlevel != null)
             {
                 OnContactGivenAuthlevelArgs e = new OnContactGivenAuthlevelArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.eq, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnGivenAuthlevel, new object[] { sender, e });
                 }
                 else
                 {
@@ -614,12 +614,12 @@ namespace ValriTec
 
         internal void FireOnContactGivenDisplayname(SktContact sender, string value)
         {
-            if (this.er != null)
+            if (this.ehForContactOnGivenDisplayname != null)
             {
                 OnContactGivenDisplaynameArgs e = new OnContactGivenDisplaynameArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.er, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnGivenDisplayname, new object[] { sender, e });
                 }
                 else
                 {
@@ -630,12 +630,12 @@ namespace ValriTec
 
         internal void FireOnContactIpcountry(SktContact sender, string value)
         {
-            if (this.eh != null)
+            if (this.ehForContactOnIpcountry != null)
             {
                 OnContactIpcountryArgs e = new OnContactIpcountryArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.eh, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnIpcountry, new object[] { sender, e });
                 }
                 else
                 {
@@ -646,12 +646,12 @@ namespace ValriTec
 
         internal void FireOnContactLastonlineTimestamp(SktContact sender, DateTime value)
         {
-            if (this.em != null)
+            if (this.ehForContactOnLastonlineTimestamp != null)
             {
                 OnContactLastonlineTimestampArgs e = new OnContactLastonlineTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.em, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnLastonlineTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -662,12 +662,12 @@ namespace ValriTec
 
         internal void FireOnContactLastusedTimestamp(SktContact sender, DateTime value)
         {
-            if (this.et != null)
+            if (this.ehForContactOnLastusedTimestamp != null)
             {
                 OnContactLastusedTimestampArgs e = new OnContactLastusedTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.et, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnLastusedTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -678,12 +678,12 @@ namespace ValriTec
 
         internal void FireOnContactMoodTimestamp(SktContact sender, DateTime value)
         {
-            if (this.ej != null)
+            if (this.ehForContactOnMoodTimestamp != null)
             {
                 OnContactMoodTimestampArgs e = new OnContactMoodTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.ej, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnMoodTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -694,12 +694,12 @@ namespace ValriTec
 
         internal void FireOnContactNrofAuthedBuddies(SktContact sender, uint value)
         {
-            if (this.eg != null)
+            if (this.ehForContactOnNrofAuthedBuddies != null)
             {
                 OnContactNrofAuthedBuddiesArgs e = new OnContactNrofAuthedBuddiesArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.eg, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnNrofAuthedBuddies, new object[] { sender, e });
                 }
                 else
                 {
@@ -710,12 +710,12 @@ namespace ValriTec
 
         internal void FireOnContactProfileTimestamp(SktContact sender, DateTime value)
         {
-            if (this.ef != null)
+            if (this.ehForContactOnProfileTimestamp != null)
             {
                 OnContactProfileTimestampArgs e = new OnContactProfileTimestampArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.ef, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnProfileTimestamp, new object[] { sender, e });
                 }
                 else
                 {
@@ -726,12 +726,12 @@ namespace ValriTec
 
         internal void FireOnContactReceivedAuthrequest(SktContact sender, string value)
         {
-            if (this.ek != null)
+            if (this.ehForContactOnReceivedAuthrequest != null)
             {
                 OnContactReceivedAuthrequestArgs e = new OnContactReceivedAuthrequestArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.ek, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnReceivedAuthrequest, new object[] { sender, e });
                 }
                 else
                 {
@@ -742,12 +742,12 @@ namespace ValriTec
 
         internal void FireOnContactRefreshing(SktContact sender, bool value)
         {
-            if (this.ep != null)
+            if (this.ehForContactOnRefreshing != null)
             {
                 OnContactRefreshingArgs e = new OnContactRefreshingArgs(sender, value);
                 if (this.gui != null)
                 {
-                    this.gui.BeginInvoke(this.ep, new object[] { sender, e });
+                    this.gui.BeginInvoke(this.ehForContactOnRefreshing, new object[] { sender, e });
                 }
                 else
                 {

@@ -13,34 +13,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationGivenDisplaynameHandler han;
-				OnConversationGivenDisplaynameHandler x = fj;
+				OnConversationGivenDisplaynameHandler x = ehForConversationOnGivenDisplayname;
 				do
 				{
 					han = x;
 					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref fj, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationGivenDisplaynameHandler han;
-				OnConversationGivenDisplaynameHandler x = fj;
+				OnConversationGivenDisplaynameHandler x = ehForConversationOnGivenDisplayname;
 				do
 				{
 					han = x;
 					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref fj, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationGivenDisplaynameInNewThread(object o)
 		{
 			OnConversationGivenDisplaynameArgs e = (OnConversationGivenDisplaynameArgs)o;
-			this.fj(e.sender, e);
+			this.ehForConversationOnGivenDisplayname(e.sender, e);
 		}
 		internal void FireOnConversationGivenDisplayname(SktConversation sender, String value)
 		{
-			if (this.fj == null)
+			if (this.ehForConversationOnGivenDisplayname == null)
 			{
 				return;
 			}
@@ -51,7 +51,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fj, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnGivenDisplayname, sender, e);
 			}
 		}
 		#endregion
@@ -61,34 +61,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationDisplaynameHandler han;
-				OnConversationDisplaynameHandler x = fk;
+				OnConversationDisplaynameHandler x = ehForConversationOnDisplayname;
 				do
 				{
 					han = x;
 					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref fk, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationDisplaynameHandler han;
-				OnConversationDisplaynameHandler x = fk;
+				OnConversationDisplaynameHandler x = ehForConversationOnDisplayname;
 				do
 				{
 					han = x;
 					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref fk, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationDisplaynameInNewThread(object o)
 		{
 			OnConversationDisplaynameArgs e = (OnConversationDisplaynameArgs)o;
-			this.fk(e.sender, e);
+			this.ehForConversationOnDisplayname(e.sender, e);
 		}
 		internal void FireOnConversationDisplayname(SktConversation sender, String value)
 		{
-			if (this.fk == null)
+			if (this.ehForConversationOnDisplayname == null)
 			{
 				return;
 			}
@@ -99,7 +99,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fk, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnDisplayname, sender, e);
 			}
 		}
 		#endregion
@@ -109,34 +109,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationLocalLivestatusHandler han;
-				OnConversationLocalLivestatusHandler x = fl;
+				OnConversationLocalLivestatusHandler x = ehForConversationOnLocalLivestatus;
 				do
 				{
 					han = x;
 					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref fl, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationLocalLivestatusHandler han;
-				OnConversationLocalLivestatusHandler x = fl;
+				OnConversationLocalLivestatusHandler x = ehForConversationOnLocalLivestatus;
 				do
 				{
 					han = x;
 					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref fl, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationLocalLivestatusInNewThread(object o)
 		{
 			OnConversationLocalLivestatusArgs e = (OnConversationLocalLivestatusArgs)o;
-			this.fl(e.sender, e);
+			this.ehForConversationOnLocalLivestatus(e.sender, e);
 		}
 		internal void FireOnConversationLocalLivestatus(SktConversation sender, SktConversation.LOCAL_LIVESTATUS value)
 		{
-			if (this.fl == null)
+			if (this.ehForConversationOnLocalLivestatus == null)
 			{
 				return;
 			}
@@ -147,7 +147,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fl, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnLocalLivestatus, sender, e);
 			}
 		}
 		#endregion
@@ -157,34 +157,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationInboxTimestampHandler han;
-				OnConversationInboxTimestampHandler x = fm;
+				OnConversationInboxTimestampHandler x = ehForConversationOnInboxTimestamp;
 				do
 				{
 					han = x;
 					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref fm, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationInboxTimestampHandler han;
-				OnConversationInboxTimestampHandler x = fm;
+				OnConversationInboxTimestampHandler x = ehForConversationOnInboxTimestamp;
 				do
 				{
 					han = x;
 					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref fm, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationInboxTimestampInNewThread(object o)
 		{
 			OnConversationInboxTimestampArgs e = (OnConversationInboxTimestampArgs)o;
-			this.fm(e.sender, e);
+			this.ehForConversationOnInboxTimestamp(e.sender, e);
 		}
 		internal void FireOnConversationInboxTimestamp(SktConversation sender, DateTime value)
 		{
-			if (this.fm == null)
+			if (this.ehForConversationOnInboxTimestamp == null)
 			{
 				return;
 			}
@@ -195,7 +195,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fm, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnInboxTimestamp, sender, e);
 			}
 		}
 		#endregion
@@ -205,34 +205,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationInboxMessageIdHandler han;
-				OnConversationInboxMessageIdHandler x = fn;
+				OnConversationInboxMessageIdHandler x = ehForConversationOnInboxMessageId;
 				do
 				{
 					han = x;
 					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref fn, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationInboxMessageIdHandler han;
-				OnConversationInboxMessageIdHandler x = fn;
+				OnConversationInboxMessageIdHandler x = ehForConversationOnInboxMessageId;
 				do
 				{
 					han = x;
 					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref fn, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationInboxMessageIdInNewThread(object o)
 		{
 			OnConversationInboxMessageIdArgs e = (OnConversationInboxMessageIdArgs)o;
-			this.fn(e.sender, e);
+			this.ehForConversationOnInboxMessageId(e.sender, e);
 		}
 		internal void FireOnConversationInboxMessageId(SktConversation sender, SktMessage value)
 		{
-			if (this.fn == null)
+			if (this.ehForConversationOnInboxMessageId == null)
 			{
 				return;
 			}
@@ -243,7 +243,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fn, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnInboxMessageId, sender, e);
 			}
 		}
 		#endregion
@@ -253,34 +253,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationUnconsumedSuppressedMessagesHandler han;
-				OnConversationUnconsumedSuppressedMessagesHandler x = fo;
+				OnConversationUnconsumedSuppressedMessagesHandler x = ehForConversationOnUnconsumedSuppressedMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref fo, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationUnconsumedSuppressedMessagesHandler han;
-				OnConversationUnconsumedSuppressedMessagesHandler x = fo;
+				OnConversationUnconsumedSuppressedMessagesHandler x = ehForConversationOnUnconsumedSuppressedMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref fo, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationUnconsumedSuppressedMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedSuppressedMessagesArgs e = (OnConversationUnconsumedSuppressedMessagesArgs)o;
-			this.fo(e.sender, e);
+			this.ehForConversationOnUnconsumedSuppressedMessages(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedSuppressedMessages(SktConversation sender, uint value)
 		{
-			if (this.fo == null)
+			if (this.ehForConversationOnUnconsumedSuppressedMessages == null)
 			{
 				return;
 			}
@@ -291,7 +291,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fo, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnUnconsumedSuppressedMessages, sender, e);
 			}
 		}
 		#endregion
@@ -301,34 +301,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationUnconsumedNormalMessagesHandler han;
-				OnConversationUnconsumedNormalMessagesHandler x = fp;
+				OnConversationUnconsumedNormalMessagesHandler x = ehForConversationOnUnconsumedNormalMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref fp, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationUnconsumedNormalMessagesHandler han;
-				OnConversationUnconsumedNormalMessagesHandler x = fp;
+				OnConversationUnconsumedNormalMessagesHandler x = ehForConversationOnUnconsumedNormalMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref fp, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationUnconsumedNormalMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedNormalMessagesArgs e = (OnConversationUnconsumedNormalMessagesArgs)o;
-			this.fp(e.sender, e);
+			this.ehForConversationOnUnconsumedNormalMessages(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedNormalMessages(SktConversation sender, uint value)
 		{
-			if (this.fp == null)
+			if (this.ehForConversationOnUnconsumedNormalMessages == null)
 			{
 				return;
 			}
@@ -339,7 +339,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fp, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnUnconsumedNormalMessages, sender, e);
 			}
 		}
 		#endregion
@@ -349,34 +349,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationUnconsumedElevatedMessagesHandler han;
-				OnConversationUnconsumedElevatedMessagesHandler x = fq;
+				OnConversationUnconsumedElevatedMessagesHandler x = ehForConversationOnUnconsumedElevatedMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref fq, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationUnconsumedElevatedMessagesHandler han;
-				OnConversationUnconsumedElevatedMessagesHandler x = fq;
+				OnConversationUnconsumedElevatedMessagesHandler x = ehForConversationOnUnconsumedElevatedMessages;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref fq, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationUnconsumedElevatedMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedElevatedMessagesArgs e = (OnConversationUnconsumedElevatedMessagesArgs)o;
-			this.fq(e.sender, e);
+			this.ehForConversationOnUnconsumedElevatedMessages(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedElevatedMessages(SktConversation sender, uint value)
 		{
-			if (this.fq == null)
+			if (this.ehForConversationOnUnconsumedElevatedMessages == null)
 			{
 				return;
 			}
@@ -387,7 +387,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fq, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnUnconsumedElevatedMessages, sender, e);
 			}
 		}
 		#endregion
@@ -397,34 +397,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationUnconsumedMessagesVoiceHandler han;
-				OnConversationUnconsumedMessagesVoiceHandler x = fr;
+				OnConversationUnconsumedMessagesVoiceHandler x = ehForConversationOnUnconsumedMessagesVoice;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref fr, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationUnconsumedMessagesVoiceHandler han;
-				OnConversationUnconsumedMessagesVoiceHandler x = fr;
+				OnConversationUnconsumedMessagesVoiceHandler x = ehForConversationOnUnconsumedMessagesVoice;
 				do
 				{
 					han = x;
 					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref fr, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationUnconsumedMessagesVoiceInNewThread(object o)
 		{
 			OnConversationUnconsumedMessagesVoiceArgs e = (OnConversationUnconsumedMessagesVoiceArgs)o;
-			this.fr(e.sender, e);
+			this.ehForConversationOnUnconsumedMessagesVoice(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedMessagesVoice(SktConversation sender, bool value)
 		{
-			if (this.fr == null)
+			if (this.ehForConversationOnUnconsumedMessagesVoice == null)
 			{
 				return;
 			}
@@ -435,7 +435,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fr, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnUnconsumedMessagesVoice, sender, e);
 			}
 		}
 		#endregion
@@ -445,34 +445,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationActiveVmIdHandler han;
-				OnConversationActiveVmIdHandler x = fs;
+				OnConversationActiveVmIdHandler x = ehForConversationOnActiveVmId;
 				do
 				{
 					han = x;
 					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref fs, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationActiveVmIdHandler han;
-				OnConversationActiveVmIdHandler x = fs;
+				OnConversationActiveVmIdHandler x = ehForConversationOnActiveVmId;
 				do
 				{
 					han = x;
 					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref fs, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationActiveVmIdInNewThread(object o)
 		{
 			OnConversationActiveVmIdArgs e = (OnConversationActiveVmIdArgs)o;
-			this.fs(e.sender, e);
+			this.ehForConversationOnActiveVmId(e.sender, e);
 		}
 		internal void FireOnConversationActiveVmId(SktConversation sender, SktVoicemail value)
 		{
-			if (this.fs == null)
+			if (this.ehForConversationOnActiveVmId == null)
 			{
 				return;
 			}
@@ -483,7 +483,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fs, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnActiveVmId, sender, e);
 			}
 		}
 		#endregion
@@ -493,34 +493,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationConsumptionHorizonHandler han;
-				OnConversationConsumptionHorizonHandler x = ft;
+				OnConversationConsumptionHorizonHandler x = ehForConversationOnConsumptionHorizon;
 				do
 				{
 					han = x;
 					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ft, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationConsumptionHorizonHandler han;
-				OnConversationConsumptionHorizonHandler x = ft;
+				OnConversationConsumptionHorizonHandler x = ehForConversationOnConsumptionHorizon;
 				do
 				{
 					han = x;
 					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ft, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationConsumptionHorizonInNewThread(object o)
 		{
 			OnConversationConsumptionHorizonArgs e = (OnConversationConsumptionHorizonArgs)o;
-			this.ft(e.sender, e);
+			this.ehForConversationOnConsumptionHorizon(e.sender, e);
 		}
 		internal void FireOnConversationConsumptionHorizon(SktConversation sender, DateTime value)
 		{
-			if (this.ft == null)
+			if (this.ehForConversationOnConsumptionHorizon == null)
 			{
 				return;
 			}
@@ -531,7 +531,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.ft, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnConsumptionHorizon, sender, e);
 			}
 		}
 		#endregion
@@ -541,34 +541,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationLastActivityTimestampHandler han;
-				OnConversationLastActivityTimestampHandler x = fu;
+				OnConversationLastActivityTimestampHandler x = ehForConversationOnLastActivityTimestamp;
 				do
 				{
 					han = x;
 					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref fu, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationLastActivityTimestampHandler han;
-				OnConversationLastActivityTimestampHandler x = fu;
+				OnConversationLastActivityTimestampHandler x = ehForConversationOnLastActivityTimestamp;
 				do
 				{
 					han = x;
 					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref fu, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationLastActivityTimestampInNewThread(object o)
 		{
 			OnConversationLastActivityTimestampArgs e = (OnConversationLastActivityTimestampArgs)o;
-			this.fu(e.sender, e);
+			this.ehForConversationOnLastActivityTimestamp(e.sender, e);
 		}
 		internal void FireOnConversationLastActivityTimestamp(SktConversation sender, DateTime value)
 		{
-			if (this.fu == null)
+			if (this.ehForConversationOnLastActivityTimestamp == null)
 			{
 				return;
 			}
@@ -579,7 +579,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fu, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnLastActivityTimestamp, sender, e);
 			}
 		}
 		#endregion
@@ -589,34 +589,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationSpawnedFromConvoIdHandler han;
-				OnConversationSpawnedFromConvoIdHandler x = fv;
+				OnConversationSpawnedFromConvoIdHandler x = ehForConversationOnSpawnedFromConvoId;
 				do
 				{
 					han = x;
 					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref fv, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationSpawnedFromConvoIdHandler han;
-				OnConversationSpawnedFromConvoIdHandler x = fv;
+				OnConversationSpawnedFromConvoIdHandler x = ehForConversationOnSpawnedFromConvoId;
 				do
 				{
 					han = x;
 					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref fv, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationSpawnedFromConvoIdInNewThread(object o)
 		{
 			OnConversationSpawnedFromConvoIdArgs e = (OnConversationSpawnedFromConvoIdArgs)o;
-			this.fv(e.sender, e);
+			this.ehForConversationOnSpawnedFromConvoId(e.sender, e);
 		}
 		internal void FireOnConversationSpawnedFromConvoId(SktConversation sender, SktConversation value)
 		{
-			if (this.fv == null)
+			if (this.ehForConversationOnSpawnedFromConvoId == null)
 			{
 				return;
 			}
@@ -627,7 +627,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fv, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnSpawnedFromConvoId, sender, e);
 			}
 		}
 		#endregion
@@ -637,34 +637,34 @@ namespace ValriTec
 			add
 			{
 				OnConversationCreatorHandler han;
-				OnConversationCreatorHandler x = fw;
+				OnConversationCreatorHandler x = ehForConversationOnCreator;
 				do
 				{
 					han = x;
 					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref fw, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, newhan, han);
 				} while (x != han);
 			}
 			remove
 			{
 				OnConversationCreatorHandler han;
-				OnConversationCreatorHandler x = fw;
+				OnConversationCreatorHandler x = ehForConversationOnCreator;
 				do
 				{
 					han = x;
 					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref fw, newhan, han);
+					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, newhan, han);
 				} while (x != han);
 			}
 		}
 		internal void OnConversationCreatorInNewThread(object o)
 		{
 			OnConversationCreatorArgs e = (OnConversationCreatorArgs)o;
-			this.fw(e.sender, e);
+			this.ehForConversationOnCreator(e.sender, e);
 		}
 		internal void FireOnConversationCreator(SktConversation sender, String value)
 		{
-			if (this.fw == null)
+			if (this.ehForConversationOnCreator == null)
 			{
 				return;
 			}
@@ -675,7 +675,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(this.fw, sender, e);
+				gui.BeginInvoke(this.ehForConversationOnCreator, sender, e);
 			}
 		}
 		#endregion

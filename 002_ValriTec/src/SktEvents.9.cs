@@ -16,25 +16,25 @@ namespace ValriTec
       add
       {
         OnConversationCreationTimestampHandler oldhandler, temphandler;
-        oldhandler = fx;
+        oldhandler = ehForConversationOnCreationTimestamp;
         do
         {
           temphandler = oldhandler; 
           OnConversationCreationTimestampHandler newhandler = (OnConversationCreationTimestampHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fx, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnCreationTimestamp, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationCreationTimestampHandler oldhandler, temphandler;
-        oldhandler = fx;
+        oldhandler = ehForConversationOnCreationTimestamp;
         do
         {
           temphandler = oldhandler;
           OnConversationCreationTimestampHandler newhandler = (OnConversationCreationTimestampHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fx, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnCreationTimestamp, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -44,17 +44,17 @@ namespace ValriTec
     internal void OnConversationCreationTimestampInNewThread(object o)
     {
 	    OnConversationCreationTimestampArgs eo = (OnConversationCreationTimestampArgs)o;
-	    fx(eo.sender, eo);
+	    ehForConversationOnCreationTimestamp(eo.sender, eo);
     }
 
     // Fire the OnConversationCreationTimestamp event to call the associated event handler(s)
     internal void FireOnConversationCreationTimestamp(SktConversation sender, System.DateTime value)
     {
-      if (fx == null) return;
+      if (ehForConversationOnCreationTimestamp == null) return;
       OnConversationCreationTimestampArgs eo = new OnConversationCreationTimestampArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.fx, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnCreationTimestamp, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationCreationTimestampInNewThread));
@@ -69,25 +69,25 @@ namespace ValriTec
       add
       {
         OnConversationMyStatusHandler oldhandler, temphandler;
-        oldhandler = fy;
+        oldhandler = ehForConversationOnMyStatus;
         do
         {
           temphandler = oldhandler; 
           OnConversationMyStatusHandler newhandler = (OnConversationMyStatusHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fy, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMyStatus, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMyStatusHandler oldhandler, temphandler;
-        oldhandler = fy;
+        oldhandler = ehForConversationOnMyStatus;
         do
         {
           temphandler = oldhandler;
           OnConversationMyStatusHandler newhandler = (OnConversationMyStatusHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fy, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMyStatus, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -97,17 +97,17 @@ namespace ValriTec
     internal void OnConversationMyStatusInNewThread(object o)
     {
 	    OnConversationMyStatusArgs eo = (OnConversationMyStatusArgs)o;
-	    fy(eo.sender, eo);
+	    ehForConversationOnMyStatus(eo.sender, eo);
     }
 
     // Fire the OnConversationMyStatus event to call the associated event handler(s)
     internal void FireOnConversationMyStatus(SktConversation sender, SktConversation.MY_STATUS value)
     {
-      if (fy == null) return;
+      if (ehForConversationOnMyStatus == null) return;
       OnConversationMyStatusArgs eo = new OnConversationMyStatusArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.fy, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnMyStatus, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationMyStatusInNewThread));
@@ -124,25 +124,25 @@ namespace ValriTec
       add
       {
         OnConversationOptJoiningEnabledHandler oldhandler, temphandler;
-        oldhandler = fz;
+        oldhandler = ehForConversationOnOptJoiningEnabled;
         do
         {
           temphandler = oldhandler; 
           OnConversationOptJoiningEnabledHandler newhandler = (OnConversationOptJoiningEnabledHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fz, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptJoiningEnabled, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationOptJoiningEnabledHandler oldhandler, temphandler;
-        oldhandler = fz;
+        oldhandler = ehForConversationOnOptJoiningEnabled;
         do
         {
           temphandler = oldhandler;
           OnConversationOptJoiningEnabledHandler newhandler = (OnConversationOptJoiningEnabledHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref fz, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptJoiningEnabled, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -152,17 +152,17 @@ namespace ValriTec
     internal void OnConversationOptJoiningEnabledInNewThread(object o)
     {
 	    OnConversationOptJoiningEnabledArgs eo = (OnConversationOptJoiningEnabledArgs)o;
-	    fz(eo.sender, eo);
+	    ehForConversationOnOptJoiningEnabled(eo.sender, eo);
     }
 
     // Fire the OnConversationOptJoiningEnabled event to call the associated event handler(s)
     internal void FireOnConversationOptJoiningEnabled(SktConversation sender, bool value)
     {
-      if (fz == null) return;
+      if (ehForConversationOnOptJoiningEnabled == null) return;
       OnConversationOptJoiningEnabledArgs eo = new OnConversationOptJoiningEnabledArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.fz, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnOptJoiningEnabled, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationOptJoiningEnabledInNewThread));
@@ -177,25 +177,25 @@ namespace ValriTec
       add
       {
         OnConversationOptEntryLevelRankHandler oldhandler, temphandler;
-        oldhandler = ga;
+        oldhandler = ehForConversationOnOptEntryLevelRank;
         do
         {
           temphandler = oldhandler; 
           OnConversationOptEntryLevelRankHandler newhandler = (OnConversationOptEntryLevelRankHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref ga, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptEntryLevelRank, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationOptEntryLevelRankHandler oldhandler, temphandler;
-        oldhandler = ga;
+        oldhandler = ehForConversationOnOptEntryLevelRank;
         do
         {
           temphandler = oldhandler;
           OnConversationOptEntryLevelRankHandler newhandler = (OnConversationOptEntryLevelRankHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref ga, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptEntryLevelRank, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -205,17 +205,17 @@ namespace ValriTec
     internal void OnConversationOptEntryLevelRankInNewThread(object o)
     {
 	    OnConversationOptEntryLevelRankArgs eo = (OnConversationOptEntryLevelRankArgs)o;
-	    ga(eo.sender, eo);
+	    ehForConversationOnOptEntryLevelRank(eo.sender, eo);
     }
 
     // Fire the OnConversationOptEntryLevelRank event to call the associated event handler(s)
     internal void FireOnConversationOptEntryLevelRank(SktConversation sender, SktParticipant.RANK value)
     {
-      if (ga == null) return;
+      if (ehForConversationOnOptEntryLevelRank == null) return;
       OnConversationOptEntryLevelRankArgs eo = new OnConversationOptEntryLevelRankArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.ga, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnOptEntryLevelRank, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationOptEntryLevelRankInNewThread));
@@ -232,25 +232,25 @@ namespace ValriTec
       add
       {
         OnConversationOptDiscloseHistoryHandler oldhandler, temphandler;
-        oldhandler = gb;
+        oldhandler = ehForConversationOnOptDiscloseHistory;
         do
         {
           temphandler = oldhandler; 
           OnConversationOptDiscloseHistoryHandler newhandler = (OnConversationOptDiscloseHistoryHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gb, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptDiscloseHistory, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationOptDiscloseHistoryHandler oldhandler, temphandler;
-        oldhandler = gb;
+        oldhandler = ehForConversationOnOptDiscloseHistory;
         do
         {
           temphandler = oldhandler;
           OnConversationOptDiscloseHistoryHandler newhandler = (OnConversationOptDiscloseHistoryHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gb, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptDiscloseHistory, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -260,17 +260,17 @@ namespace ValriTec
     internal void OnConversationOptDiscloseHistoryInNewThread(object o)
     {
 	    OnConversationOptDiscloseHistoryArgs eo = (OnConversationOptDiscloseHistoryArgs)o;
-	    gb(eo.sender, eo);
+	    ehForConversationOnOptDiscloseHistory(eo.sender, eo);
     }
 
     // Fire the OnConversationOptDiscloseHistory event to call the associated event handler(s)
     internal void FireOnConversationOptDiscloseHistory(SktConversation sender, bool value)
     {
-      if (gb == null) return;
+      if (ehForConversationOnOptDiscloseHistory == null) return;
       OnConversationOptDiscloseHistoryArgs eo = new OnConversationOptDiscloseHistoryArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gb, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnOptDiscloseHistory, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationOptDiscloseHistoryInNewThread));
@@ -285,25 +285,25 @@ namespace ValriTec
       add
       {
         OnConversationOptAdminOnlyActivitiesHandler oldhandler, temphandler;
-        oldhandler = gc;
+        oldhandler = ehForConversationOnOptAdminOnlyActivities;
         do
         {
           temphandler = oldhandler; 
           OnConversationOptAdminOnlyActivitiesHandler newhandler = (OnConversationOptAdminOnlyActivitiesHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gc, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptAdminOnlyActivities, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationOptAdminOnlyActivitiesHandler oldhandler, temphandler;
-        oldhandler = gc;
+        oldhandler = ehForConversationOnOptAdminOnlyActivities;
         do
         {
           temphandler = oldhandler;
           OnConversationOptAdminOnlyActivitiesHandler newhandler = (OnConversationOptAdminOnlyActivitiesHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gc, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnOptAdminOnlyActivities, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -313,17 +313,17 @@ namespace ValriTec
     internal void OnConversationOptAdminOnlyActivitiesInNewThread(object o)
     {
 	    OnConversationOptAdminOnlyActivitiesArgs eo = (OnConversationOptAdminOnlyActivitiesArgs)o;
-	    gc(eo.sender, eo);
+	    ehForConversationOnOptAdminOnlyActivities(eo.sender, eo);
     }
 
     // Fire the OnConversationOptAdminOnlyActivities event to call the associated event handler(s)
     internal void FireOnConversationOptAdminOnlyActivities(SktConversation sender, SktConversation.ALLOWED_ACTIVITY value)
     {
-      if (gc == null) return;
+      if (ehForConversationOnOptAdminOnlyActivities == null) return;
       OnConversationOptAdminOnlyActivitiesArgs eo = new OnConversationOptAdminOnlyActivitiesArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gc, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnOptAdminOnlyActivities, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationOptAdminOnlyActivitiesInNewThread));
@@ -338,25 +338,25 @@ namespace ValriTec
       add
       {
         OnConversationPasswordhintHandler oldhandler, temphandler;
-        oldhandler = gd;
+        oldhandler = ehForConversationOnPasswordhint;
         do
         {
           temphandler = oldhandler; 
           OnConversationPasswordhintHandler newhandler = (OnConversationPasswordhintHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gd, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnPasswordhint, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationPasswordhintHandler oldhandler, temphandler;
-        oldhandler = gd;
+        oldhandler = ehForConversationOnPasswordhint;
         do
         {
           temphandler = oldhandler;
           OnConversationPasswordhintHandler newhandler = (OnConversationPasswordhintHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gd, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnPasswordhint, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -366,17 +366,17 @@ namespace ValriTec
     internal void OnConversationPasswordhintInNewThread(object o)
     {
 	    OnConversationPasswordhintArgs eo = (OnConversationPasswordhintArgs)o;
-	    gd(eo.sender, eo);
+	    ehForConversationOnPasswordhint(eo.sender, eo);
     }
 
     // Fire the OnConversationPasswordhint event to call the associated event handler(s)
     internal void FireOnConversationPasswordhint(SktConversation sender, String value)
     {
-      if (gd == null) return;
+      if (ehForConversationOnPasswordhint == null) return;
       OnConversationPasswordhintArgs eo = new OnConversationPasswordhintArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gd, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnPasswordhint, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationPasswordhintInNewThread));
@@ -391,25 +391,25 @@ namespace ValriTec
       add
       {
         OnConversationMetaNameHandler oldhandler, temphandler;
-        oldhandler = ge;
+        oldhandler = ehForConversationOnMetaName;
         do
         {
           temphandler = oldhandler; 
           OnConversationMetaNameHandler newhandler = (OnConversationMetaNameHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref ge, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaName, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMetaNameHandler oldhandler, temphandler;
-        oldhandler = ge;
+        oldhandler = ehForConversationOnMetaName;
         do
         {
           temphandler = oldhandler;
           OnConversationMetaNameHandler newhandler = (OnConversationMetaNameHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref ge, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaName, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -419,17 +419,17 @@ namespace ValriTec
     internal void OnConversationMetaNameInNewThread(object o)
     {
 	    OnConversationMetaNameArgs eo = (OnConversationMetaNameArgs)o;
-	    ge(eo.sender, eo);
+	    ehForConversationOnMetaName(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaName event to call the associated event handler(s)
     internal void FireOnConversationMetaName(SktConversation sender, String value)
     {
-      if (ge == null) return;
+      if (ehForConversationOnMetaName == null) return;
       OnConversationMetaNameArgs eo = new OnConversationMetaNameArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.ge, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnMetaName, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationMetaNameInNewThread));
@@ -444,25 +444,25 @@ namespace ValriTec
       add
       {
         OnConversationMetaTopicHandler oldhandler, temphandler;
-        oldhandler = gf;
+        oldhandler = ehForConversationOnMetaTopic;
         do
         {
           temphandler = oldhandler; 
           OnConversationMetaTopicHandler newhandler = (OnConversationMetaTopicHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gf, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaTopic, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMetaTopicHandler oldhandler, temphandler;
-        oldhandler = gf;
+        oldhandler = ehForConversationOnMetaTopic;
         do
         {
           temphandler = oldhandler;
           OnConversationMetaTopicHandler newhandler = (OnConversationMetaTopicHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gf, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaTopic, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -472,17 +472,17 @@ namespace ValriTec
     internal void OnConversationMetaTopicInNewThread(object o)
     {
 	    OnConversationMetaTopicArgs eo = (OnConversationMetaTopicArgs)o;
-	    gf(eo.sender, eo);
+	    ehForConversationOnMetaTopic(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaTopic event to call the associated event handler(s)
     internal void FireOnConversationMetaTopic(SktConversation sender, String value)
     {
-      if (gf == null) return;
+      if (ehForConversationOnMetaTopic == null) return;
       OnConversationMetaTopicArgs eo = new OnConversationMetaTopicArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gf, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnMetaTopic, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationMetaTopicInNewThread));
@@ -497,25 +497,25 @@ namespace ValriTec
       add
       {
         OnConversationMetaGuidelinesHandler oldhandler, temphandler;
-        oldhandler = gg;
+        oldhandler = ehForConversationOnMetaGuidelines;
         do
         {
           temphandler = oldhandler; 
           OnConversationMetaGuidelinesHandler newhandler = (OnConversationMetaGuidelinesHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gg, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaGuidelines, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMetaGuidelinesHandler oldhandler, temphandler;
-        oldhandler = gg;
+        oldhandler = ehForConversationOnMetaGuidelines;
         do
         {
           temphandler = oldhandler;
           OnConversationMetaGuidelinesHandler newhandler = (OnConversationMetaGuidelinesHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gg, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaGuidelines, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -525,17 +525,17 @@ namespace ValriTec
     internal void OnConversationMetaGuidelinesInNewThread(object o)
     {
 	    OnConversationMetaGuidelinesArgs eo = (OnConversationMetaGuidelinesArgs)o;
-	    gg(eo.sender, eo);
+	    ehForConversationOnMetaGuidelines(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaGuidelines event to call the associated event handler(s)
     internal void FireOnConversationMetaGuidelines(SktConversation sender, String value)
     {
-      if (gg == null) return;
+      if (ehForConversationOnMetaGuidelines == null) return;
       OnConversationMetaGuidelinesArgs eo = new OnConversationMetaGuidelinesArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gg, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnMetaGuidelines, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationMetaGuidelinesInNewThread));
@@ -550,25 +550,25 @@ namespace ValriTec
       add
       {
         OnConversationMetaPictureHandler oldhandler, temphandler;
-        oldhandler = gh;
+        oldhandler = ehForConversationOnMetaPicture;
         do
         {
           temphandler = oldhandler; 
           OnConversationMetaPictureHandler newhandler = (OnConversationMetaPictureHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gh, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaPicture, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMetaPictureHandler oldhandler, temphandler;
-        oldhandler = gh;
+        oldhandler = ehForConversationOnMetaPicture;
         do
         {
           temphandler = oldhandler;
           OnConversationMetaPictureHandler newhandler = (OnConversationMetaPictureHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gh, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMetaPicture, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -578,17 +578,17 @@ namespace ValriTec
     internal void OnConversationMetaPictureInNewThread(object o)
     {
 	    OnConversationMetaPictureArgs eo = (OnConversationMetaPictureArgs)o;
-	    gh(eo.sender, eo);
+	    ehForConversationOnMetaPicture(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaPicture event to call the associated event handler(s)
     internal void FireOnConversationMetaPicture(SktConversation sender, Byte[] value)
     {
-      if (gh == null) return;
+      if (ehForConversationOnMetaPicture == null) return;
       OnConversationMetaPictureArgs eo = new OnConversationMetaPictureArgs(sender, value);
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gh, new object[] { sender, eo });
+        gui.BeginInvoke(this.ehForConversationOnMetaPicture, new object[] { sender, eo });
       }
       else
         FireCallbackInSeparateThread(eo, new ParameterizedThreadStart(this.OnConversationMetaPictureInNewThread));
@@ -602,25 +602,25 @@ namespace ValriTec
       add
       {
         OnConversationParticipantListChangeHandler oldhandler, temphandler;
-        oldhandler = gi;
+        oldhandler = ehForConversationOnParticipantListChange;
         do
         {
           temphandler = oldhandler; 
           OnConversationParticipantListChangeHandler newhandler = (OnConversationParticipantListChangeHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gi, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnParticipantListChange, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationParticipantListChangeHandler oldhandler, temphandler;
-        oldhandler = gi;
+        oldhandler = ehForConversationOnParticipantListChange;
         do
         {
           temphandler = oldhandler;
           OnConversationParticipantListChangeHandler newhandler = (OnConversationParticipantListChangeHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gi, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnParticipantListChange, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -630,17 +630,17 @@ namespace ValriTec
     internal void OnConversationParticipantListChangeInNewThread(object e)
     {
 	    OnConversationParticipantListChangeArgs eo = (OnConversationParticipantListChangeArgs)e;
-	    gi(eo.senderobj, eo);
+	    ehForConversationOnParticipantListChange(eo.senderobj, eo);
     }
 
     // Fire the OnConversationParticipantListChange event to call the
     // associated event handler(s)
     internal void FireOnConversationParticipantListChange(SktConversation sender, OnConversationParticipantListChangeArgs e)
     {
-      if (gi == null) return;
+      if (ehForConversationOnParticipantListChange == null) return;
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gi, new object[] { sender, e });
+        gui.BeginInvoke(this.ehForConversationOnParticipantListChange, new object[] { sender, e });
       }
       else
         FireCallbackInSeparateThread(e, new ParameterizedThreadStart(this.OnConversationParticipantListChangeInNewThread));
@@ -678,25 +678,25 @@ namespace ValriTec
       add
       {
         OnConversationMessageHandler oldhandler, temphandler;
-        oldhandler = gj;
+        oldhandler = ehForConversationOnMessage;
         do
         {
           temphandler = oldhandler; 
           OnConversationMessageHandler newhandler = (OnConversationMessageHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gj, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMessage, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationMessageHandler oldhandler, temphandler;
-        oldhandler = gj;
+        oldhandler = ehForConversationOnMessage;
         do
         {
           temphandler = oldhandler;
           OnConversationMessageHandler newhandler = (OnConversationMessageHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gj, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnMessage, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -706,17 +706,17 @@ namespace ValriTec
     internal void OnConversationMessageInNewThread(object e)
     {
 	    OnConversationMessageArgs eo = (OnConversationMessageArgs)e;
-	    gj(eo.senderobj, eo);
+	    ehForConversationOnMessage(eo.senderobj, eo);
     }
 
     // Fire the OnConversationMessage event to call the
     // associated event handler(s)
     internal void FireOnConversationMessage(SktConversation sender, OnConversationMessageArgs e)
     {
-      if (gj == null) return;
+      if (ehForConversationOnMessage == null) return;
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gj, new object[] { sender, e });
+        gui.BeginInvoke(this.ehForConversationOnMessage, new object[] { sender, e });
       }
       else
         FireCallbackInSeparateThread(e, new ParameterizedThreadStart(this.OnConversationMessageInNewThread));
@@ -762,25 +762,25 @@ namespace ValriTec
       add
       {
         OnConversationSpawnConferenceHandler oldhandler, temphandler;
-        oldhandler = gk;
+        oldhandler = ehForConversationOnSpawnConference;
         do
         {
           temphandler = oldhandler; 
           OnConversationSpawnConferenceHandler newhandler = (OnConversationSpawnConferenceHandler) 
             Delegate.Combine(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gk, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnSpawnConference, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
       remove
       {
         OnConversationSpawnConferenceHandler oldhandler, temphandler;
-        oldhandler = gk;
+        oldhandler = ehForConversationOnSpawnConference;
         do
         {
           temphandler = oldhandler;
           OnConversationSpawnConferenceHandler newhandler = (OnConversationSpawnConferenceHandler)
             Delegate.Remove(temphandler, value);
-          oldhandler = Interlocked.CompareExchange(ref gk, newhandler, temphandler);
+          oldhandler = Interlocked.CompareExchange(ref ehForConversationOnSpawnConference, newhandler, temphandler);
         } while (oldhandler != temphandler);
       }
     }
@@ -790,17 +790,17 @@ namespace ValriTec
     internal void OnConversationSpawnConferenceInNewThread(object e)
     {
 	    OnConversationSpawnConferenceArgs eo = (OnConversationSpawnConferenceArgs)e;
-	    gk(eo.senderobj, eo);
+	    ehForConversationOnSpawnConference(eo.senderobj, eo);
     }
 
     // Fire the OnConversationSpawnConference event to call the
     // associated event handler(s)
     internal void FireOnConversationSpawnConference(SktConversation sender, OnConversationSpawnConferenceArgs e)
     {
-      if (gk == null) return;
+      if (ehForConversationOnSpawnConference == null) return;
       if(gui!=null)
       {
-        gui.BeginInvoke(this.gk, new object[] { sender, e });
+        gui.BeginInvoke(this.ehForConversationOnSpawnConference, new object[] { sender, e });
       }
       else
         FireCallbackInSeparateThread(e, new ParameterizedThreadStart(this.OnConversationSpawnConferenceInNewThread));

@@ -17,7 +17,7 @@ namespace ValriTec
                     
         private OnParticipantConvoIdHandler ehForParticipantOnConvoId;
 
-        public delegate void OnParticipantConvoIdHandler(object sender, OnParticipantConvoIdArgs val);
+        public delegate void OnParticipantConvoIdHandler(SktParticipant sender, OnParticipantConvoIdArgs val);
         public event OnParticipantConvoIdHandler OnParticipantConvoId
         {
             add
@@ -78,7 +78,7 @@ namespace ValriTec
 
         private OnParticipantIdentityHandler ehForParticipantOnIdentity;
 
-        public delegate void OnParticipantIdentityHandler(object sender, OnParticipantIdentityArgs val);
+        public delegate void OnParticipantIdentityHandler(SktParticipant sender, OnParticipantIdentityArgs val);
         public event OnParticipantIdentityHandler OnParticipantIdentity
         {
             add
@@ -139,7 +139,7 @@ namespace ValriTec
 
         private OnParticipantRankHandler ehForParticipantOnRank;
 
-        public delegate void OnParticipantRankHandler(object sender, OnParticipantRankArgs val);
+        public delegate void OnParticipantRankHandler(SktParticipant sender, OnParticipantRankArgs val);
         public event OnParticipantRankHandler OnParticipantRank
         {
             add
@@ -200,7 +200,7 @@ namespace ValriTec
 
         private OnParticipantRequestedRankHandler ehForParticipantOnRequestedRank;
 
-        public delegate void OnParticipantRequestedRankHandler(object sender, OnParticipantRequestedRankArgs val);
+        public delegate void OnParticipantRequestedRankHandler(SktParticipant sender, OnParticipantRequestedRankArgs val);
         public event OnParticipantRequestedRankHandler OnParticipantRequestedRank
         {
             add
@@ -261,7 +261,7 @@ namespace ValriTec
 
         private OnParticipantTextStatusHandler ehForParticipantOnTextStatus;
 
-        public delegate void OnParticipantTextStatusHandler(object sender, OnParticipantTextStatusArgs val);
+        public delegate void OnParticipantTextStatusHandler(SktParticipant sender, OnParticipantTextStatusArgs val);
         public event OnParticipantTextStatusHandler OnParticipantTextStatus
         {
             add
@@ -322,7 +322,7 @@ namespace ValriTec
 
         private OnParticipantVoiceStatusHandler ehForParticipantOnVoiceStatus;
 
-        public delegate void OnParticipantVoiceStatusHandler(object sender, OnParticipantVoiceStatusArgs val);
+        public delegate void OnParticipantVoiceStatusHandler(SktParticipant sender, OnParticipantVoiceStatusArgs val);
         public event OnParticipantVoiceStatusHandler OnParticipantVoiceStatus
         {
             add
@@ -383,7 +383,7 @@ namespace ValriTec
 
         private OnParticipantVideoStatusHandler ehForParticipantOnVideoStatus;
 
-        public delegate void OnParticipantVideoStatusHandler(object sender, OnParticipantVideoStatusArgs val);
+        public delegate void OnParticipantVideoStatusHandler(SktParticipant sender, OnParticipantVideoStatusArgs val);
         public event OnParticipantVideoStatusHandler OnParticipantVideoStatus
         {
             add
@@ -444,7 +444,7 @@ namespace ValriTec
 
         private OnParticipantLiveIdentityHandler ehForParticipantOnLiveIdentity;
 
-        public delegate void OnParticipantLiveIdentityHandler(object sender, OnParticipantLiveIdentityArgs val);
+        public delegate void OnParticipantLiveIdentityHandler(SktParticipant sender, OnParticipantLiveIdentityArgs val);
         public event OnParticipantLiveIdentityHandler OnParticipantLiveIdentity
         {
             add
@@ -481,19 +481,6 @@ namespace ValriTec
             ehForParticipantOnLiveIdentity(args.sender, args);
         }
 
-        private OnParticipantLivePriceForMeHandler ehForParticipantOnLivePriceForMe;
-        private OnParticipantLiveFwdIdentitiesHandler ehForParticipantOnLiveFwdIdentities;
-        private OnParticipantLiveStartTimestampHandler ehForParticipantOnLiveStartTimestamp;
-        private OnParticipantSoundLevelHandler ehForParticipantOnSoundLevel;
-        private OnParticipantDebuginfoHandler ehForParticipantOnDebuginfo;
-        private OnParticipantLastVoiceErrorHandler ehForParticipantOnLastVoiceError;
-        private OnParticipantQualityProblemsHandler ehForParticipantOnQualityProblems;
-        private OnParticipantLiveTypeHandler ehForParticipantOnLiveType;
-        private OnParticipantLiveCountryHandler ehForParticipantOnLiveCountry;
-        private OnParticipantTransferredByHandler ehForParticipantOnTransferredBy;
-        private OnParticipantTransferredToHandler ehForParticipantOnTransferredTo;
-        private OnParticipantAdderHandler ehForParticipantOnAdder;
-        private OnParticipantLastLeavereasonHandler ehForParticipantOnLastLeavereason;
         private OnParticipantIncomingDTMFHandler ehForParticipantOnIncomingDTMF;
         private OnParticipantLiveSessionVideosChangedHandler ehForParticipantOnLiveSessionVideosChanged;
 
@@ -586,22 +573,6 @@ namespace ValriTec
         private OnContactPstnnumberHandler ehForContactOnPstnnumber;
         private OnContactFullnameHandler ehForContactOnFullname;
         private OnContactBirthdayHandler ehForContactOnBirthday;
-        private OnContactGenderHandler ehForContactOnGender;
-        private OnContactLanguagesHandler ehForContactOnLanguages;
-        private OnContactCountryHandler ehForContactOnCountry;
-        private OnContactProvinceHandler ehForContactOnProvince;
-        private OnContactCityHandler ehForContactOnCity;
-        private OnContactPhoneHomeHandler ehForContactOnPhoneHome;
-        private OnContactPhoneOfficeHandler ehForContactOnPhoneOffice;
-        private OnContactPhoneMobileHandler ehForContactOnPhoneMobile;
-        private OnContactEmailsHandler ehForContactOnEmails;
-        private OnContactHomepageHandler ehForContactOnHomepage;
-        private OnContactAboutHandler ehForContactOnAbout;
-        private OnContactAvatarImageHandler ehForContactOnAvatarImage;
-        private OnContactMoodTextHandler ehForContactOnMoodText;
-        private OnContactRichMoodTextHandler ehForContactOnRichMoodText;
-        private OnContactTimezoneHandler ehForContactOnTimezone;
-        private OnContactCapabilitiesHandler ehForContactOnCapabilities;
         private OnContactProfileTimestampHandler ehForContactOnProfileTimestamp;
         private OnContactNrofAuthedBuddiesHandler ehForContactOnNrofAuthedBuddies;
         private OnContactIpcountryHandler ehForContactOnIpcountry;
@@ -617,22 +588,7 @@ namespace ValriTec
         private OnContactGivenDisplaynameHandler ehForContactOnGivenDisplayname;
         private OnContactAssignedCommentHandler ehForContactOnAssignedComment;
         private OnContactLastusedTimestampHandler ehForContactOnLastusedTimestamp;
-        private OnContactAuthrequestCountHandler ehForContactOnAuthrequestCount;
-        private OnContactAssignedPhone1Handler ehForContactOnAssignedPhone1;
-        private OnContactAssignedPhone1LabelHandler ehForContactOnAssignedPhone1Label;
-        private OnContactAssignedPhone2Handler ehForContactOnAssignedPhone2;
-        private OnContactAssignedPhone2LabelHandler ehForContactOnAssignedPhone2Label;
-        private OnContactAssignedPhone3Handler ehForContactOnAssignedPhone3;
-        private OnContactAssignedPhone3LabelHandler ehForContactOnAssignedPhone3Label;
-        private OnContactPopularityOrdHandler ehForContactOnPopularityOrd;
 
-        private OnConversationIdentityHandler ehForConversationOnIdentity;
-        private OnConversationTypeHandler ehForConversationOnType;
-        private OnConversationLiveHostHandler ehForConversationOnLiveHost;
-        private OnConversationLiveStartTimestampHandler ehForConversationOnLiveStartTimestamp;
-        private OnConversationLiveIsMutedHandler ehForConversationOnLiveIsMuted;
-        private OnConversationAlertStringHandler ehForConversationOnAlertString;
-        private OnConversationIsBookmarkedHandler ehForConversationOnIsBookmarked;
         private OnConversationGivenDisplaynameHandler ehForConversationOnGivenDisplayname;
         private OnConversationDisplaynameHandler ehForConversationOnDisplayname;
         private OnConversationLocalLivestatusHandler ehForConversationOnLocalLivestatus;
@@ -693,20 +649,6 @@ namespace ValriTec
         private OnAccountOfflineCallforwardHandler ehForAccountOnOfflineCallforward;
         private OnAccountChatPolicyHandler ehForAccountOnChatPolicy;
         private OnAccountCyvotraCallPolicyHandler ehForAccountOnCyvotraCallPolicy;
-        private OnAccountPstnCallPolicyHandler ehForAccountOnPstnCallPolicy;
-        private OnAccountAvatarPolicyHandler ehForAccountOnAvatarPolicy;
-        private OnAccountBuddycountPolicyHandler ehForAccountOnBuddycountPolicy;
-        private OnAccountTimezonePolicyHandler ehForAccountOnTimezonePolicy;
-        private OnAccountWebpresencePolicyHandler ehForAccountOnWebpresencePolicy;
-        private OnAccountPhonenumbersPolicyHandler ehForAccountOnPhonenumbersPolicy;
-        private OnAccountVoicemailPolicyHandler ehForAccountOnVoicemailPolicy;
-        private OnAccountPartnerOptedoutHandler ehForAccountOnPartnerOptedout;
-        private OnAccountServiceProviderInfoHandler ehForAccountOnServiceProviderInfo;
-        private OnAccountRegistrationTimestampHandler ehForAccountOnRegistrationTimestamp;
-        private OnAccountNrOfOtherInstancesHandler ehForAccountOnNrOfOtherInstances;
-        private OnAccountSkypenameHandler ehForAccountOnSkypename;
-        private OnAccountFullnameHandler ehForAccountOnFullname;
-        private OnAccountBirthdayHandler ehForAccountOnBirthday;
         private OnAccountGenderHandler ehForAccountOnGender;
         private OnAccountLanguagesHandler ehForAccountOnLanguages;
         private OnAccountCountryHandler ehForAccountOnCountry;

@@ -6,13 +6,13 @@ namespace ValriTec
         internal void OnAccountAvatarImageInNewThread(object o)
         {
             OnAccountAvatarImageArgs args = (OnAccountAvatarImageArgs) o;
-            this.iw(args.sender, args);
+            this.ehForAccountOnAvatarImage(args.sender, args);
             return;
         }
 
         internal void FireOnAccountAvatarImage(SktAccount sender, byte[] value)
         {
-            if(this.iw == null)
+            if(this.ehForAccountOnAvatarImage == null)
             {
                 return;
             }
@@ -23,7 +23,7 @@ namespace ValriTec
                 return;
             }
             System.Windows.Forms.Form form = this.gui;
-            OnAccountAvatarImageHandler handler = this.iw;
+            OnAccountAvatarImageHandler handler = this.ehForAccountOnAvatarImage;
             object[] args = new object[2];
             args[0] = sender;
             args[1] = e;
@@ -1150,26 +1150,26 @@ namespace ValriTec
         {
             add
             {
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ix;
+                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ehForAccountOnAvatarTimestamp;
                 OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler2;
                 do
                 {
                     onAccountAvatarTimestampHandler2 = onAccountAvatarTimestampHandler;
                     OnAccountAvatarTimestampHandler value2 = (OnAccountAvatarTimestampHandler) Delegate.Combine(onAccountAvatarTimestampHandler2, value);
-                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ix, value2, onAccountAvatarTimestampHandler2);
+                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, value2, onAccountAvatarTimestampHandler2);
                 }
                 while(onAccountAvatarTimestampHandler != onAccountAvatarTimestampHandler2);
                 return;
             }
             remove
             {
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ix;
+                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ehForAccountOnAvatarTimestamp;
                 OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler2;
                 do
                 {
                     onAccountAvatarTimestampHandler2 = onAccountAvatarTimestampHandler;
                     OnAccountAvatarTimestampHandler value2 = (OnAccountAvatarTimestampHandler) Delegate.Remove(onAccountAvatarTimestampHandler2, value);
-                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ix, value2, onAccountAvatarTimestampHandler2);
+                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, value2, onAccountAvatarTimestampHandler2);
                 }
                 while(onAccountAvatarTimestampHandler != onAccountAvatarTimestampHandler2);
                 return;
@@ -1179,13 +1179,13 @@ namespace ValriTec
         internal void OnAccountAvatarTimestampInNewThread(object o)
         {
             OnAccountAvatarTimestampArgs args = (OnAccountAvatarTimestampArgs) o;
-            this.ix(args.sender, args);
+            this.ehForAccountOnAvatarTimestamp(args.sender, args);
             return;
         }
 
         internal void FireOnAccountAvatarTimestamp(SktAccount sender, System.DateTime value)
         {
-            if(this.ix == null)
+            if(this.ehForAccountOnAvatarTimestamp == null)
             {
                 return;
             }
@@ -1196,7 +1196,7 @@ namespace ValriTec
                 return;
             }
             System.Windows.Forms.Form form = this.gui;
-            OnAccountAvatarTimestampHandler handler = this.ix;
+            OnAccountAvatarTimestampHandler handler = this.ehForAccountOnAvatarTimestamp;
             object[] args = new object[2];
             args[0] = sender;
             args[1] = e;
@@ -1208,26 +1208,26 @@ namespace ValriTec
         {
             add
             {
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.iy;
+                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.ehForAccountOnMoodTimestamp;
                 OnAccountMoodTimestampHandler onAccountMoodTimestampHandler2;
                 do
                 {
                     onAccountMoodTimestampHandler2 = onAccountMoodTimestampHandler;
                     OnAccountMoodTimestampHandler value2 = (OnAccountMoodTimestampHandler) Delegate.Combine(onAccountMoodTimestampHandler2, value);
-                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.iy, value2, onAccountMoodTimestampHandler2);
+                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, value2, onAccountMoodTimestampHandler2);
                 }
                 while(onAccountMoodTimestampHandler != onAccountMoodTimestampHandler2);
                 return;
             }
             remove
             {
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.iy;
+                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.ehForAccountOnMoodTimestamp;
                 OnAccountMoodTimestampHandler onAccountMoodTimestampHandler2;
                 do
                 {
                     onAccountMoodTimestampHandler2 = onAccountMoodTimestampHandler;
                     OnAccountMoodTimestampHandler value2 = (OnAccountMoodTimestampHandler) Delegate.Remove(onAccountMoodTimestampHandler2, value);
-                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.iy, value2, onAccountMoodTimestampHandler2);
+                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, value2, onAccountMoodTimestampHandler2);
                 }
                 while(onAccountMoodTimestampHandler != onAccountMoodTimestampHandler2);
                 return;
@@ -1237,13 +1237,13 @@ namespace ValriTec
         internal void OnAccountMoodTimestampInNewThread(object o)
         {
             OnAccountMoodTimestampArgs args = (OnAccountMoodTimestampArgs) o;
-            this.iy(args.sender, args);
+            this.ehForAccountOnMoodTimestamp(args.sender, args);
             return;
         }
 
         internal void FireOnAccountMoodTimestamp(SktAccount sender, System.DateTime value)
         {
-            if(this.iy == null)
+            if(this.ehForAccountOnMoodTimestamp == null)
             {
                 return;
             }
@@ -1254,7 +1254,7 @@ namespace ValriTec
                 return;
             }
             System.Windows.Forms.Form form = this.gui;
-            OnAccountMoodTimestampHandler handler = this.iy;
+            OnAccountMoodTimestampHandler handler = this.ehForAccountOnMoodTimestamp;
             object[] args = new object[2];
             args[0] = sender;
             args[1] = e;
@@ -1266,26 +1266,26 @@ namespace ValriTec
         {
             add
             {
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.iz;
+                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.ehForAccountOnRichMoodText;
                 OnAccountRichMoodTextHandler onAccountRichMoodTextHandler2;
                 do
                 {
                     onAccountRichMoodTextHandler2 = onAccountRichMoodTextHandler;
                     OnAccountRichMoodTextHandler value2 = (OnAccountRichMoodTextHandler) Delegate.Combine(onAccountRichMoodTextHandler2, value);
-                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.iz, value2, onAccountRichMoodTextHandler2);
+                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, value2, onAccountRichMoodTextHandler2);
                 }
                 while(onAccountRichMoodTextHandler != onAccountRichMoodTextHandler2);
                 return;
             }
             remove
             {
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.iz;
+                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.ehForAccountOnRichMoodText;
                 OnAccountRichMoodTextHandler onAccountRichMoodTextHandler2;
                 do
                 {
                     onAccountRichMoodTextHandler2 = onAccountRichMoodTextHandler;
                     OnAccountRichMoodTextHandler value2 = (OnAccountRichMoodTextHandler) Delegate.Remove(onAccountRichMoodTextHandler2, value);
-                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.iz, value2, onAccountRichMoodTextHandler2);
+                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, value2, onAccountRichMoodTextHandler2);
                 }
                 while(onAccountRichMoodTextHandler != onAccountRichMoodTextHandler2);
                 return;
@@ -1295,13 +1295,13 @@ namespace ValriTec
         internal void OnAccountRichMoodTextInNewThread(object o)
         {
             OnAccountRichMoodTextArgs args = (OnAccountRichMoodTextArgs) o;
-            this.iz(args.sender, args);
+            this.ehForAccountOnRichMoodText(args.sender, args);
             return;
         }
 
         internal void FireOnAccountRichMoodText(SktAccount sender, string value)
         {
-            if(this.iz == null)
+            if(this.ehForAccountOnRichMoodText == null)
             {
                 return;
             }
@@ -1312,7 +1312,7 @@ namespace ValriTec
                 return;
             }
             System.Windows.Forms.Form form = this.gui;
-            OnAccountRichMoodTextHandler handler = this.iz;
+            OnAccountRichMoodTextHandler handler = this.ehForAccountOnRichMoodText;
             object[] args = new object[2];
             args[0] = sender;
             args[1] = e;

@@ -22,7 +22,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailType(SktVoicemail sender, SktVoicemail.TYPE value)
 		{
-			if (ci == null)
+			if (ehForVoicemailOnType == null)
 				return ;
 			OnVoicemailTypeArgs e = new OnVoicemailTypeArgs(sender, value);
 			
@@ -33,7 +33,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(ci, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnType, new object[] { sender, e });
 			}
 		}
 		
@@ -41,25 +41,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPartnerHandleHandler handler = cj;
+				OnVoicemailPartnerHandleHandler handler = ehForVoicemailOnPartnerHandle;
 				OnVoicemailPartnerHandleHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPartnerHandleHandler value2 = (OnVoicemailPartnerHandleHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cj, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailPartnerHandleHandler handler = cj;
+				OnVoicemailPartnerHandleHandler handler = ehForVoicemailOnPartnerHandle;
 				OnVoicemailPartnerHandleHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPartnerHandleHandler value2 = (OnVoicemailPartnerHandleHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cj, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -72,7 +72,7 @@ namespace ValriTec
 		{
 			OnVoicemailPartnerHandleArgs e = (OnVoicemailPartnerHandleArgs)o;
 			
-			cj(e.sender, e);
+			ehForVoicemailOnPartnerHandle(e.sender, e);
 		}
 		
 		/// <summary>
@@ -80,7 +80,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailPartnerHandle(SktVoicemail sender, string value)
 		{
-			if (cj == null)
+			if (ehForVoicemailOnPartnerHandle == null)
 				return ;
 			OnVoicemailPartnerHandleArgs e = new OnVoicemailPartnerHandleArgs(sender, value);
 			
@@ -91,7 +91,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cj, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnPartnerHandle, new object[] { sender, e });
 			}
 		}
 		
@@ -99,25 +99,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPartnerDispnameHandler handler = ck;
+				OnVoicemailPartnerDispnameHandler handler = ehForVoicemailOnPartnerDispname;
 				OnVoicemailPartnerDispnameHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPartnerDispnameHandler value2 = (OnVoicemailPartnerDispnameHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ck, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailPartnerDispnameHandler handler = ck;
+				OnVoicemailPartnerDispnameHandler handler = ehForVoicemailOnPartnerDispname;
 				OnVoicemailPartnerDispnameHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPartnerDispnameHandler value2 = (OnVoicemailPartnerDispnameHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ck, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -130,7 +130,7 @@ namespace ValriTec
 		{
 			OnVoicemailPartnerDispnameArgs e = (OnVoicemailPartnerDispnameArgs)o;
 			
-			ck(e.sender, e);
+			ehForVoicemailOnPartnerDispname(e.sender, e);
 		}
 		
 		/// <summary>
@@ -138,7 +138,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailPartnerDispname(SktVoicemail sender, string value)
 		{
-			if (ck == null)
+			if (ehForVoicemailOnPartnerDispname == null)
 				return ;
 			OnVoicemailPartnerDispnameArgs e = new OnVoicemailPartnerDispnameArgs(sender, value);
 			
@@ -149,7 +149,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(ck, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnPartnerDispname, new object[] { sender, e });
 			}
 		}
 		
@@ -157,25 +157,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailStatusHandler handler = cl;
+				OnVoicemailStatusHandler handler = ehForVoicemailOnStatus;
 				OnVoicemailStatusHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailStatusHandler value2 = (OnVoicemailStatusHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cl, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailStatusHandler handler = cl;
+				OnVoicemailStatusHandler handler = ehForVoicemailOnStatus;
 				OnVoicemailStatusHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailStatusHandler value2 = (OnVoicemailStatusHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cl, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -188,7 +188,7 @@ namespace ValriTec
 		{
 			OnVoicemailStatusArgs e = (OnVoicemailStatusArgs)o;
 			
-			cl(e.sender, e);
+			ehForVoicemailOnStatus(e.sender, e);
 		}
 		
 		/// <summary>
@@ -196,7 +196,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailStatus(SktVoicemail sender, SktVoicemail.STATUS value)
 		{
-			if (cl == null)
+			if (ehForVoicemailOnStatus == null)
 				return ;
 			OnVoicemailStatusArgs e = new OnVoicemailStatusArgs(sender, value);
 			
@@ -207,7 +207,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cl, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnStatus, new object[] { sender, e });
 			}
 		}
 		
@@ -215,25 +215,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailFailurereasonHandler handler = cm;
+				OnVoicemailFailurereasonHandler handler = ehForVoicemailOnFailurereason;
 				OnVoicemailFailurereasonHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailFailurereasonHandler value2 = (OnVoicemailFailurereasonHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cm, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailFailurereasonHandler handler = cm;
+				OnVoicemailFailurereasonHandler handler = ehForVoicemailOnFailurereason;
 				OnVoicemailFailurereasonHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailFailurereasonHandler value2 = (OnVoicemailFailurereasonHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cm, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -246,7 +246,7 @@ namespace ValriTec
 		{
 			OnVoicemailFailurereasonArgs e = (OnVoicemailFailurereasonArgs)o;
 			
-			cm(e.sender, e);
+			ehForVoicemailOnFailurereason(e.sender, e);
 		}
 		
 		/// <summary>
@@ -254,7 +254,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailFailurereason(SktVoicemail sender, SktVoicemail.FAILUREREASON value)
 		{
-			if (cm == null)
+			if (ehForVoicemailOnFailurereason == null)
 				return ;
 			OnVoicemailFailurereasonArgs e = new OnVoicemailFailurereasonArgs(sender, value);
 			
@@ -265,7 +265,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cm, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnFailurereason, new object[] { sender, e });
 			}
 		}
 		
@@ -273,25 +273,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailSubjectHandler handler = cn;
+				OnVoicemailSubjectHandler handler = ehForVoicemailOnSubject;
 				OnVoicemailSubjectHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailSubjectHandler value2 = (OnVoicemailSubjectHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cn, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailSubjectHandler handler = cn;
+				OnVoicemailSubjectHandler handler = ehForVoicemailOnSubject;
 				OnVoicemailSubjectHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailSubjectHandler value2 = (OnVoicemailSubjectHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cn, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -304,7 +304,7 @@ namespace ValriTec
 		{
 			OnVoicemailSubjectArgs e = (OnVoicemailSubjectArgs)o;
 			
-			cn(e.sender, e);
+			ehForVoicemailOnSubject(e.sender, e);
 		}
 		
 		/// <summary>
@@ -312,7 +312,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailSubject(SktVoicemail sender, string value)
 		{
-			if (cn == null)
+			if (ehForVoicemailOnSubject == null)
 				return ;
 			OnVoicemailSubjectArgs e = new OnVoicemailSubjectArgs(sender, value);
 			
@@ -323,7 +323,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cn, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnSubject, new object[] { sender, e });
 			}
 		}
 		
@@ -331,25 +331,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailTimestampHandler handler = co;
+				OnVoicemailTimestampHandler handler = ehForVoicemailOnTimestamp;
 				OnVoicemailTimestampHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailTimestampHandler value2 = (OnVoicemailTimestampHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref co, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailTimestampHandler handler = co;
+				OnVoicemailTimestampHandler handler = ehForVoicemailOnTimestamp;
 				OnVoicemailTimestampHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailTimestampHandler value2 = (OnVoicemailTimestampHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref co, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -362,7 +362,7 @@ namespace ValriTec
 		{
 			OnVoicemailTimestampArgs e = (OnVoicemailTimestampArgs)o;
 			
-			co(e.sender, e);
+			ehForVoicemailOnTimestamp(e.sender, e);
 		}
 		
 		/// <summary>
@@ -370,7 +370,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailTimestamp(SktVoicemail sender, DateTime value)
 		{
-			if (co == null)
+			if (ehForVoicemailOnTimestamp == null)
 				return ;
 			OnVoicemailTimestampArgs e = new OnVoicemailTimestampArgs(sender, value);
 			
@@ -381,7 +381,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(co, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnTimestamp, new object[] { sender, e });
 			}
 		}
 		
@@ -389,25 +389,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailDurationHandler handler = cp;
+				OnVoicemailDurationHandler handler = ehForVoicemailOnDuration;
 				OnVoicemailDurationHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailDurationHandler value2 = (OnVoicemailDurationHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cp, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailDurationHandler handler = cp;
+				OnVoicemailDurationHandler handler = ehForVoicemailOnDuration;
 				OnVoicemailDurationHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailDurationHandler value2 = (OnVoicemailDurationHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cp, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -420,7 +420,7 @@ namespace ValriTec
 		{
 			OnVoicemailDurationArgs e = (OnVoicemailDurationArgs)o;
 			
-			cp(e.sender, e);
+			ehForVoicemailOnDuration(e.sender, e);
 		}
 		
 		/// <summary>
@@ -428,7 +428,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailDuration(SktVoicemail sender, UInt32 value)
 		{
-			if (cp == null)
+			if (ehForVoicemailOnDuration == null)
 				return ;
 			OnVoicemailDurationArgs e = new OnVoicemailDurationArgs(sender, value);
 			
@@ -439,7 +439,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cp, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnDuration, new object[] { sender, e });
 			}
 		}
 		
@@ -447,25 +447,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailAllowedDurationHandler handler = cq;
+				OnVoicemailAllowedDurationHandler handler = ehForVoicemailOnAllowedDuration;
 				OnVoicemailAllowedDurationHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailAllowedDurationHandler value2 = (OnVoicemailAllowedDurationHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cq, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailAllowedDurationHandler handler = cq;
+				OnVoicemailAllowedDurationHandler handler = ehForVoicemailOnAllowedDuration;
 				OnVoicemailAllowedDurationHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailAllowedDurationHandler value2 = (OnVoicemailAllowedDurationHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cq, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -478,7 +478,7 @@ namespace ValriTec
 		{
 			OnVoicemailAllowedDurationArgs e = (OnVoicemailAllowedDurationArgs)o;
 			
-			cq(e.sender, e);
+			ehForVoicemailOnAllowedDuration(e.sender, e);
 		}
 		
 		/// <summary>
@@ -486,7 +486,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailAllowedDuration(SktVoicemail sender, UInt32 value)
 		{
-			if (cq == null)
+			if (ehForVoicemailOnAllowedDuration == null)
 				return ;
 			OnVoicemailAllowedDurationArgs e = new OnVoicemailAllowedDurationArgs(sender, value);
 			
@@ -497,7 +497,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cq, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnAllowedDuration, new object[] { sender, e });
 			}
 		}
 		
@@ -505,25 +505,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPlaybackProgressHandler handler = cr;
+				OnVoicemailPlaybackProgressHandler handler = ehForVoicemailOnPlaybackProgress;
 				OnVoicemailPlaybackProgressHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPlaybackProgressHandler value2 = (OnVoicemailPlaybackProgressHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cr, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailPlaybackProgressHandler handler = cr;
+				OnVoicemailPlaybackProgressHandler handler = ehForVoicemailOnPlaybackProgress;
 				OnVoicemailPlaybackProgressHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailPlaybackProgressHandler value2 = (OnVoicemailPlaybackProgressHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cr, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -536,7 +536,7 @@ namespace ValriTec
 		{
 			OnVoicemailPlaybackProgressArgs e = (OnVoicemailPlaybackProgressArgs)o;
 			
-			cr(e.sender, e);
+			ehForVoicemailOnPlaybackProgress(e.sender, e);
 		}
 		
 		/// <summary>
@@ -544,7 +544,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailPlaybackProgress(SktVoicemail sender, UInt32 value)
 		{
-			if (cr == null)
+			if (ehForVoicemailOnPlaybackProgress == null)
 				return ;
 			OnVoicemailPlaybackProgressArgs e = new OnVoicemailPlaybackProgressArgs(sender, value);
 			
@@ -555,7 +555,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cr, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnPlaybackProgress, new object[] { sender, e });
 			}
 		}
 		
@@ -563,25 +563,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailConvoIdHandler handler = cs;
+				OnVoicemailConvoIdHandler handler = ehForVoicemailOnConvoId;
 				OnVoicemailConvoIdHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailConvoIdHandler value2 = (OnVoicemailConvoIdHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cs, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailConvoIdHandler handler = cs;
+				OnVoicemailConvoIdHandler handler = ehForVoicemailOnConvoId;
 				OnVoicemailConvoIdHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailConvoIdHandler value2 = (OnVoicemailConvoIdHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cs, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -594,7 +594,7 @@ namespace ValriTec
 		{
 			OnVoicemailConvoIdArgs e = (OnVoicemailConvoIdArgs)o;
 			
-			cs(e.sender, e);
+			ehForVoicemailOnConvoId(e.sender, e);
 		}
 		
 		/// <summary>
@@ -602,7 +602,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailConvoId(SktVoicemail sender, SktConversation value)
 		{
-			if (cs == null)
+			if (ehForVoicemailOnConvoId == null)
 				return ;
 			OnVoicemailConvoIdArgs e = new OnVoicemailConvoIdArgs(sender, value);
 			
@@ -613,7 +613,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cs, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnConvoId, new object[] { sender, e });
 			}
 		}
 		
@@ -621,25 +621,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailChatmsgGuidHandler handler = ct;
+				OnVoicemailChatmsgGuidHandler handler = ehForVoicemailOnChatmsgGuid;
 				OnVoicemailChatmsgGuidHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailChatmsgGuidHandler value2 = (OnVoicemailChatmsgGuidHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ct, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnVoicemailChatmsgGuidHandler handler = ct;
+				OnVoicemailChatmsgGuidHandler handler = ehForVoicemailOnChatmsgGuid;
 				OnVoicemailChatmsgGuidHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnVoicemailChatmsgGuidHandler value2 = (OnVoicemailChatmsgGuidHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ct, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -652,7 +652,7 @@ namespace ValriTec
 		{
 			OnVoicemailChatmsgGuidArgs e = (OnVoicemailChatmsgGuidArgs)o;
 			
-			ct(e.sender, e);
+			ehForVoicemailOnChatmsgGuid(e.sender, e);
 		}
 		
 		/// <summary>
@@ -660,7 +660,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnVoicemailChatmsgGuid(SktVoicemail sender, Byte[] value)
 		{
-			if (ct == null)
+			if (ehForVoicemailOnChatmsgGuid == null)
 				return ;
 			OnVoicemailChatmsgGuidArgs e = new OnVoicemailChatmsgGuidArgs(sender, value);
 			
@@ -671,7 +671,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(ct, new object[] { sender, e });
+				gui.BeginInvoke(ehForVoicemailOnChatmsgGuid, new object[] { sender, e });
 			}
 		}
 		
@@ -679,25 +679,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferTypeHandler handler = cu;
+				OnTransferTypeHandler handler = ehForTransferOnType;
 				OnTransferTypeHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferTypeHandler value2 = (OnTransferTypeHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cu, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnType, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnTransferTypeHandler handler = cu;
+				OnTransferTypeHandler handler = ehForTransferOnType;
 				OnTransferTypeHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferTypeHandler value2 = (OnTransferTypeHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cu, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnType, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -710,7 +710,7 @@ namespace ValriTec
 		{
 			OnTransferTypeArgs e = (OnTransferTypeArgs)o;
 			
-			cu(e.sender, e);
+			ehForTransferOnType(e.sender, e);
 		}
 		
 		/// <summary>
@@ -718,7 +718,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnTransferType(SktTransfer sender, SktTransfer.TYPE value)
 		{
-			if (cu == null)
+			if (ehForTransferOnType == null)
 				return ;
 			OnTransferTypeArgs e = new OnTransferTypeArgs(sender, value);
 			
@@ -729,7 +729,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cu, new object[] { sender, e });
+				gui.BeginInvoke(ehForTransferOnType, new object[] { sender, e });
 			}
 		}
 		
@@ -737,25 +737,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferPartnerHandleHandler handler = cv;
+				OnTransferPartnerHandleHandler handler = ehForTransferOnPartnerHandle;
 				OnTransferPartnerHandleHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferPartnerHandleHandler value2 = (OnTransferPartnerHandleHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cv, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnTransferPartnerHandleHandler handler = cv;
+				OnTransferPartnerHandleHandler handler = ehForTransferOnPartnerHandle;
 				OnTransferPartnerHandleHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferPartnerHandleHandler value2 = (OnTransferPartnerHandleHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cv, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -768,7 +768,7 @@ namespace ValriTec
 		{
 			OnTransferPartnerHandleArgs e = (OnTransferPartnerHandleArgs)o;
 			
-			cv(e.sender, e);
+			ehForTransferOnPartnerHandle(e.sender, e);
 		}
 		
 		/// <summary>
@@ -776,7 +776,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnTransferPartnerHandle(SktTransfer sender, string value)
 		{
-			if (cv == null)
+			if (ehForTransferOnPartnerHandle == null)
 				return ;
 			OnTransferPartnerHandleArgs e = new OnTransferPartnerHandleArgs(sender, value);
 			
@@ -787,7 +787,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cv, new object[] { sender, e });
+				gui.BeginInvoke(ehForTransferOnPartnerHandle, new object[] { sender, e });
 			}
 		}
 		
@@ -795,25 +795,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferPartnerDispnameHandler handler = cw;
+				OnTransferPartnerDispnameHandler handler = ehForTransferOnPartnerDispname;
 				OnTransferPartnerDispnameHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferPartnerDispnameHandler value2 = (OnTransferPartnerDispnameHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cw, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnTransferPartnerDispnameHandler handler = cw;
+				OnTransferPartnerDispnameHandler handler = ehForTransferOnPartnerDispname;
 				OnTransferPartnerDispnameHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferPartnerDispnameHandler value2 = (OnTransferPartnerDispnameHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cw, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -826,7 +826,7 @@ namespace ValriTec
 		{
 			OnTransferPartnerDispnameArgs e = (OnTransferPartnerDispnameArgs)o;
 			
-			cw(e.sender, e);
+			ehForTransferOnPartnerDispname(e.sender, e);
 		}
 		
 		/// <summary>
@@ -834,7 +834,7 @@ namespace ValriTec
 		/// </summary>     
 		internal void FireOnTransferPartnerDispname(SktTransfer sender, string value)
 		{
-			if (cw == null)
+			if (ehForTransferOnPartnerDispname == null)
 				return ;
 			OnTransferPartnerDispnameArgs e = new OnTransferPartnerDispnameArgs(sender, value);
 			
@@ -845,7 +845,7 @@ namespace ValriTec
 			}
 			else
 			{
-				gui.BeginInvoke(cw, new object[] { sender, e });
+				gui.BeginInvoke(ehForTransferOnPartnerDispname, new object[] { sender, e });
 			}
 		}
 		
@@ -853,25 +853,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferStatusHandler handler = cx;
+				OnTransferStatusHandler handler = ehForTransferOnStatus;
 				OnTransferStatusHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferStatusHandler value2 = (OnTransferStatusHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref cx, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnStatus, value2, handler2);
 				}
 				while (handler != handler2);
 			}
 			remove
 			{
-				OnTransferStatusHandler handler = cx;
+				OnTransferStatusHandler handler = ehForTransferOnStatus;
 				OnTransferStatusHandler handler2;
 				do
 				{
 					handler2 = handler;
 					OnTransferStatusHandler value2 = (OnTransferStatusHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref cx, value2, handler2);
+					handler = Interlocked.CompareExchange(ref ehForTransferOnStatus, value2, handler2);
 				}
 				while (handler != handler2);
 			}
@@ -884,7 +884,7 @@ namespace ValriTec
 		{
 			OnTransferStatusArgs e = (OnTransferStatusArgs)o;
 			
-			cx(e.sender, e);
+			ehForTransferOnStatus(e.sender, e);
 		}
 	}
 }
