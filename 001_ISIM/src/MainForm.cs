@@ -18,8 +18,7 @@ using System.Threading;
 using System.IO;
 using System.Web;
 using System.Reflection;
-using O2S.ChatWindow;
-using ISIM.ShowDialogs;
+using static ISIM.ShowDialogs;
 
 namespace ISIM
 {
@@ -257,7 +256,7 @@ namespace ISIM
                 Console.WriteLine("gt thread == null");
 
                 googleThread = new Thread(googleOpenConnection);
-                googleThread.Name = "fb thread";
+                googleThread.Name = "gt thread";
                 googleThread.Start();
             }
 
@@ -609,7 +608,7 @@ namespace ISIM
                 e.Cancel = true;
                 Hide();
             }
-            else
+            else if (e.CloseReason != CloseReason.ApplicationExitCall)
             {
                 CloseISIM();
             }

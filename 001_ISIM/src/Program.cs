@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Text;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using ShowDialogs;
+using static ISIM.ShowDialogs;
 using IcqSharp.Base;
 using System.Net;
 using System.Reflection;
@@ -235,7 +235,7 @@ namespace ISIM
                     {
                         if (((XmppContact.ContactObject)contact.contactObject).xmppClient == null || ((XmppConnection)((XmppContact.ContactObject)contact.contactObject).xmppClient).XmppConnectionState != XmppConnectionState.SessionStarted)
                             ISIMFunctions.AddChatMessage(contact, LangManager.Translate("messageSendFailed"), DateTime.Now, Global.ISIM);
-
+                        else
                         foreach (string splitMessage in TextEdit.SplitString(message, 900))
                             ((XmppConnection)((XmppContact.ContactObject)contact.contactObject).xmppClient).Send(new agsXMPP.protocol.client.Message(new Jid(contact.id), agsXMPP.protocol.client.MessageType.chat, splitMessage));
                     });
@@ -806,6 +806,7 @@ namespace ISIM
 
             public static void DeleteConversations()
             {
+                if (Directory.Exists(Global.appDataFolder + "conversations"))
                 foreach(string file in Directory.GetFiles(Global.appDataFolder + "conversations"))
                 {
                     try

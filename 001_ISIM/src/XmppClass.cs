@@ -295,10 +295,12 @@ namespace ISIM
                 //composing notification handling
                 if (msg.Chatstate == Chatstate.gone || msg.Chatstate == Chatstate.inactive)
                 {
-                    // Only gone and inactive clear the composing flag; other chat states are not
-                    // acted on here.
-                    Global.ISIMFunctions.ContactIsComposing(msg.From.Bare, false);
+                    // Gone and inactive clear the composing flag and composing sets it; other chat
+                    // states are not acted on here.
+                    Global.ISIMFunctions.ContactIsComposing(msg.From.Bare, true);
                 }
+                else if (msg.Chatstate == Chatstate.composing)
+                    Global.ISIMFunctions.ContactIsComposing(msg.From.Bare, false);
 
 
             }
