@@ -13,7 +13,7 @@ using Xunit;
 // U1-U3 against stubs/update-server, through UpdaterFunctions and UpdaterForm as Program joins them.
 public class UpdaterTests : IDisposable
 {
-    static readonly string Root = FindRoot();
+    static readonly string Root = TestPaths.Root;
     readonly string dir = Path.Combine(Path.GetTempPath(), "uutest-" + Guid.NewGuid().ToString("N"));
     Process server;
     string url;
@@ -28,14 +28,6 @@ public class UpdaterTests : IDisposable
     public void Dispose()
     {
         StopServer();
-    }
-
-    static string FindRoot()
-    {
-        string d = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(d, "ISIM.sln")))
-            d = Path.GetDirectoryName(d.TrimEnd('/'));
-        return d;
     }
 
     static int FreePort()
@@ -130,7 +122,7 @@ public class UpdaterTests : IDisposable
 
     int RunProgram(string args, string workDir, int waitMs = 30000)
     {
-        var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "build/UniversalUpdater.exe") + "\" " + args)
+        var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(TestPaths.Build, "UniversalUpdater.exe") + "\" " + args)
             { UseShellExecute = false, WorkingDirectory = workDir });
         bool exited = p.WaitForExit(waitMs);
         if (!exited)
