@@ -16,6 +16,8 @@ args = a.parse_args()
 os.makedirs(args.maildir, exist_ok=True)
 tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 tls.load_cert_chain(args.cert, args.key)
+tls.minimum_version = ssl.TLSVersion.MINIMUM_SUPPORTED  # Mono's SmtpClient offers only TLS 1.0
+tls.set_ciphers("DEFAULT:@SECLEVEL=0")
 
 
 def serve(conn):
