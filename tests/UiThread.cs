@@ -2,7 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 
-// Mono's Windows Forms keeps to one UI thread: every form the tests open runs on this one.
+// Mono's Windows Forms keeps to one UI thread: every form the tests open runs on this one. Between work items
+// it pumps messages, so that other threads' Invoke calls onto the forms go through.
 static class UiThread
 {
     static readonly BlockingCollection<Action> work = Start();
@@ -10,7 +11,16 @@ static class UiThread
     static BlockingCollection<Action> Start()
     {
         var queue = new BlockingCollection<Action>();
-        var t = new Thread(() => { foreach (Action a in queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+        var t = new Thread(() =>
+        {
+            while (true)
+            {
+                Action a;
+                if (queue.TryTake(out a, 20))
+                    a();
+                System.Windows.Forms.Application.DoEvents();
+            }
+        }) { IsBackground = true };
         t.SetApartmentState(ApartmentState.STA);
         t.Start();
         return queue;
