@@ -81,8 +81,8 @@ namespace ISIM
         }
 
         /// <summary>
-        /// Raised on the reader thread when the link closes, also after disconnect: every contact of
-        /// this protocol is marked offline.
+        /// Raised on the reader thread when the link is lost: every contact of this protocol is
+        /// marked offline.
         /// </summary>
         private void session_Disconnected()
         {

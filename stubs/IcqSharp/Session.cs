@@ -32,7 +32,8 @@ namespace IcqSharp
         public Messaging Messaging { get; private set; }
         public Dictionary<string, Contact> ContactList { get; private set; }
 
-        /// <summary>Connected: logged in, ContactList filled; LoginFailed: wrong UIN or password; Disconnected: link closed.</summary>
+        /// <summary>Connected: logged in, ContactList filled; LoginFailed: wrong UIN or password; Disconnected: the link of a
+        /// logged-in session was lost (not raised by Disconnect).</summary>
         public event Action Connected, LoginFailed, Disconnected;
         public event Action<Contact> StatusChanged;
 
@@ -124,8 +125,9 @@ namespace IcqSharp
             {
                 Console.WriteLine("icq link closed: " + e.Message);
             }
+            bool lost = IsConnected;
             IsConnected = false;
-            if (Disconnected != null) Disconnected();
+            if (lost && Disconnected != null) Disconnected();
         }
     }
 
