@@ -256,10 +256,12 @@ namespace agsXMPP
                 Next();
                 SetState(XmppConnectionState.SessionStarted);
 
-                if (OnLogin != null)
-                    OnLogin(this);
+                // The roster is asked for first, so the server answers it before the presences that OnLogin's own
+                // presence brings: contacts come in under their roster names before presence adds them by address.
                 if (AutoRoster)
                     Write("<iq type='get' id='roster'><query xmlns='jabber:iq:roster'/></iq>");
+                if (OnLogin != null)
+                    OnLogin(this);
                 if (KeepAlive)
                     keepAlive = new Timer(delegate { Write(" "); }, null, KeepAliveInterval * 1000, KeepAliveInterval * 1000);
 
