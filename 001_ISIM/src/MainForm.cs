@@ -282,9 +282,10 @@ namespace ISIM
                 icqThread.Start();
             }
 
-            // Unlike the other networks, Cyvotra gets no thread while its client is null.
-            if (cyvotra != null && !cyvotra.connectedToValriTec())
+            // As for the other networks, a missing or logged-out Cyvotra client is torn down and rebuilt.
+            if (cyvotra == null || !cyvotra.connectedToValriTec())
             {
+                cyvotraDisconnect();
                 cyvotraThread = new Thread(cyvotraOpenConnection);
                 cyvotraThread.Name = "cyvotra thread";
                 cyvotraThread.Start();

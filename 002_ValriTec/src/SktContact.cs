@@ -103,6 +103,7 @@ namespace ValriTec
         volatile string cache_city;
         volatile string cache_about;
         volatile byte[] cache_avatar_image;
+        volatile string cache_mood_text;
         volatile uint cache_profile_timestamp;
         volatile uint cache_nrof_authed_buddies;
         volatile string cache_ipcountry;
@@ -175,6 +176,10 @@ namespace ValriTec
                 case PropKeys.P_AVATAR_IMAGE:
                     cache[16] = hasValue;
                     if (hasValue) cache_avatar_image = (byte[])value;
+                    break;
+                case PropKeys.P_MOOD_TEXT:
+                    cache[17] = hasValue;
+                    if (hasValue) cache_mood_text = (string)value;
                     break;
                 case PropKeys.P_PROFILE_TIMESTAMP:
                     cache[21] = hasValue;
@@ -378,6 +383,29 @@ namespace ValriTec
             {
                 cache_avatar_image = cyvotraRef.decoder.DecodeBinary();
                 cache[16] = true;
+            }
+            cyvotraRef.transport.ResumeSocketReaderFromPropRequest();
+        }
+
+        public string P_MOOD_TEXT
+        {
+            get
+            {
+                if (cache[17] == false)
+                    lock (cyvotraRef.globalLock)
+                    FetchMoodTextFromRuntime();
+                return cache_mood_text;
+            }
+        }
+        internal void FetchMoodTextFromRuntime()
+        {
+            if (cyvotraRef.logging)
+                cyvotraRef.Log("Fetching P_MOOD_TEXT from runtime");
+            cyvotraRef.transport.SubmitPropertyRequest(2, PropKeys.P_MOOD_TEXT, OID);
+            if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_MOOD_TEXT) == true)
+            {
+                cache_mood_text = cyvotraRef.decoder.DecodeString();
+                cache[17] = true;
             }
             cyvotraRef.transport.ResumeSocketReaderFromPropRequest();
         }

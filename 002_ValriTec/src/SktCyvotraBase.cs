@@ -156,6 +156,17 @@ namespace ValriTec
             events.FireOnConnect(success);
         }
 
+        // the runtime is gone: every account is logged out (P_STATUS), so the program can reconnect
+        internal void LinkLost()
+        {
+            List<SktObject> all;
+            lock (objects)
+                all = new List<SktObject>(objects.Values);
+            foreach (SktObject obj in all)
+                if (obj is SktAccount)
+                    obj.DispatchPropertyUpdate(SktAccount.PropKeys.P_STATUS, (int)SktAccount.STATUS.LOGGED_OUT, true);
+        }
+
         public void Disconnect()
         {
             transport.Close();

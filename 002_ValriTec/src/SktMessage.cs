@@ -436,6 +436,22 @@ namespace ValriTec
             }
         }
 
+        public void Edit(string newText, bool isXML)
+        {
+            if (cyvotraRef.logging)
+                cyvotraRef.Log("Executing Message.Edit");
+
+            uint methodID;
+            lock (cyvotraRef.globalLock)
+            {
+                methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 2, OID);
+                cyvotraRef.encoder.AddStringParam(1, newText);
+                cyvotraRef.encoder.AddBoolParam(2, isXML);
+                cyvotraRef.transport.SubmitMethodRequest(methodID);
+                cyvotraRef.decoder.DecodeMethodResponseWithNoArguments("SktMessage.Edit");
+            }
+        }
+
         internal override void DispatchEvent(UInt32 eventId)
         {
             cyvotraRef.FatalError("Event dispatcher fired for Message - the wrapper has no events for this class.");

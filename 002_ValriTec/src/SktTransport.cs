@@ -259,6 +259,7 @@ namespace ValriTec
                 {
                     cyvotraRef.Log("Link to the runtime lost: " + e.Message);
                     Close();
+                    cyvotraRef.LinkLost();
                 }
             }
         }

@@ -2,12 +2,15 @@
  * Stands in for the Cyvotra runtime host program (plugins/windows-x86-valritec.exe) that ValriTec's
  * SktCyvotra talks to. Listens on 127.0.0.1:8963 (first argument: another port) with TLS (plugins/ISIM.pfx)
  * and speaks the wire format written at the top of 002_ValriTec/src/SktTransport.cs. One shared world for
- * every connected client, read from accounts.txt beside the program. Exits when its last client has left.
+ * every connected client, read from accounts.txt beside the program (its format is written at its top):
+ * logins, buddies and authorisation requests, presence, profile texts, avatars, dialogs and conferences,
+ * messages (and their edits), typing and contact searches. Exits when its last client has left.
  * Unknown calls are refused with 'N'.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -35,23 +38,41 @@ namespace ValriTecRuntime
 
     class Account
     {
-        public string Name, Password, DisplayName, FullName;
+        public string Name, Password, DisplayName, FullName, About = "", Mood = "";
         public Obj Contact;
+        public int Availability = Program.OFFLINE;
+        public HashSet<string> Buddies = new HashSet<string>(), Blocked = new HashSet<string>();
+        // who asks me for authorisation, with the request's text
+        public Dictionary<string, string> Requests = new Dictionary<string, string>();
+    }
+
+    class Conference
+    {
+        public string Identity, DisplayName;
+        public List<string> Members = new List<string>();
     }
 
     static class Program
     {
         // ids of the wrapper (002_ValriTec/src)
-        public const uint CONTACT = 2, ACCOUNT = 5, VIDEO = 11, CONVERSATION = 18, PARTICIPANT = 19;
-        public const uint P_SKYPENAME = 4, P_FULLNAME = 5, P_ABOUT = 18, P_DISPLAYNAME = 21, P_ACCOUNT_STATUS = 70;
-        public const uint P_CONVERSATION_IDENTITY = 972, P_CONVERSATION_TYPE = 902;
-        public const uint P_PARTICIPANT_CONVO_ID = 930, P_PARTICIPANT_IDENTITY = 931;
-        public const int LOGGED_OUT = 1, LOGGED_IN = 2, DIALOG = 1, FILTER_MYSELF = 2;
+        public const uint SEARCH = 1, CONTACT = 2, ACCOUNT = 5, MESSAGE = 9, GROUP = 10, VIDEO = 11, CONVERSATION = 18, PARTICIPANT = 19;
+        public const uint P_SKYPENAME = 4, P_FULLNAME = 5, P_CITY = 12, P_EMAILS = 16, P_ABOUT = 18, P_RECEIVED_AUTHREQUEST = 20;
+        public const uint P_DISPLAYNAME = 21, P_GIVEN_AUTHLEVEL = 23, P_MOOD_TEXT = 26, P_AVAILABILITY = 34, P_AVATAR_IMAGE = 37;
+        public const uint P_MOOD_TIMESTAMP = 183, P_ACCOUNT_STATUS = 70, P_GROUP_TYPE = 155, P_GROUP_NAME = 151, P_SEARCH_STATUS = 200;
+        public const uint P_CONVERSATION_IDENTITY = 972, P_CONVERSATION_TYPE = 902, P_CONVERSATION_NAME = 924, P_CREATION_TIMESTAMP = 904;
+        public const uint P_PARTICIPANT_CONVO_ID = 930, P_PARTICIPANT_IDENTITY = 931, P_TEXT_STATUS = 934;
+        public const uint P_MESSAGE_CONVO_ID = 960, P_AUTHOR = 122, P_AUTHOR_DISPLAYNAME = 123, P_TIMESTAMP = 121;
+        public const uint P_MESSAGE_TYPE = 961, P_EDITED_BY = 222, P_EDIT_TIMESTAMP = 223, P_BODY_XML = 127;
+        public const int LOGGED_OUT = 1, LOGGED_IN = 2, DIALOG = 1, CONFERENCE = 2, FILTER_MYSELF = 2, POSTED_TEXT = 1;
+        public const int OFFLINE = 1, ONLINE = 4, INVISIBLE = 14, AUTHORIZED_BY_ME = 1, BLOCKED_BY_ME = 2;
+        public const int ALL_BUDDIES = 2, WAITING_MY_AUTHORIZATION = 8, BLOCKED_GROUP = 10, SEARCH_PENDING = 2, SEARCH_FINISHED = 4;
         const string KeypairPassword = "KEYPAIR_PASSWORD_PLACEHOLDER";
 
         public static object world = new object();
         public static Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         public static Dictionary<uint, Obj> objects = new Dictionary<uint, Obj>();
+        public static Dictionary<string, Conference> conferences = new Dictionary<string, Conference>();
+        public static List<Session> sessions = new List<Session>();
         static int clients;
         static bool everConnected;
         static DateTime idleSince = DateTime.Now;
@@ -67,17 +88,46 @@ namespace ValriTecRuntime
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8963;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
+            List<string[]> lines = new List<string[]>();
             foreach (string line in File.ReadAllLines(Path.Combine(dir, "accounts.txt")))
             {
-                string[] f = line.Split(';');
-                if (line.StartsWith("#") || f.Length < 4)
+                string[] f = (line + ";;;;;;").Split(';');
+                if (line.StartsWith("#") || line.Trim().Length == 0)
                     continue;
-                Account a = new Account { Name = f[0], Password = f[1], DisplayName = f[2], FullName = f[3] };
+                if (line.StartsWith("*"))
+                {
+                    Conference c = new Conference { Identity = f[0].Substring(1), DisplayName = f[1] };
+                    c.Members.AddRange(f[2].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+                    conferences[c.Identity] = c;
+                    continue;
+                }
+                Account a = new Account { Name = f[0], Password = f[1], DisplayName = f[2], FullName = f[3], About = f[6] };
                 a.Contact = NewObj(CONTACT);
                 a.Contact.Props[P_SKYPENAME] = a.Name;
                 a.Contact.Props[P_DISPLAYNAME] = a.DisplayName;
                 a.Contact.Props[P_FULLNAME] = a.FullName;
+                a.Contact.Props[P_CITY] = f[4];
+                a.Contact.Props[P_EMAILS] = f[5];
+                a.Contact.Props[P_ABOUT] = a.About;
+                a.Contact.Props[P_MOOD_TEXT] = "";
+                if (f[7].Length > 0)
+                    a.Contact.Props[P_AVATAR_IMAGE] = File.ReadAllBytes(Path.Combine(dir, f[7]));
                 accounts[a.Name] = a;
+                lines.Add(f);
+            }
+            // buddies are mutual; a request waits for the account whose line names it
+            foreach (string[] f in lines)
+            {
+                foreach (string buddy in f[8].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    accounts[f[0]].Buddies.Add(buddy);
+                    accounts[buddy].Buddies.Add(f[0]);
+                }
+                foreach (string from in f[9].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    accounts[f[0]].Requests[from] = "Please add me to your contacts.";
+                    accounts[from].Buddies.Add(f[0]);
+                }
             }
             X509Certificate2 cert = new X509Certificate2(Path.Combine(dir, "ISIM.pfx"), KeypairPassword);
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
@@ -110,11 +160,13 @@ namespace ValriTecRuntime
 
         static void Serve(TcpClient client, X509Certificate2 cert)
         {
+            Session session = null;
             try
             {
                 SslStream ssl = new SslStream(client.GetStream(), false);
                 ssl.AuthenticateAsServer(cert, false, SslProtocols.Tls12, false);
-                new Session(ssl).Run();
+                session = new Session(ssl);
+                session.Run();
             }
             catch (Exception e)
             {
@@ -125,6 +177,8 @@ namespace ValriTecRuntime
             {
                 clients--;
                 idleSince = DateTime.Now;
+                if (session != null)
+                    session.Leave();
             }
         }
 
@@ -180,7 +234,7 @@ namespace ValriTecRuntime
                 m.WriteByte((byte)tag);
                 return this;
             }
-            char type = v is string ? 'S' : v is uint ? 'u' : v is int ? 'e' : v is byte[] ? 'B' : v is Obj ? 'O' : 'L';
+            char type = v is string ? 'S' : v is uint ? 'u' : v is int ? 'e' : v is byte[] ? 'B' : v is Obj ? 'O' : v is List<string> ? 'W' : 'L';
             m.WriteByte((byte)type);
             m.WriteByte((byte)tag);
             if (v is string)
@@ -194,6 +248,12 @@ namespace ValriTecRuntime
             }
             else if (v is Obj)
                 Uint(((Obj)v).Oid);
+            else if (v is List<string>)
+            {
+                Uint((uint)((List<string>)v).Count);
+                foreach (string item in (List<string>)v)
+                    String(item);
+            }
             else
             {
                 List<Obj> list = (List<Obj>)v;
@@ -218,7 +278,8 @@ namespace ValriTecRuntime
         Dictionary<string, Obj> myAccounts = new Dictionary<string, Obj>();
         Dictionary<string, Obj> conversations = new Dictionary<string, Obj>();
         Dictionary<uint, Obj> videos = new Dictionary<uint, Obj>();
-        Account me;
+        Dictionary<int, Obj> groups = new Dictionary<int, Obj>();
+        public Account me;
 
         public Session(Stream stream)
         {
@@ -274,13 +335,20 @@ namespace ValriTecRuntime
             }
         }
 
-        void Send(Frame f)
+        // a frame to this client; a client gone meanwhile is noticed by its own reading thread
+        public void Send(Frame f)
         {
             lock (this)
             {
-                byte[] b = f.Bytes();
-                stream.Write(b, 0, b.Length);
-                stream.Flush();
+                try
+                {
+                    byte[] b = f.Bytes();
+                    stream.Write(b, 0, b.Length);
+                    stream.Flush();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -288,8 +356,73 @@ namespace ValriTecRuntime
         void Set(Obj obj, uint propId, object value)
         {
             obj.Props[propId] = value;
-            if (subscribed.Contains(obj.ClassId + ":" + propId))
-                Send(new Frame('P', obj.ClassId, obj.Oid, propId).Value(1, value));
+            Update(obj, propId);
+        }
+
+        // pushes a property as this client sees it, if it subscribed to it
+        public void Update(Obj obj, uint propId)
+        {
+            if (!subscribed.Contains(obj.ClassId + ":" + propId))
+                return;
+            object value = Value(obj, propId);
+            Frame f = new Frame('P', obj.ClassId, obj.Oid, propId);
+            Send(value == null ? f.Byte('N') : f.Value(1, value));
+        }
+
+        public void Event(uint classId, Obj obj, uint eventId, params object[] args)
+        {
+            Frame f = new Frame('E', classId, obj == null ? 0 : obj.Oid, eventId);
+            for (int i = 0; i < args.Length; i++)
+                if (args[i] != null)
+                    f.Value(i + 1, args[i]);
+            Send(f.Byte('z'));
+        }
+
+        // a property as this client sees it: presence, requests and authorisation of a contact depend on who asks
+        object Value(Obj obj, uint propId)
+        {
+            Account other = obj.ClassId == Program.CONTACT ? Program.accounts[(string)obj.Props[Program.P_SKYPENAME]] : null;
+            if (other != null && propId == Program.P_AVAILABILITY)
+                return Seen(other);
+            if (other != null && propId == Program.P_RECEIVED_AUTHREQUEST)
+                return me != null && me.Requests.ContainsKey(other.Name) ? me.Requests[other.Name] : null;
+            if (other != null && propId == Program.P_GIVEN_AUTHLEVEL)
+                return me == null ? 0 : me.Blocked.Contains(other.Name) ? Program.BLOCKED_BY_ME : me.Buddies.Contains(other.Name) ? Program.AUTHORIZED_BY_ME : 0;
+            object value;
+            obj.Props.TryGetValue(propId, out value);
+            return value;
+        }
+
+        // another account's presence as I see it: offline unless we are buddies both ways and it does not block me
+        int Seen(Account other)
+        {
+            if (me == null || !me.Buddies.Contains(other.Name) || !other.Buddies.Contains(me.Name) || other.Blocked.Contains(me.Name) || other.Availability == Program.INVISIBLE)
+                return Program.OFFLINE;
+            return other.Availability;
+        }
+
+        static List<Session> SessionsOf(string name)
+        {
+            return Program.sessions.FindAll(s => s.me != null && s.me.Name == name);
+        }
+
+        // the account's presence to every client that lists it
+        static void PushPresence(Account a)
+        {
+            foreach (Session s in Program.sessions)
+                if (s.me != null && s.me != a && s.me.Buddies.Contains(a.Name))
+                    s.Update(a.Contact, Program.P_AVAILABILITY);
+        }
+
+        // the client has left: its account goes offline when no other client is logged in as it
+        public void Leave()
+        {
+            Program.sessions.Remove(this);
+            if (me != null && SessionsOf(me.Name).Count == 0)
+            {
+                me.Availability = Program.OFFLINE;
+                PushPresence(me);
+            }
         }
 
         public void Run()
@@ -312,7 +445,7 @@ namespace ValriTecRuntime
                     {
                         Obj obj;
                         if (Program.objects.TryGetValue(oid, out obj))
-                            obj.Props.TryGetValue(propId, out value);
+                            value = Value(obj, propId);
                     }
                     Send(value == null ? f.Byte('N') : f.Value(1, value));
                 }
@@ -350,7 +483,9 @@ namespace ValriTecRuntime
         {
             Obj obj;
             Program.objects.TryGetValue(oid, out obj);
-            Account account;
+            Account account = null;
+            if (obj != null && obj.ClassId == Program.CONTACT)
+                account = Program.accounts[(string)obj.Props[Program.P_SKYPENAME]];
             switch (classId * 1000 + methodId)
             {
                 case 28: // GetVersionString
@@ -377,34 +512,190 @@ namespace ValriTecRuntime
                     reply.Value(2, account.Contact);
                     return true;
                 case 15: // GetConversationByIdentity(identity, matchPSTN)
-                    if (me == null || !Program.accounts.TryGetValue((string)a[1], out account))
+                    if (me == null || !(Program.accounts.ContainsKey((string)a[1]) || Program.conferences.ContainsKey((string)a[1])))
                         return false;
-                    reply.Value(1, Conversation(account));
+                    reply.Value(1, Conversation((string)a[1]));
+                    return true;
+                case 53: // GetAvailableOutputDevices: none yet
+                case 54: // GetAvailableRecordingDevices
+                    reply.Value(1, new List<string>()).Value(2, new List<string>()).Value(3, new List<string>());
+                    return true;
+                case 80: // GetAvailableVideoDevices
+                    reply.Value(1, new List<string>()).Value(2, new List<string>()).Value(3, 0u);
+                    return true;
+                case 1: // GetHardwiredContactGroup(type)
+                    reply.Value(1, Group((int)(uint)a[1]));
+                    return true;
+                case 18: // GetConversationList(type): my conferences
+                    List<Obj> list = new List<Obj>();
+                    foreach (Conference c in Program.conferences.Values)
+                        if (me != null && c.Members.Contains(me.Name))
+                            list.Add(Conversation(c.Identity));
+                    reply.Value(1, list);
+                    return true;
+                case 10: // CreateContactSearch
+                case 11: // CreateBasicContactSearch(text): name, full name or e-mail contain it
+                    obj = Program.NewObj(Program.SEARCH);
+                    List<Predicate<Account>> terms = new List<Predicate<Account>>();
+                    if (methodId == 11 && ((string)a[1]).Trim().Length > 0)
+                    {
+                        string text = ((string)a[1]).Trim().ToLowerInvariant();
+                        terms.Add(x => (x.Name + " " + x.FullName + " " + x.Contact.Props[Program.P_EMAILS]).ToLowerInvariant().Contains(text));
+                    }
+                    obj.Props[0] = terms;
+                    obj.Props[Program.P_SEARCH_STATUS] = 1;
+                    reply.Value(1, obj);
+                    return true;
+                case Program.SEARCH * 1000 + 3: // AddEmailTerm(email, addToSubs)
+                    string email = ((string)a[1]).Trim();
+                    ((List<Predicate<Account>>)obj.Props[0]).Add(x => string.Equals((string)x.Contact.Props[Program.P_EMAILS], email, StringComparison.OrdinalIgnoreCase));
+                    reply.Value(1, true);
+                    return true;
+                case Program.SEARCH * 1000 + 5: // AddStrTerm(prop, condition, value, addToSubs): every word of value is a word of the property
+                    uint prop = (uint)a[1];
+                    string[] words = ((string)a[3]).ToLowerInvariant().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    ((List<Predicate<Account>>)obj.Props[0]).Add(x => Array.TrueForAll(words, w => Array.IndexOf(((x.Contact.Props.ContainsKey(prop) ? x.Contact.Props[prop] : "") + "").ToLowerInvariant().Split(' '), w) >= 0));
+                    reply.Value(1, true);
+                    return true;
+                case Program.SEARCH * 1000 + 8: // IsValid
+                    reply.Value(1, ((List<Predicate<Account>>)obj.Props[0]).Count > 0);
+                    return true;
+                case Program.SEARCH * 1000 + 9: // Submit: the status, each match as NewResult, then finished
+                    Set(obj, Program.P_SEARCH_STATUS, Program.SEARCH_PENDING);
+                    foreach (Account x in Program.accounts.Values)
+                        if (((List<Predicate<Account>>)obj.Props[0]).TrueForAll(t => t(x)))
+                            Event(Program.SEARCH, obj, 1, x.Contact);
+                    Set(obj, Program.P_SEARCH_STATUS, Program.SEARCH_FINISHED);
+                    return true;
+                case Program.SEARCH * 1000 + 12: // Release
+                    return true;
+                case Program.CONTACT * 1000 + 1: // IsMemberOfHardwiredGroup(type)
+                    reply.Value(1, Members((int)(uint)a[1]).Contains(account.Name));
+                    return true;
+                case Program.CONTACT * 1000 + 2: // SetBuddyStatus(isMyBuddy, syncAuth): also answers a request
+                    me.Requests.Remove(account.Name);
+                    if ((bool)a[1])
+                        me.Buddies.Add(account.Name);
+                    else
+                        me.Buddies.Remove(account.Name);
+                    Console.WriteLine("ValriTecRuntime: {0} {1} {2}", me.Name, (bool)a[1] ? "lists" : "removes", account.Name);
+                    foreach (Session s in SessionsOf(me.Name))
+                        s.Update(account.Contact, Program.P_GIVEN_AUTHLEVEL);
+                    PushPresence(me);
+                    PushPresence(account);
+                    return true;
+                case Program.CONTACT * 1000 + 3: // SetBlocked(blocked, abuse)
+                    if ((bool)a[1])
+                        me.Blocked.Add(account.Name);
+                    else
+                        me.Blocked.Remove(account.Name);
+                    Console.WriteLine("ValriTecRuntime: {0} {1} {2}", me.Name, (bool)a[1] ? "blocks" : "unblocks", account.Name);
+                    foreach (Session s in SessionsOf(me.Name))
+                        s.Update(account.Contact, Program.P_GIVEN_AUTHLEVEL);
+                    PushPresence(me);
+                    return true;
+                case Program.CONTACT * 1000 + 4: // SendAuthRequest(message, extras): the other account's group of waiting contacts changes
+                    account.Requests[me.Name] = (string)a[1];
+                    foreach (Session s in SessionsOf(account.Name))
+                    {
+                        s.Update(me.Contact, Program.P_RECEIVED_AUTHREQUEST);
+                        s.Event(Program.GROUP, s.Group(Program.WAITING_MY_AUTHORIZATION), 2, me.Contact);
+                    }
+                    return true;
+                case Program.CONTACT * 1000 + 5: // OpenConversation
+                    reply.Value(1, Conversation(account.Name));
+                    return true;
+                case Program.GROUP * 1000 + 8: // GetContacts
+                    list = new List<Obj>();
+                    foreach (string member in Members((int)obj.Props[Program.P_GROUP_TYPE]))
+                        list.Add(Program.accounts[member].Contact);
+                    reply.Value(1, list);
                     return true;
                 case Program.ACCOUNT * 1000 + 1: // LoginWithPassword(password, savePwd, saveDataLocally)
                     name = (string)obj.Props[Program.P_SKYPENAME];
                     if (Program.accounts.TryGetValue(name, out account) && account.Password == (string)a[1])
                     {
                         me = account;
+                        if (!Program.sessions.Contains(this))
+                            Program.sessions.Add(this);
                         obj.Props[Program.P_FULLNAME] = account.FullName;
-                        if (!obj.Props.ContainsKey(Program.P_ABOUT))
-                            obj.Props[Program.P_ABOUT] = "";
+                        obj.Props[Program.P_ABOUT] = account.About;
+                        obj.Props[Program.P_MOOD_TEXT] = account.Mood;
                         Set(obj, Program.P_ACCOUNT_STATUS, Program.LOGGED_IN);
+                        if (account.Availability == Program.OFFLINE)
+                            account.Availability = Program.ONLINE;
+                        PushPresence(account);
                     }
                     else
                     {
                         Set(obj, Program.P_ACCOUNT_STATUS, Program.LOGGED_OUT);
                     }
                     return true;
-                case Program.ACCOUNT * 1000 + 2: // SetAvailability(availability)
-                    Set(obj, 34, (int)(uint)a[1]);
+                case Program.ACCOUNT * 1000 + 2: // SetAvailability(availability): every client listing me sees it (taken before a login too)
+                    Set(obj, Program.P_AVAILABILITY, (int)(uint)a[1]);
+                    if (me != null)
+                    {
+                        me.Availability = (int)(uint)a[1];
+                        PushPresence(me);
+                    }
                     return true;
-                case Program.ACCOUNT * 1000 + 3: // SetStrProperty(propKey, value)
-                    Set(obj, (uint)a[1], (string)a[2]);
+                case Program.ACCOUNT * 1000 + 3: // SetStrProperty(propKey, value): ABOUT or MOOD_TEXT, seen on my contact by everyone
+                    prop = (uint)a[1];
+                    if (prop == Program.P_ABOUT)
+                        me.About = (string)a[2];
+                    else
+                        me.Mood = (string)a[2];
+                    me.Contact.Props[prop] = (string)a[2];
+                    me.Contact.Props[Program.P_MOOD_TIMESTAMP] = Now();
+                    foreach (Session s in Program.sessions)
+                    {
+                        if (s.me == me)
+                        {
+                            s.Set(s.myAccounts[me.Name], prop, (string)a[2]);
+                        }
+                        else
+                        {
+                            s.Update(me.Contact, prop);
+                            s.Update(me.Contact, Program.P_MOOD_TIMESTAMP);
+                        }
+                    }
                     return true;
                 case Program.CONVERSATION * 1000 + 1: // GetParticipants(filter)
                     List<Obj> parts = (List<Obj>)obj.Props[0];
                     reply.Value(1, (int)(uint)a[1] == Program.FILTER_MYSELF ? parts.GetRange(0, 1) : parts);
+                    return true;
+                case Program.CONVERSATION * 1000 + 3: // PostText(text, isXML): a copy for each client of the others, raised as Cyvotra's Message event
+                    string body = (bool)a[2] ? (string)a[1] : System.Security.SecurityElement.Escape((string)a[1]);
+                    List<KeyValuePair<Session, Obj>> copies = new List<KeyValuePair<Session, Obj>>();
+                    Obj message = NewMessage(obj, body, copies);
+                    foreach (KeyValuePair<Session, Obj> other in Others(obj))
+                        if (!Program.accounts[other.Key.me.Name].Blocked.Contains(me.Name))
+                            other.Key.Event(0, null, 5, other.Key.NewMessage(other.Value, body, copies), true, null, other.Value);
+                    reply.Value(1, message);
+                    return true;
+                case Program.CONVERSATION * 1000 + 4: // SetMyTextStatusTo(status): my participant in the others' conversations
+                    foreach (KeyValuePair<Session, Obj> other in Others(obj))
+                        foreach (Obj part in (List<Obj>)other.Value.Props[0])
+                            if ((string)part.Props[Program.P_PARTICIPANT_IDENTITY] == me.Name)
+                                other.Key.Set(part, Program.P_TEXT_STATUS, (int)(uint)a[1]);
+                    return true;
+                case Program.CONVERSATION * 1000 + 7: // LeaveLiveSession
+                case Program.CONVERSATION * 1000 + 11: // Delete
+                case Program.CONVERSATION * 1000 + 13: // RemoveFromInbox
+                    return true;
+                case Program.CONVERSATION * 1000 + 12: // RetireFrom: I leave the conference
+                    Conference conference;
+                    if (Program.conferences.TryGetValue((string)obj.Props[Program.P_CONVERSATION_IDENTITY], out conference))
+                        conference.Members.Remove(me.Name);
+                    return true;
+                case Program.MESSAGE * 1000 + 2: // Edit(newText, isXML): every copy changes, the body last
+                    body = (bool)a[2] ? (string)a[1] : System.Security.SecurityElement.Escape((string)a[1]);
+                    foreach (KeyValuePair<Session, Obj> copy in (List<KeyValuePair<Session, Obj>>)obj.Props[0])
+                    {
+                        copy.Key.Set(copy.Value, Program.P_EDITED_BY, me.Name);
+                        copy.Key.Set(copy.Value, Program.P_EDIT_TIMESTAMP, Now());
+                        copy.Key.Set(copy.Value, Program.P_BODY_XML, body);
+                    }
                     return true;
                 case Program.PARTICIPANT * 1000 + 1: // GetVideo(): a new video changes the participant's videos
                     Obj video;
@@ -420,25 +711,91 @@ namespace ValriTecRuntime
             return false;
         }
 
-        // my dialog with another account; its participants (me first) are kept under key 0
-        Obj Conversation(Account other)
+        static uint Now()
+        {
+            return (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        // names in one of my hardwired groups
+        List<string> Members(int type)
+        {
+            if (type == Program.ALL_BUDDIES)
+                return new List<string>(me.Buddies);
+            if (type == Program.WAITING_MY_AUTHORIZATION)
+                return new List<string>(me.Requests.Keys);
+            if (type == Program.BLOCKED_GROUP)
+                return new List<string>(me.Blocked);
+            return new List<string>();
+        }
+
+        Obj Group(int type)
+        {
+            Obj group;
+            if (!groups.TryGetValue(type, out group))
+            {
+                group = Program.NewObj(Program.GROUP);
+                group.Props[Program.P_GROUP_TYPE] = type;
+                group.Props[Program.P_GROUP_NAME] = "";
+                groups[type] = group;
+            }
+            return group;
+        }
+
+        // my copy of a message in my conversation; all copies are kept with each (key 0) for edits
+        Obj NewMessage(Obj conv, string body, List<KeyValuePair<Session, Obj>> copies)
+        {
+            Obj message = Program.NewObj(Program.MESSAGE);
+            Account author = copies.Count == 0 ? me : Program.accounts[(string)copies[0].Value.Props[Program.P_AUTHOR]];
+            message.Props[Program.P_MESSAGE_CONVO_ID] = conv;
+            message.Props[Program.P_AUTHOR] = author.Name;
+            message.Props[Program.P_AUTHOR_DISPLAYNAME] = author.DisplayName;
+            message.Props[Program.P_TIMESTAMP] = Now();
+            message.Props[Program.P_MESSAGE_TYPE] = Program.POSTED_TEXT;
+            message.Props[Program.P_BODY_XML] = body;
+            message.Props[0] = copies;
+            copies.Add(new KeyValuePair<Session, Obj>(this, message));
+            return message;
+        }
+
+        // the clients of the conversation's other participants, each with its own conversation object
+        List<KeyValuePair<Session, Obj>> Others(Obj conv)
+        {
+            List<KeyValuePair<Session, Obj>> others = new List<KeyValuePair<Session, Obj>>();
+            bool dialog = (int)conv.Props[Program.P_CONVERSATION_TYPE] == Program.DIALOG;
+            foreach (Obj part in (List<Obj>)conv.Props[0])
+            {
+                string who = (string)part.Props[Program.P_PARTICIPANT_IDENTITY];
+                if (who != me.Name)
+                    foreach (Session s in SessionsOf(who))
+                        others.Add(new KeyValuePair<Session, Obj>(s, s.Conversation(dialog ? me.Name : (string)conv.Props[Program.P_CONVERSATION_IDENTITY])));
+            }
+            return others;
+        }
+
+        // my dialog with another account or my conference; its participants (me first) are kept under key 0
+        Obj Conversation(string identity)
         {
             Obj conv;
-            if (!conversations.TryGetValue(other.Name, out conv))
+            if (!conversations.TryGetValue(identity, out conv))
             {
+                Conference conference;
+                Program.conferences.TryGetValue(identity, out conference);
                 conv = Program.NewObj(Program.CONVERSATION);
-                conv.Props[Program.P_CONVERSATION_IDENTITY] = other.Name;
-                conv.Props[Program.P_CONVERSATION_TYPE] = Program.DIALOG;
+                conv.Props[Program.P_CONVERSATION_IDENTITY] = identity;
+                conv.Props[Program.P_CONVERSATION_TYPE] = conference == null ? Program.DIALOG : Program.CONFERENCE;
+                conv.Props[Program.P_CONVERSATION_NAME] = conference == null ? Program.accounts[identity].DisplayName : conference.DisplayName;
+                conv.Props[Program.P_CREATION_TIMESTAMP] = Now();
+                List<string> members = conference == null ? new List<string> { identity } : conference.Members;
                 List<Obj> parts = new List<Obj>();
-                foreach (Account who in new Account[] { me, other })
+                foreach (string who in new string[] { me.Name }.Concat(members.Where(m => m != me.Name)))
                 {
                     Obj part = Program.NewObj(Program.PARTICIPANT);
                     part.Props[Program.P_PARTICIPANT_CONVO_ID] = conv;
-                    part.Props[Program.P_PARTICIPANT_IDENTITY] = who.Name;
+                    part.Props[Program.P_PARTICIPANT_IDENTITY] = who;
                     parts.Add(part);
                 }
                 conv.Props[0] = parts;
-                conversations[other.Name] = conv;
+                conversations[identity] = conv;
             }
             return conv;
         }
