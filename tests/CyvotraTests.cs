@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using ISIM;
 using ValriTec;
 using Xunit;
+using static IsimView;
 
 namespace Tests
 {
@@ -155,38 +156,6 @@ namespace Tests
             return peer;
         }
 
-        ISIMContact Contact(string id)
-        {
-            ISIMContact contact = null;
-            UiThread.Run(delegate
-            {
-                if (form.contactListView.Items.ContainsKey(id))
-                    contact = ((ContactListViewItem)form.contactListView.Items[id]).contact;
-            });
-            return contact;
-        }
-
-        static void WaitFor(Func<bool> condition, int tenths = 100)
-        {
-            for (int i = 0; i < tenths && !condition(); i++)
-            {
-                UiThread.Run(delegate { });
-                Thread.Sleep(100);
-            }
-            Assert.True(condition());
-        }
-
-        static string ChatText(string id)
-        {
-            string text = null;
-            UiThread.Run(delegate
-            {
-                if (Global.OpenForms.chatForm != null && Global.OpenForms.chatForm.chatTabs.TabPages.ContainsKey(id))
-                    text = ((ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[id]).convRtb.Text;
-            });
-            return text ?? "";
-        }
-
         // a MessageBox the program shows on a handler thread, answered as the user would
         static void Answer(string title, DialogResult answer)
         {
@@ -203,6 +172,11 @@ namespace Tests
                 return box != null;
             });
             box.Invoke((MethodInvoker)delegate { box.DialogResult = answer; });
+        }
+
+        ISIMContact Contact(string id)
+        {
+            return IsimView.Contact(form, id);
         }
 
         [Fact]

@@ -14,6 +14,7 @@ using IcqSharp;
 using IcqSharp.Base;
 using ISIM;
 using Xunit;
+using static IsimView;
 
 namespace Tests
 {
@@ -103,42 +104,14 @@ namespace Tests
             form.icqThread.Start();
         }
 
-        private ISIMContact Contact(string id)
-        {
-            ISIMContact contact = null;
-            UiThread.Run(delegate
-            {
-                if (form.contactListView.Items.ContainsKey(id))
-                    contact = ((ContactListViewItem)form.contactListView.Items[id]).contact;
-            });
-            return contact;
-        }
-
-        private static void WaitFor(Func<bool> condition, int tenths = 100)
-        {
-            // the UI thread has no message loop of its own: pump it while waiting
-            for (int i = 0; i < tenths && !condition(); i++)
-            {
-                UiThread.Run(Application.DoEvents);
-                Thread.Sleep(100);
-            }
-            Assert.True(condition());
-        }
-
         private bool BobHeard(string line)
         {
             lock (bobHeard) return bobHeard.Contains(line);
         }
 
-        private string ChatText(string id)
+        ISIMContact Contact(string id)
         {
-            string text = null;
-            UiThread.Run(delegate
-            {
-                if (Global.OpenForms.chatForm != null && Global.OpenForms.chatForm.chatTabs.TabPages.ContainsKey(id))
-                    text = ((ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[id]).convRtb.Text;
-            });
-            return text ?? "";
+            return IsimView.Contact(form, id);
         }
 
         [Fact]

@@ -16,6 +16,7 @@ using agsXMPP.protocol.extensions.chatstates;
 using agsXMPP.protocol.iq.vcard;
 using ISIM;
 using Xunit;
+using static IsimView;
 
 namespace Tests
 {
@@ -57,7 +58,7 @@ namespace Tests
                 XNamespace v = "vcard-temp";
                 set.X.Element(v + "vCard").Add(new XElement(v + "FN", "Bob Builder"), new XElement(v + "PHOTO", new XElement(v + "BINVAL", "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M/wHwAEBgIApD5fRAAAAABJRU5ErkJggg==")));
                 bob.IqGrabber.SendIq(set, delegate { lock (heard) heard.Add("vcard stored"); }, null);
-                XmppTests.WaitFor(() => XmppTests.Heard(heard, "roster " + Bob + " both") && XmppTests.Heard(heard, "roster " + Alice + " both") && XmppTests.Heard(heard, "vcard stored") && XmppTests.Heard(heard, "roster " + Dave + " none"));
+                WaitFor(() => XmppTests.Heard(heard, "roster " + Bob + " both") && XmppTests.Heard(heard, "roster " + Alice + " both") && XmppTests.Heard(heard, "vcard stored") && XmppTests.Heard(heard, "roster " + Dave + " none"));
                 alice.Close();
                 bob.Close();
             }
@@ -158,13 +159,6 @@ namespace Tests
             lock (heard) return heard.Contains(line);
         }
 
-        internal static void WaitFor(Func<bool> condition, int tenths = 100, [CallerLineNumber] int line = 0)
-        {
-            for (int i = 0; i < tenths && !condition(); i++)
-                Thread.Sleep(100);
-            Assert.True(condition(), "XmppTests.cs:" + line + " waited in vain");
-        }
-
         // as checkConnectionTimer_Tick starts it: facebookOpenConnection on facebookThread
         void LoginIsim(string password = "alicepass")
         {
@@ -181,17 +175,6 @@ namespace Tests
             WaitFor(() => Contact(Bob) != null && Contact(Bob).availability == Global.Availability.Online && Heard(bobHeard, "presence " + Alice + " available chat"));
         }
 
-        ISIMContact Contact(string id)
-        {
-            ISIMContact contact = null;
-            UiThread.Run(delegate
-            {
-                if (form.contactListView.Items.ContainsKey(id))
-                    contact = ((ContactListViewItem)form.contactListView.Items[id]).contact;
-            });
-            return contact;
-        }
-
         string Tile(string id)
         {
             string text = null;
@@ -204,15 +187,9 @@ namespace Tests
             return Global.appDataFolder + "conversations" + Path.DirectorySeparatorChar + TextEdit.RemoveInvalidCharactersFromFileName(Bob) + ".txt";
         }
 
-        static string ChatText(string id)
+        ISIMContact Contact(string id)
         {
-            string text = null;
-            UiThread.Run(delegate
-            {
-                if (Global.OpenForms.chatForm != null && Global.OpenForms.chatForm.chatTabs.TabPages.ContainsKey(id))
-                    text = ((ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[id]).convRtb.Text;
-            });
-            return text ?? "";
+            return IsimView.Contact(form, id);
         }
 
         [Fact]
