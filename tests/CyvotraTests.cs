@@ -68,7 +68,7 @@ namespace Tests
     }
 
     [Collection("ISIM globals")]
-    public class CyvotraTests : IDisposable
+    public partial class CyvotraTests : IDisposable
     {
         MainForm form;
         List<CyvotraPeer> peers = new List<CyvotraPeer>();

@@ -270,14 +270,13 @@ namespace ValriTecRuntime
         }
     }
 
-    // one connected client
-    class Session
+    // one connected client (its devices and videos: Media.cs)
+    partial class Session
     {
         Stream stream;
         HashSet<string> subscribed = new HashSet<string>();
         Dictionary<string, Obj> myAccounts = new Dictionary<string, Obj>();
         Dictionary<string, Obj> conversations = new Dictionary<string, Obj>();
-        Dictionary<uint, Obj> videos = new Dictionary<uint, Obj>();
         Dictionary<int, Obj> groups = new Dictionary<int, Obj>();
         public Account me;
 
@@ -516,13 +515,6 @@ namespace ValriTecRuntime
                         return false;
                     reply.Value(1, Conversation((string)a[1]));
                     return true;
-                case 53: // GetAvailableOutputDevices: none yet
-                case 54: // GetAvailableRecordingDevices
-                    reply.Value(1, new List<string>()).Value(2, new List<string>()).Value(3, new List<string>());
-                    return true;
-                case 80: // GetAvailableVideoDevices
-                    reply.Value(1, new List<string>()).Value(2, new List<string>()).Value(3, 0u);
-                    return true;
                 case 1: // GetHardwiredContactGroup(type)
                     reply.Value(1, Group((int)(uint)a[1]));
                     return true;
@@ -697,18 +689,8 @@ namespace ValriTecRuntime
                         copy.Key.Set(copy.Value, Program.P_BODY_XML, body);
                     }
                     return true;
-                case Program.PARTICIPANT * 1000 + 1: // GetVideo(): a new video changes the participant's videos
-                    Obj video;
-                    if (!videos.TryGetValue(oid, out video))
-                    {
-                        video = Program.NewObj(Program.VIDEO);
-                        videos[oid] = video;
-                        Send(new Frame('E', Program.PARTICIPANT, oid, 2).Byte('z'));
-                    }
-                    reply.Value(1, video);
-                    return true;
             }
-            return false;
+            return MediaCall(classId, methodId, oid, a, reply);
         }
 
         static uint Now()
