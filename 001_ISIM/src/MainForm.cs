@@ -511,7 +511,7 @@ namespace ISIM
             if (e.ItemIndex == -1)
                 return;
 
-            ISIMContact contact = (contactListView.Items[e.ItemIndex] as ContactListViewItem).contact;
+            ISIMContact contact = (e.Item as ContactListViewItem).contact;
 
             using (Brush b = new SolidBrush(Color.White))
             {
