@@ -12,6 +12,7 @@ run="${ISIM_RUN:-/tmp/isim-run}"
 up() { (echo > "/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 dotnet build ISIM.sln
 eval "$(bash stubs/win32/seed-registry.sh)"
+export PATH="$PWD/stubs/win32:$PATH" # explorer.exe (History in the chat tab menu)
 if [ "$(id -u)" = 0 ] && ! grep -q "updates.example smtp.gmail.com" /etc/hosts; then
     echo "127.0.0.1 updates.example smtp.gmail.com" >> /etc/hosts
 fi

@@ -1,12 +1,14 @@
-// J17 and the XMPP side of J4 and J11-J16 through XmppClass and Global.ISIMFunctions as MainForm joins them, against
+// J17 and the XMPP side of J4-J6 and J11-J16 through XmppClass and Global.ISIMFunctions as MainForm joins them, against
 // prosody started here from stubs/prosody/start.sh (free port, fresh data folder). ISIM logs in as
 // alice@chat.facebook.com; bob@chat.facebook.com is a second client driven through the agsXMPP stand-in.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml.Linq;
@@ -17,6 +19,7 @@ using agsXMPP.protocol.iq.vcard;
 using ISIM;
 using Xunit;
 using static IsimView;
+using Keys = System.Windows.Forms.Keys;
 
 namespace Tests
 {
@@ -323,6 +326,171 @@ namespace Tests
             UiThread.Run(() => Global.ISIMFunctions.ChangeMyAvailability(1));
             WaitFor(() => Heard(bobHeard, "presence " + Alice + " available away"));
             UiThread.Run(() => Global.ISIMFunctions.ChangeMyAvailability(0));
+        }
+
+        [Fact]
+        public void J5_AutoReplyWhileAwayAndBanReplyReachTheContact()
+        {
+            BothOnline();
+            ISIMContact contact = Contact(Bob);
+            Global.ChangeISIMsettings("autoRespondCheckBox", "True");
+            Global.ChangeISIMsettings("awayReason", "out for lunch");
+            try
+            {
+                UiThread.Run(() => Global.ISIMFunctions.ChangeMyAvailability(1));
+                bob.Send(new Message(new Jid(Alice), MessageType.chat, "are you there?"));
+                string afk = Global.LangManager.Translate("isAFK") + ". " + Global.LangManager.Translate("message") + ": out for lunch";
+                WaitFor(() => { lock (bobHeard) return bobHeard.Exists(l => l.StartsWith("message Elis: ") && l.EndsWith(afk)); });
+
+                UiThread.Run(() => Global.ISIMFunctions.BlockContact(contact, "spam"));
+                bob.Send(new Message(new Jid(Alice), MessageType.chat, "hello?"));
+                WaitFor(() => Heard(bobHeard, "message Elis: " + Global.LangManager.Translate("iAmSorryBut") + " " + Global.LangManager.Translate("youAreInBannedList") + ". " + Global.LangManager.Translate("reason") + ": spam"));
+                Assert.DoesNotContain("hello?", ChatText(Bob));
+
+                UiThread.Run(() => Global.ISIMFunctions.BlockContact(contact));
+                bob.Send(new Message(new Jid(Alice), MessageType.chat, "back?"));
+                WaitFor(() => ChatText(Bob).Contains("back?"));
+            }
+            finally
+            {
+                Global.settingsDictionary["ISIMsettings"].Remove("autoRespondCheckBox");
+                Global.settingsDictionary["ISIMsettings"].Remove("awayReason");
+                Global.settingsDictionary["bannedList"].Remove(Bob);
+                UiThread.Run(() => Global.ISIMFunctions.ChangeMyAvailability(0));
+            }
+        }
+
+        // The contact menu on bob's tile while he is offline, a rename as its dialog makes it; bob's presence then
+        // brings the reminder, and neither the roster nor his vCard name replaces the user's.
+        [Fact]
+        public void J6_ReminderOnPresenceWhileRenameAndFavouriteHold()
+        {
+            LoginIsim();
+            WaitFor(() => Contact(Bob) != null && Contact(Bob).availability == Global.Availability.Offline);
+            ISIMContact contact = Contact(Bob);
+            try
+            {
+                UiThread.Run(delegate
+                {
+                    form.contactListView.Items[Bob].Selected = true;
+                    form.contactListView.ContextMenuStrip.Items["remindWhenAvailable"].PerformClick();
+                    form.contactListView.ContextMenuStrip.Items["favouriteContact"].PerformClick();
+                    Global.ISIMFunctions.RenameContact(contact, "Bobby");
+                });
+                bob = Client("bob", bobHeard);
+                WaitFor(() => ChatText(Bob).Contains(Global.LangManager.Translate("contactIsAvailable")));
+                WaitFor(() => contact.name == "Bob Builder");
+                Assert.Equal("Bobby", Tile(Bob));
+                UiThread.Run(delegate
+                {
+                    Assert.StartsWith("Bobby", Global.OpenForms.chatForm.chatTabs.TabPages[Bob].Text);
+                    Assert.Equal("favouriteListViewGroup", form.contactListView.Items[Bob].Group.Name);
+                });
+                Assert.DoesNotContain(Bob, Global.userSpecialList["remindWhenAvailable"]);
+            }
+            finally
+            {
+                Global.userSpecialList["favouriteList"].Remove(Bob);
+                Global.userSpecialList["remindWhenAvailable"].Remove(Bob);
+            }
+        }
+
+        // Tabs: bob's message behind carol's tab marks it unread, Ctrl+Tab goes to it, Esc closes it, reopened it shows
+        // the last lines of the log (ten line ends back: m05-m13 after the header and m01-m04); Ctrl+W closes the rest.
+        [Fact]
+        public void J15_UnreadTabByCtrlTabAndAReopenedTabShowsTheLastLines()
+        {
+            CloseChat();
+            BothOnline();
+            ISIMContact contact = Contact(Bob), carol = Contact(Carol);
+            for (int i = 1; i <= 12; i++)
+                bob.Send(new Message(new Jid(Alice), MessageType.chat, "m" + i.ToString("00")));
+            WaitFor(() => ChatText(Bob).Contains("m12"));
+            UiThread.Run(() => Global.ISIMFunctions.OpenChatForm(carol, true));
+            WaitFor(() => SelectedTab() == Carol);
+            bob.Send(new Message(new Jid(Alice), MessageType.chat, "m13"));
+            WaitFor(() => contact.unreadedMessage);
+
+            Key(Keys.Control | Keys.Tab);
+            Assert.Equal(Bob, SelectedTab());
+            Assert.False(contact.unreadedMessage);
+            Key(Keys.Escape);
+            Assert.Equal(Carol, SelectedTab());
+            UiThread.Run(() => Global.ISIMFunctions.OpenChatForm(contact, true));
+            WaitFor(() => SelectedTab() == Bob);
+            Assert.Equal("m05 m06 m07 m08 m09 m10 m11 m12 m13", string.Join(" ", ChatText(Bob).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)));
+
+            Key(Keys.Control | Keys.W);
+            Key(Keys.Control | Keys.W);
+            UiThread.Run(() => Assert.Null(Global.OpenForms.chatForm));
+        }
+
+        static string SelectedTab()
+        {
+            string id = null;
+            UiThread.Run(delegate
+            {
+                if (Global.OpenForms.chatForm != null && Global.OpenForms.chatForm.chatTabs.SelectedTab != null)
+                    id = Global.OpenForms.chatForm.chatTabs.SelectedTab.Name;
+            });
+            return id;
+        }
+
+        // A key pressed in the selected tab's message box, as ChatForm.ProcessCmdKey gets it.
+        static void Key(Keys keys)
+        {
+            UiThread.Run(delegate
+            {
+                ((ChatTabPage)Global.OpenForms.chatForm.chatTabs.SelectedTab).msgTb.Focus();
+                typeof(ChatForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Global.OpenForms.chatForm, new object[] { new System.Windows.Forms.Message(), keys });
+            });
+        }
+
+        // Closes every tab as read, and with the last one the chat window.
+        static void CloseChat()
+        {
+            UiThread.Run(delegate
+            {
+                while (Global.OpenForms.chatForm != null)
+                {
+                    ChatTabPage page = (ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[0];
+                    page.contact.unreadedMessage = false;
+                    Global.OpenForms.chatForm.CloseTab(page);
+                }
+            });
+        }
+
+        [Fact]
+        public void J16_OfflineContactsAvatarIsDrawnGrey()
+        {
+            BothOnline();
+            WaitFor(() => Global.Converter.AvatarExists(Bob));
+            Color online = AvatarPixel(Bob);
+            Assert.True(online.G > 200 && online.R < 50 && online.B < 50, "bob's green avatar: " + online);
+            bob.Close();
+            WaitFor(() => Contact(Bob).availability == Global.Availability.Offline);
+            Color offline = AvatarPixel(Bob);
+            Assert.True(offline.R == offline.G && offline.G == offline.B && offline.G > 100, "grey: " + offline);
+        }
+
+        // The middle of the avatar on the tile as MainForm draws it.
+        Color AvatarPixel(string id)
+        {
+            Color pixel = Color.Empty;
+            UiThread.Run(delegate
+            {
+                using (Bitmap tile = new Bitmap(200, 28))
+                using (Graphics g = Graphics.FromImage(tile))
+                {
+                    System.Windows.Forms.ListViewItem item = form.contactListView.Items[id];
+                    item.Selected = false;
+                    typeof(MainForm).GetMethod("contactListView_DrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form,
+                        new object[] { form.contactListView, new System.Windows.Forms.DrawListViewItemEventArgs(g, item, new Rectangle(0, 0, 200, 28), item.Index, 0) });
+                    pixel = tile.GetPixel(14, 14);
+                }
+            });
+            return pixel;
         }
     }
 }

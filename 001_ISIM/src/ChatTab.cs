@@ -37,6 +37,7 @@ namespace ISIM
 
         public void RemoveTab(ChatTabPage page)
         {
+            Focus(); // Mono's TabControl fails when the focus leaves a removed page before its selection moves
             TabPages.Remove(page);
             page.Dispose();
         }

@@ -582,7 +582,7 @@ namespace ISIM
         /// </summary>
         private void contactListView_Resize(object sender, EventArgs e)
         {
-            contactListView.Width = this.Width - 16;
+            contactListView.Width = this.ClientSize.Width;
             contactListView.TileSize = new Size(this.Width - 37, contactListView.TileSize.Height);
         }
 

@@ -507,7 +507,7 @@ namespace ISIM
                         while (count < rowsCount)
                         {
 							try { sr.BaseStream.Seek(lineCount, SeekOrigin.End); }
-                            catch { lineCount += 1; break; }
+                            catch { break; }
 
                             int ch = sr.Read();
 							sr.DiscardBufferedData();
@@ -517,7 +517,7 @@ namespace ISIM
                             lineCount--;
                         }
 
-                        sr.BaseStream.Seek(lineCount, SeekOrigin.End);
+                        sr.BaseStream.Seek(lineCount + 1, SeekOrigin.End); // from the last newline counted, or from the file's start
                         conversation = sr.ReadToEnd();
                     }
                 }

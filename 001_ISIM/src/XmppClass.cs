@@ -335,6 +335,7 @@ namespace ISIM
                             }));
                         }
                         catch (System.InvalidOperationException) { }
+                        catch (System.Reflection.TargetInvocationException) { } // how Mono's Invoke passes on the same error (window closed at exit)
 
 
                     }
