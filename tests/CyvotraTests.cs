@@ -38,6 +38,10 @@ namespace Tests
             cyvotra.events.OnContactAvailability += (s, e) => Hear("AV " + s.P_SKYPENAME + " " + e.value);
             cyvotra.events.OnContactMoodTimestamp += (s, e) => Hear("MOOD " + s.P_SKYPENAME + " " + s.P_MOOD_TEXT);
             cyvotra.events.OnContactGroupChange += (s, e) => Hear("GROUP " + s.P_TYPE + " " + e.contact.P_SKYPENAME + " " + e.contact.P_RECEIVED_AUTHREQUEST);
+            cyvotra.events.OnCyvotraMessage += (s, e) => Hear(e.message.P_TYPE + " " + e.message.P_AUTHOR);
+            cyvotra.events.OnConversationLocalLivestatus += (s, e) => Hear("LIVE " + s.P_IDENTITY + " " + e.value);
+            cyvotra.events.OnConversationSpawnConference += (s, e) => Hear("SPAWN " + e.spawned.P_DISPLAYNAME);
+            cyvotra.events.OnTransferStatus += (s, e) => Hear("TRANSFER " + s.P_FILENAME + " " + e.value);
             cyvotra.events.OnConnect += (s, e) =>
             {
                 if (!e.success)
@@ -75,6 +79,7 @@ namespace Tests
 
         public CyvotraTests()
         {
+            ThreadPool.SetMinThreads(32, 32); // under Mono each TLS link's reads hold a pool thread: the peers' links too
             // the runtime of an earlier test leaves 3 s after its last client
             for (int i = 0; i < 300 && !PortFree(); i++)
                 Thread.Sleep(100);

@@ -273,7 +273,7 @@ namespace ISIM
                     // Call is hidden for protocols without calls; otherwise it toggles between
                     // Call and End call by callStatus.
                     callContact.Visible = (contact.callStatus != CallStatus.callUnsupported);
-                    if (callContact.Visible)
+                    if (callContact.Available)
                     {
                         callContact.Text = (contact.callStatus == CallStatus.none ? Global.LangManager.Translate("call") : Global.LangManager.Translate("endCall"));
                         // The designer's call image is read again from resources, because an

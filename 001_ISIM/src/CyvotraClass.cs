@@ -169,7 +169,7 @@ namespace ISIM
                     {
                         return;
                     }
-                    if (part.P_IDENTITY == account.P_SKYPENAME)
+                    if (part.P_IDENTITY == account.P_SKYPENAME && myWebCam != null)
                     {
                         part.video.SelectVideoSource(ValriTec.SktVideo.MEDIATYPE.MEDIA_VIDEO, myWebCam.name, myWebCam.path, false);
                     }
@@ -1034,6 +1034,10 @@ namespace ISIM
                     return;
                 }
                 Console.WriteLine("starting video for" + P_IDENTITY);
+                if (renderer.IsDisposed)
+                {
+                    renderer = new ValriTec.SktVideoRenderer(cyvotraRef); // closing the video window disposed it
+                }
                 video = GetVideo() as Video;
                 if (video == null)
                 {
@@ -1043,7 +1047,7 @@ namespace ISIM
                 {
                     renderer.Size = new System.Drawing.Size(100, 100);
                     renderer.Location = new System.Drawing.Point(0, 0);
-                    if(Global.OpenForms.mainForm.cyvotra.myWebCam.name=="SHARE_SCREEN")
+                    if(Global.OpenForms.mainForm.cyvotra.myWebCam == null || Global.OpenForms.mainForm.cyvotra.myWebCam.name=="SHARE_SCREEN")
                     {
                         video.SelectVideoSource(ValriTec.SktVideo.MEDIATYPE.MEDIA_SCREENSHARING, "", "", false); 
                     }

@@ -1,7 +1,8 @@
 /*
- * Shows the state of one Cyvotra file transfer. While open it is registered in
+ * Shows the state and progress of one Cyvotra file transfer. While open it is registered in
  * Global.OpenForms.fileTransferringDialogList under its transfer id, so CyvotraClass updates this
- * dialog instead of opening another one; the entry is removed when it closes.
+ * dialog instead of opening another one; the entry is removed when it closes. It closes itself
+ * when the transfer is completed or cancelled.
  */
 using System;
 using System.Drawing;
@@ -17,6 +18,7 @@ namespace ISIM
         bool finished = false;
 
         private Label infoLabel = new Label();
+        private ProgressBar progressBar = new ProgressBar();
         private Button cancelButton = new Button();
 
         public FileTransferringDialog(string transferId, SktTransfer transfer)
@@ -26,15 +28,17 @@ namespace ISIM
 
             this.Text = Global.LangManager.Translate("transferingFiles") + ": " + transfer.P_FILENAME;
             infoLabel.SetBounds(12, 9, 360, 32);
+            progressBar.SetBounds(12, 48, 276, 23);
             cancelButton.SetBounds(297, 48, 75, 23);
             cancelButton.Click += new EventHandler(cancelButton_Click);
 
             this.ClientSize = new Size(384, 81);
-            this.Controls.AddRange(new Control[] { infoLabel, cancelButton });
+            this.Controls.AddRange(new Control[] { infoLabel, progressBar, cancelButton });
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.FormClosed += delegate { Global.OpenForms.fileTransferringDialogList.Remove(this.transferId); };
+            this.Shown += delegate { if (finished) Close(); };
 
             Global.OpenForms.fileTransferringDialogList[transferId] = this;
             UpdateTransferProgress();
@@ -42,12 +46,17 @@ namespace ISIM
 
         public void UpdateTransferProgress()
         {
-            int size;
+            int size, done;
             int.TryParse(transfer.P_FILESIZE, out size);
-            infoLabel.Text = transfer.P_PARTNER_HANDLE + ": " + transfer.P_FILENAME + " (" + Global.Converter.FormatSize(size) + ")\n" + transfer.P_STATUS;
+            int.TryParse(transfer.P_BYTESTRANSFERRED, out done);
+            infoLabel.Text = transfer.P_PARTNER_HANDLE + ": " + transfer.P_FILENAME + " (" + Global.Converter.FormatSize(size) + ")\n" + transfer.P_STATUS + " " + Global.Converter.FormatSize(done);
+            progressBar.Maximum = Math.Max(size, 1);
+            progressBar.Value = Math.Min(done, progressBar.Maximum);
 
-            finished = transfer.P_STATUS == SktTransfer.STATUS.CANCELLED;
+            finished = transfer.P_STATUS == SktTransfer.STATUS.CANCELLED || transfer.P_STATUS == SktTransfer.STATUS.COMPLETED;
             cancelButton.Text = Global.LangManager.Translate(finished ? "close" : "cancel");
+            if (finished && Visible)
+                Close();
         }
 
         private void cancelButton_Click(object sender, EventArgs e)

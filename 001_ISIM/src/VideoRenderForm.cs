@@ -16,6 +16,7 @@ namespace ISIM {
 
         private void VideoRenderForm_Load(object sender, EventArgs e) {
             mySelf = Global.OpenForms.mainForm.cyvotra.cyvotraLiveSession.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.MYSELF)[0] as CyvotraClass.Participant;
+            VideoRenderForm_Resize(this, EventArgs.Empty); // the button into the corner of the scaled window
         }
 
         private void VideoRenderForm_FormClosing(object sender, FormClosingEventArgs e) {

@@ -13,6 +13,9 @@ namespace ValriTec
         public enum STATUS
         {
             CANCELLED = 1,
+            WAITING_FOR_ACCEPT = 2,
+            TRANSFERRING = 3,
+            COMPLETED = 4,
         };
 
         // values as sent by the runtime; no caller names a member
@@ -269,6 +272,29 @@ namespace ValriTec
             {
                 cache_filesize = cyvotraRef.decoder.DecodeString();
                 cache[9] = true;
+            }
+            cyvotraRef.transport.ResumeSocketReaderFromPropRequest();
+        }
+
+        public string P_BYTESTRANSFERRED
+        {
+            get
+            {
+                if (cache[10] == false)
+                    lock (cyvotraRef.globalLock)
+                    FetchBytestransferredFromRuntime();
+                return cache_bytestransferred;
+            }
+        }
+        internal void FetchBytestransferredFromRuntime()
+        {
+            if (cyvotraRef.logging)
+                cyvotraRef.Log("Fetching P_BYTESTRANSFERRED from runtime");
+            cyvotraRef.transport.SubmitPropertyRequest(6, PropKeys.P_BYTESTRANSFERRED, OID);
+            if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_BYTESTRANSFERRED) == true)
+            {
+                cache_bytestransferred = cyvotraRef.decoder.DecodeString();
+                cache[10] = true;
             }
             cyvotraRef.transport.ResumeSocketReaderFromPropRequest();
         }

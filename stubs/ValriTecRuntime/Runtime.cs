@@ -4,7 +4,9 @@
  * and speaks the wire format written at the top of 002_ValriTec/src/SktTransport.cs. One shared world for
  * every connected client, read from accounts.txt beside the program (its format is written at its top):
  * logins, buddies and authorisation requests, presence, profile texts, avatars, dialogs and conferences,
- * messages (and their edits), typing and contact searches. Exits when its last client has left.
+ * messages (and their edits), typing, contact searches, calls (ringing, live sessions, mute), conferences spawned from
+ * other conversations, and file transfers (the runtime reads the sent files itself and writes the bytes where the
+ * receiver accepts them). Exits when its last client has left.
  * Unknown calls are refused with 'N'.
  */
 using System;
@@ -52,10 +54,26 @@ namespace ValriTecRuntime
         public List<string> Members = new List<string>();
     }
 
+    // a conversation's call: who is in it and who is rung; it has started once two were in it
+    class Live
+    {
+        public HashSet<string> In = new HashSet<string>(), Ringing = new HashSet<string>();
+        public bool Started;
+    }
+
+    // one file from one client to another, with the sender's and the receiver's object (each keeps it under key 0)
+    class Transfer
+    {
+        public string Source;
+        public Session From, To;
+        public Obj Out, In;
+        public bool Cancelled;
+    }
+
     static class Program
     {
         // ids of the wrapper (002_ValriTec/src)
-        public const uint SEARCH = 1, CONTACT = 2, ACCOUNT = 5, MESSAGE = 9, GROUP = 10, VIDEO = 11, CONVERSATION = 18, PARTICIPANT = 19;
+        public const uint SEARCH = 1, CONTACT = 2, ACCOUNT = 5, TRANSFER = 6, MESSAGE = 9, GROUP = 10, VIDEO = 11, CONVERSATION = 18, PARTICIPANT = 19;
         public const uint P_SKYPENAME = 4, P_FULLNAME = 5, P_CITY = 12, P_EMAILS = 16, P_ABOUT = 18, P_RECEIVED_AUTHREQUEST = 20;
         public const uint P_DISPLAYNAME = 21, P_GIVEN_AUTHLEVEL = 23, P_MOOD_TEXT = 26, P_AVAILABILITY = 34, P_AVATAR_IMAGE = 37;
         public const uint P_MOOD_TIMESTAMP = 183, P_ACCOUNT_STATUS = 70, P_GROUP_TYPE = 155, P_GROUP_NAME = 151, P_SEARCH_STATUS = 200;
@@ -63,6 +81,11 @@ namespace ValriTecRuntime
         public const uint P_PARTICIPANT_CONVO_ID = 930, P_PARTICIPANT_IDENTITY = 931, P_TEXT_STATUS = 934;
         public const uint P_MESSAGE_CONVO_ID = 960, P_AUTHOR = 122, P_AUTHOR_DISPLAYNAME = 123, P_TIMESTAMP = 121;
         public const uint P_MESSAGE_TYPE = 961, P_EDITED_BY = 222, P_EDIT_TIMESTAMP = 223, P_BODY_XML = 127;
+        public const uint P_LOCAL_LIVESTATUS = 927, P_LIVE_IS_MUTED = 996, P_VOICE_STATUS = 935, P_PARTNER_HANDLE = 81, P_PARTNER_DISPNAME = 82;
+        public const uint P_TRANSFER_STATUS = 83, P_FILEPATH = 87, P_FILENAME = 88, P_FILESIZE = 89, P_BYTESTRANSFERRED = 90, P_TRANSFER_CONVO_ID = 98;
+        // local live status 0 = no call; transfer status: CANCELLED 1, WAITING_FOR_ACCEPT 2, TRANSFERRING 3, COMPLETED 4
+        public const int RINGING_FOR_ME = 1, IM_LIVE = 2, LISTENING = 3, POSTED_FILES = 2, STARTED_LIVESESSION = 3, ENDED_LIVESESSION = 4;
+        public const int CANCELLED = 1, WAITING_FOR_ACCEPT = 2, TRANSFERRING = 3, COMPLETED = 4, TRANSFER_OPEN_FAILED = 2;
         public const int LOGGED_OUT = 1, LOGGED_IN = 2, DIALOG = 1, CONFERENCE = 2, FILTER_MYSELF = 2, POSTED_TEXT = 1;
         public const int OFFLINE = 1, ONLINE = 4, INVISIBLE = 14, AUTHORIZED_BY_ME = 1, BLOCKED_BY_ME = 2;
         public const int ALL_BUDDIES = 2, WAITING_MY_AUTHORIZATION = 8, BLOCKED_GROUP = 10, SEARCH_PENDING = 2, SEARCH_FINISHED = 4;
@@ -72,6 +95,7 @@ namespace ValriTecRuntime
         public static Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         public static Dictionary<uint, Obj> objects = new Dictionary<uint, Obj>();
         public static Dictionary<string, Conference> conferences = new Dictionary<string, Conference>();
+        public static Dictionary<string, Live> lives = new Dictionary<string, Live>();
         public static List<Session> sessions = new List<Session>();
         static int clients;
         static bool everConnected;
@@ -87,6 +111,7 @@ namespace ValriTecRuntime
         static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8963;
+            ThreadPool.SetMinThreads(32, 32); // under Mono every client's TLS read holds a pool thread
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             List<string[]> lines = new List<string[]>();
             foreach (string line in File.ReadAllLines(Path.Combine(dir, "accounts.txt")))
@@ -416,6 +441,9 @@ namespace ValriTecRuntime
         // the client has left: its account goes offline when no other client is logged in as it
         public void Leave()
         {
+            if (me != null)
+                foreach (Obj conv in conversations.Values.ToList())
+                    LeaveLive(conv);
             Program.sessions.Remove(this);
             if (me != null && SessionsOf(me.Name).Count == 0)
             {
@@ -671,14 +699,107 @@ namespace ValriTecRuntime
                             if ((string)part.Props[Program.P_PARTICIPANT_IDENTITY] == me.Name)
                                 other.Key.Set(part, Program.P_TEXT_STATUS, (int)(uint)a[1]);
                     return true;
-                case Program.CONVERSATION * 1000 + 7: // LeaveLiveSession
+                case Program.CONVERSATION * 1000 + 2: // PostFiles(paths, body): a files message for each client of the others with a transfer of each file; mine wait for them
+                    foreach (string path in (List<string>)a[1])
+                        if (!File.Exists(path))
+                        {
+                            reply.Value(1, Program.TRANSFER_OPEN_FAILED).Value(2, path);
+                            return true;
+                        }
+                    copies = new List<KeyValuePair<Session, Obj>>();
+                    message = NewMessage(obj, (string)a[2], copies);
+                    message.Props[Program.P_MESSAGE_TYPE] = Program.POSTED_FILES;
+                    List<Obj> outgoing = new List<Obj>();
+                    message.Props[1] = outgoing; // a files message keeps its transfers under key 1
+                    foreach (KeyValuePair<Session, Obj> other in Others(obj))
+                    {
+                        Obj copy = other.Key.NewMessage(other.Value, (string)a[2], copies);
+                        copy.Props[Program.P_MESSAGE_TYPE] = Program.POSTED_FILES;
+                        copy.Props[1] = new List<Obj>();
+                        foreach (string path in (List<string>)a[1])
+                        {
+                            Transfer t = new Transfer { Source = path, From = this, To = other.Key };
+                            outgoing.Add(t.Out = NewTransfer(t, obj, other.Key.me));
+                            ((List<Obj>)copy.Props[1]).Add(t.In = NewTransfer(t, other.Value, me));
+                        }
+                        other.Key.Event(0, null, 5, copy, true, null, other.Value);
+                    }
+                    foreach (Obj t in outgoing)
+                        Update(t, Program.P_TRANSFER_STATUS);
+                    reply.Value(1, 0).Value(2, "").Value(3, message);
+                    return true;
+                case Program.CONVERSATION * 1000 + 5: // JoinLiveSession(token)
+                    Join(obj);
+                    return true;
+                case Program.CONVERSATION * 1000 + 6: // RingOthers(identities, video, origin): I join the call, the clients of the named others not in it ring
+                    Join(obj);
+                    Live live = LiveOf(obj);
+                    foreach (KeyValuePair<Session, Obj> other in Others(obj))
+                        if (((List<string>)a[1]).Contains(other.Key.me.Name) && !live.In.Contains(other.Key.me.Name))
+                        {
+                            live.Ringing.Add(other.Key.me.Name);
+                            other.Key.Set(other.Value, Program.P_LOCAL_LIVESTATUS, Program.RINGING_FOR_ME);
+                        }
+                    return true;
+                case Program.CONVERSATION * 1000 + 7: // LeaveLiveSession(postVoiceAutoresponse)
+                    LeaveLive(obj);
+                    return true;
+                case Program.CONVERSATION * 1000 + 8: // Assimilate(other): a conference of both conversations takes their calls
+                    reply.Value(1, Spawn(new List<Obj> { obj, Program.objects[(uint)a[1]] }, new List<string>()));
+                    return true;
+                case Program.CONVERSATION * 1000 + 9: // SpawnConference(identities): a conference of my conversation's participants and them
+                    reply.Value(1, Spawn(new List<Obj> { obj }, (List<string>)a[1]));
+                    return true;
+                case Program.CONVERSATION * 1000 + 10: // AddConsumers(identities): new members of my conference, in every copy of it
+                    Conference conference = Program.conferences[(string)obj.Props[Program.P_CONVERSATION_IDENTITY]];
+                    Obj theirs;
+                    foreach (string who in ((List<string>)a[1]).Except(conference.Members).ToList())
+                    {
+                        conference.Members.Add(who);
+                        foreach (Session s in Program.sessions)
+                            if (s.conversations.TryGetValue(conference.Identity, out theirs))
+                                ((List<Obj>)theirs.Props[0]).Add(Participant(theirs, who));
+                    }
+                    return true;
                 case Program.CONVERSATION * 1000 + 11: // Delete
                 case Program.CONVERSATION * 1000 + 13: // RemoveFromInbox
                     return true;
-                case Program.CONVERSATION * 1000 + 12: // RetireFrom: I leave the conference
-                    Conference conference;
+                case Program.CONVERSATION * 1000 + 12: // RetireFrom: I leave the conference and the others' copies of it
                     if (Program.conferences.TryGetValue((string)obj.Props[Program.P_CONVERSATION_IDENTITY], out conference))
+                    {
                         conference.Members.Remove(me.Name);
+                        foreach (Session s in Program.sessions)
+                            if (s != this && s.conversations.TryGetValue(conference.Identity, out theirs))
+                                ((List<Obj>)theirs.Props[0]).RemoveAll(p => (string)p.Props[Program.P_PARTICIPANT_IDENTITY] == me.Name);
+                    }
+                    return true;
+                case Program.CONVERSATION * 1000 + 14: // MuteMyMicrophone
+                case Program.CONVERSATION * 1000 + 15: // UnmuteMyMicrophone
+                    Set(obj, Program.P_LIVE_IS_MUTED, methodId == 14);
+                    return true;
+                case Program.MESSAGE * 1000 + 1: // GetTransfers: this side's transfers of a files message
+                    reply.Value(1, obj.Props.ContainsKey(1) ? obj.Props[1] : new List<Obj>());
+                    return true;
+                case Program.TRANSFER * 1000 + 1: // Accept(path): the receiver's transfer copies the bytes there on a thread of its own
+                    Transfer transfer = (Transfer)obj.Props[0];
+                    bool accepted = transfer.In == obj && (int)obj.Props[Program.P_TRANSFER_STATUS] == Program.WAITING_FOR_ACCEPT;
+                    if (accepted)
+                    {
+                        obj.Props[Program.P_FILEPATH] = (string)a[1];
+                        Both(transfer, Program.P_TRANSFER_STATUS, Program.TRANSFERRING);
+                        Thread copier = new Thread(() => Copy(transfer, (string)a[1]));
+                        copier.IsBackground = true;
+                        copier.Start();
+                    }
+                    reply.Value(1, accepted);
+                    return true;
+                case Program.TRANSFER * 1000 + 2: // Cancel: the transfer stops on both sides
+                    transfer = (Transfer)obj.Props[0];
+                    if (!transfer.Cancelled && (int)obj.Props[Program.P_TRANSFER_STATUS] != Program.COMPLETED)
+                    {
+                        transfer.Cancelled = true;
+                        Both(transfer, Program.P_TRANSFER_STATUS, Program.CANCELLED);
+                    }
                     return true;
                 case Program.MESSAGE * 1000 + 2: // Edit(newText, isXML): every copy changes, the body last
                     body = (bool)a[2] ? (string)a[1] : System.Security.SecurityElement.Escape((string)a[1]);
@@ -770,16 +891,201 @@ namespace ValriTecRuntime
                 List<string> members = conference == null ? new List<string> { identity } : conference.Members;
                 List<Obj> parts = new List<Obj>();
                 foreach (string who in new string[] { me.Name }.Concat(members.Where(m => m != me.Name)))
-                {
-                    Obj part = Program.NewObj(Program.PARTICIPANT);
-                    part.Props[Program.P_PARTICIPANT_CONVO_ID] = conv;
-                    part.Props[Program.P_PARTICIPANT_IDENTITY] = who;
-                    parts.Add(part);
-                }
+                    parts.Add(Participant(conv, who));
                 conv.Props[0] = parts;
                 conversations[identity] = conv;
             }
             return conv;
+        }
+
+        static Obj Participant(Obj conv, string who)
+        {
+            Obj part = Program.NewObj(Program.PARTICIPANT);
+            part.Props[Program.P_PARTICIPANT_CONVO_ID] = conv;
+            part.Props[Program.P_PARTICIPANT_IDENTITY] = who;
+            return part;
+        }
+
+        // the key of a conversation's call: the conference, or both accounts of a dialog
+        string LiveKey(Obj conv)
+        {
+            string id = (string)conv.Props[Program.P_CONVERSATION_IDENTITY];
+            return (int)conv.Props[Program.P_CONVERSATION_TYPE] == Program.CONFERENCE ? id : string.Join("|", new string[] { me.Name, id }.OrderBy(n => n));
+        }
+
+        Live LiveOf(Obj conv)
+        {
+            Live live;
+            if (!Program.lives.TryGetValue(LiveKey(conv), out live))
+                Program.lives[LiveKey(conv)] = live = new Live();
+            return live;
+        }
+
+        // my copy of the conversation first, then each other client's
+        List<KeyValuePair<Session, Obj>> Copies(Obj conv)
+        {
+            List<KeyValuePair<Session, Obj>> copies = Others(conv);
+            copies.Insert(0, new KeyValuePair<Session, Obj>(this, conv));
+            return copies;
+        }
+
+        // a call note (STARTED_LIVESESSION or ENDED_LIVESESSION) in my copy, raised as Cyvotra's Message event; its author
+        // is the other side (the first other participant)
+        void Note(Obj conv, int type)
+        {
+            Obj note = NewMessage(conv, "", new List<KeyValuePair<Session, Obj>>());
+            string author = ((List<Obj>)conv.Props[0]).Select(p => (string)p.Props[Program.P_PARTICIPANT_IDENTITY]).Where(n => n != me.Name).DefaultIfEmpty(me.Name).First();
+            note.Props[Program.P_AUTHOR] = author;
+            note.Props[Program.P_AUTHOR_DISPLAYNAME] = Program.accounts[author].DisplayName;
+            note.Props[Program.P_MESSAGE_TYPE] = type;
+            Event(0, null, 5, note, true, null, conv);
+        }
+
+        // a participant's voice status in every copy of the conversation (LISTENING while in its call, else 0)
+        void Voice(Obj conv, string who, int status)
+        {
+            foreach (KeyValuePair<Session, Obj> c in Copies(conv))
+                foreach (Obj part in (List<Obj>)c.Value.Props[0])
+                    if ((string)part.Props[Program.P_PARTICIPANT_IDENTITY] == who)
+                        c.Key.Set(part, Program.P_VOICE_STATUS, status);
+        }
+
+        // I join the conversation's call; once two are in it, each of them is live (IM_LIVE, a started note, its media)
+        void Join(Obj conv)
+        {
+            Live live = LiveOf(conv);
+            live.Ringing.Remove(me.Name);
+            live.In.Add(me.Name);
+            Voice(conv, me.Name, Program.LISTENING);
+            if (live.In.Count < 2)
+                return;
+            foreach (KeyValuePair<Session, Obj> c in Copies(conv))
+                if (live.In.Contains(c.Key.me.Name) && (!live.Started || c.Key == this))
+                {
+                    c.Key.Set(c.Value, Program.P_LOCAL_LIVESTATUS, Program.IM_LIVE);
+                    c.Key.Note(c.Value, Program.STARTED_LIVESESSION);
+                    c.Key.MediaLive(c.Value, true);
+                }
+            live.Started = true;
+        }
+
+        // I leave the conversation's call or stop its ringing for me. The call ends when fewer than two are left in it
+        // (before it started: when its caller left or nobody rings any more). Whoever leaves or is left stops being live
+        // (status 0); who was in it gets an ended note, but for a conference not who leaves it (ISIM unlists it at once).
+        void LeaveLive(Obj conv)
+        {
+            Live live;
+            if (!Program.lives.TryGetValue(LiveKey(conv), out live))
+                return;
+            bool wasIn = live.In.Remove(me.Name);
+            live.Ringing.Remove(me.Name);
+            Voice(conv, me.Name, 0);
+            bool ends = live.Started ? live.In.Count < 2 : live.In.Count == 0 || live.Ringing.Count == 0;
+            if (ends)
+                Program.lives.Remove(LiveKey(conv));
+            foreach (KeyValuePair<Session, Obj> c in Copies(conv))
+            {
+                bool wasInIt = c.Key == this ? wasIn : ends && live.In.Contains(c.Key.me.Name);
+                if (c.Key != this && !wasInIt && !(ends && live.Ringing.Contains(c.Key.me.Name)))
+                    continue;
+                c.Key.Set(c.Value, Program.P_LOCAL_LIVESTATUS, 0);
+                if (wasInIt && (c.Key != this || (int)conv.Props[Program.P_CONVERSATION_TYPE] == Program.DIALOG))
+                    c.Key.Note(c.Value, Program.ENDED_LIVESESSION);
+                if (wasInIt && live.Started)
+                    c.Key.MediaLive(c.Value, false);
+            }
+            if (ends)
+                foreach (string who in live.In)
+                    Voice(conv, who, 0);
+        }
+
+        // a new conference of the conversations' participants and the named ones; every member's client hears of it (mine on
+        // the first conversation, the others' on their dialog with me), their calls move into it and go on there
+        Obj Spawn(List<Obj> from, List<string> names)
+        {
+            Conference c = new Conference { Identity = me.Name + "-conference" + (Program.conferences.Count + 1) };
+            c.Members.AddRange(from.SelectMany(f => ((List<Obj>)f.Props[0]).Select(p => (string)p.Props[Program.P_PARTICIPANT_IDENTITY])).Concat(names).Distinct());
+            c.DisplayName = string.Join(", ", c.Members.Select(m => Program.accounts[m].DisplayName));
+            Program.conferences[c.Identity] = c;
+            foreach (string who in c.Members)
+                foreach (Session s in SessionsOf(who))
+                    s.Event(Program.CONVERSATION, s == this ? from[0] : s.Conversation(me.Name), 3, s.Conversation(c.Identity));
+            Obj conference = Conversation(c.Identity);
+            Live live = LiveOf(conference), moved;
+            foreach (Obj f in from)
+                if (Program.lives.TryGetValue(LiveKey(f), out moved))
+                {
+                    Program.lives.Remove(LiveKey(f));
+                    live.In.UnionWith(moved.In);
+                    live.Ringing.UnionWith(moved.Ringing);
+                }
+            if (live.In.Count > 0)
+            {
+                // the call goes on there a moment later, once the clients have listed the conference
+                Thread later = new Thread(() => { Thread.Sleep(3000); lock (Program.world) Join(conference); });
+                later.IsBackground = true;
+                later.Start();
+            }
+            return conference;
+        }
+
+        // a transfer object of one side: partner, file name and size, status and conversation (the status is pushed later)
+        static Obj NewTransfer(Transfer t, Obj conv, Account partner)
+        {
+            Obj o = Program.NewObj(Program.TRANSFER);
+            o.Props[0] = t;
+            o.Props[Program.P_PARTNER_HANDLE] = partner.Name;
+            o.Props[Program.P_PARTNER_DISPNAME] = partner.DisplayName;
+            o.Props[Program.P_FILENAME] = Path.GetFileName(t.Source);
+            o.Props[Program.P_FILESIZE] = new FileInfo(t.Source).Length.ToString();
+            o.Props[Program.P_BYTESTRANSFERRED] = "0";
+            o.Props[Program.P_TRANSFER_STATUS] = Program.WAITING_FOR_ACCEPT;
+            o.Props[Program.P_TRANSFER_CONVO_ID] = conv;
+            return o;
+        }
+
+        // a transfer property on both sides
+        static void Both(Transfer t, uint propId, object value)
+        {
+            t.From.Set(t.Out, propId, value);
+            t.To.Set(t.In, propId, value);
+        }
+
+        // copies the file in steps of 64 KiB, 100 ms apart, so that both sides see the progress; a cancel stops it
+        static void Copy(Transfer t, string target)
+        {
+            try
+            {
+                byte[] data = File.ReadAllBytes(t.Source);
+                using (FileStream file = File.Create(target))
+                {
+                    for (int done = 0; done < data.Length; )
+                    {
+                        int n = Math.Min(65536, data.Length - done);
+                        file.Write(data, done, n);
+                        done += n;
+                        lock (Program.world)
+                        {
+                            if (t.Cancelled)
+                                return;
+                            Both(t, Program.P_BYTESTRANSFERRED, done.ToString());
+                        }
+                        Thread.Sleep(100);
+                    }
+                }
+                lock (Program.world)
+                    if (!t.Cancelled)
+                        Both(t, Program.P_TRANSFER_STATUS, Program.COMPLETED);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("ValriTecRuntime: transfer failed: " + e.Message);
+                lock (Program.world)
+                {
+                    t.Cancelled = true;
+                    Both(t, Program.P_TRANSFER_STATUS, Program.CANCELLED);
+                }
+            }
         }
     }
 }
