@@ -202,11 +202,16 @@ namespace Tests
         {
             // The 30 s reconnect timer that the first connection starts would outlive the window in a test process.
             Global.disconnected = false;
+            Global.appRunPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; // the contacts' icons
             string shownUin = null;
             MainForm main = Start(f =>
             {
                 if (f is ProtocolsForm && shownUin == null)
                 {
+                    // the list holds two contacts of the ICQ account that changes and one of Facebook's
+                    foreach (ISIMContact c in new ISIMContact[] { new IcqContact(new IcqSharp.Base.Contact("111")), new IcqContact(new IcqSharp.Base.Contact("222")),
+                        new XmppContact("carol@chat.facebook.com", "Carol", new XmppContact.ContactObject("facebook"), "facebook", "") })
+                        Global.OpenForms.mainForm.contactListView.Items.Add(new ContactListViewItem(c));
                     Get<TextBox>(f, "icqUin").Text = "123456";
                     Get<TextBox>(f, "icqPassword").Text = "pä ss wörd";
                     Click(f, Get<Button>(f, "connectButton"));
@@ -216,6 +221,7 @@ namespace Tests
             });
             WaitFor(() => Seen().StartsWith("ProtocolsForm PreferencesForm"), "the first start's dialogs");
             WaitFor(() => main.icqThread != null && !main.icqThread.IsAlive, "the ICQ login attempt");
+            UiThread.Run(() => Assert.Equal(new[] { "carol@chat.facebook.com" }, main.contactListView.Items.Cast<ListViewItem>().Select(i => i.Name)));
             string saved = File.ReadAllText(data + "login.dat");
             Assert.DoesNotContain("123456", saved);
             Assert.DoesNotContain("wörd", saved);

@@ -7,6 +7,7 @@
  * the remember setting is stored, the login is either saved or deleted, and the window closes.
  */
 using System;
+using System.Collections;
 using System.Windows.Forms;
 
 namespace ISIM {
@@ -65,7 +66,7 @@ namespace ISIM {
                                  // Only items tagged exactly "cyvotra" are removed. The other blocks
                                  // use "facebook", "gtalk" and "ICQ", and the string comparison is
                                  // case-sensitive.
-                                 foreach (ContactListViewItem ContactItem in Global.OpenForms.mainForm.contactListView.Items) {
+                                 foreach (ContactListViewItem ContactItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items)) {
                                      if (ContactItem.contact.protocol == "cyvotra") {
                                          ContactItem.Remove( );
                                      }
@@ -94,7 +95,7 @@ namespace ISIM {
                   Global.OpenForms.mainForm.Invoke( ( MethodInvoker ) ( ( ) =>
                              {
                                  Global.OpenForms.mainForm.fbDisconnect( );
-                                foreach (ContactListViewItem ContactItem in Global.OpenForms.mainForm.contactListView.Items)
+                                foreach (ContactListViewItem ContactItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                                  {
                                      if (ContactItem.contact.protocol == "facebook")
                                      {
@@ -120,7 +121,7 @@ namespace ISIM {
                   Global.OpenForms.mainForm.Invoke( ( MethodInvoker ) ( ( ) =>
                              {
                                  Global.OpenForms.mainForm.gtDisconnect( );
-                                 foreach (ContactListViewItem ContactItem in Global.OpenForms.mainForm.contactListView.Items)
+                                 foreach (ContactListViewItem ContactItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                                  {
                                      if (ContactItem.contact.protocol == "gtalk")
                                      {
@@ -145,7 +146,7 @@ namespace ISIM {
                 Global.OpenForms.mainForm.Invoke((MethodInvoker)(() =>
                 {
                     Global.OpenForms.mainForm.icqDisconnect();
-                    foreach (ContactListViewItem ContactItem in Global.OpenForms.mainForm.contactListView.Items)
+                    foreach (ContactListViewItem ContactItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                     {
                         if (ContactItem.contact.protocol == "ICQ")
                         {
