@@ -395,12 +395,21 @@ namespace Tests
             }
         }
 
-        // Tabs: bob's message behind carol's tab marks it unread, Ctrl+Tab goes to it, Esc closes it, reopened it shows
-        // the last lines of the log (ten line ends back: m05-m13 after the header and m01-m04); Ctrl+W closes the rest.
+        // Tabs: bob's message behind carol's tab marks it unread, on his tile in the shown main window too; Ctrl+Tab goes
+        // to it and the tile is drawn read again; Esc closes it, reopened it shows the last lines of the log (ten line
+        // ends back: m05-m13 after the header and m01-m04); Ctrl+W closes the rest.
         [Fact]
         public void J15_UnreadTabByCtrlTabAndAReopenedTabShowsTheLastLines()
         {
             CloseChat();
+            bool? tileDrawnUnread = null;
+            System.Windows.Forms.DrawListViewItemEventHandler drawn = (s, e) => { if (e.Item.Name == Bob) tileDrawnUnread = ((ContactListViewItem)e.Item).contact.unreadedMessage; };
+            UiThread.Run(delegate
+            {
+                form.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainForm_Shown"); // no logins of a start
+                form.contactListView.DrawItem += drawn;
+                form.Show();
+            });
             BothOnline();
             ISIMContact contact = Contact(Bob), carol = Contact(Carol);
             for (int i = 1; i <= 12; i++)
@@ -409,11 +418,17 @@ namespace Tests
             UiThread.Run(() => Global.ISIMFunctions.OpenChatForm(carol, true));
             WaitFor(() => SelectedTab() == Carol);
             bob.Send(new Message(new Jid(Alice), MessageType.chat, "m13"));
-            WaitFor(() => contact.unreadedMessage);
+            WaitFor(() => contact.unreadedMessage && tileDrawnUnread == true);
 
             Key(Keys.Control | Keys.Tab);
             Assert.Equal(Bob, SelectedTab());
             Assert.False(contact.unreadedMessage);
+            WaitFor(() => tileDrawnUnread == false);
+            UiThread.Run(delegate
+            {
+                form.contactListView.DrawItem -= drawn;
+                form.Hide();
+            });
             Key(Keys.Escape);
             Assert.Equal(Carol, SelectedTab());
             UiThread.Run(() => Global.ISIMFunctions.OpenChatForm(contact, true));
