@@ -169,8 +169,14 @@ namespace Tests
             WaitFor(() => bob.Heard("STARTED_LIVESESSION alice"));
             WaitFor(() => ChatText("bob").Contains(T("callAccepted")) && Contact("bob").callStatus == CallStatus.isLive);
             Assert.False(Global.OpenForms.incommingCallDialogList.ContainsKey("bob"));
-            toAlice.LeaveLiveSession(false);
-            WaitFor(() => ended == 2 && ChatText("bob").Contains(T("callEnded")));
+            // bob hangs up while a handler still holds CyvotraClass's lock (as the start of the call's video does): the
+            // end waits its turn and is not lost
+            lock (Field(form.cyvotra, "locker"))
+            {
+                toAlice.LeaveLiveSession(false);
+                Thread.Sleep(1500);
+            }
+            WaitFor(() => ended == 2 && ChatText("bob").Contains(T("callEnded")) && form.cyvotra.cyvotraLiveSession == null);
 
             Global.dnd = true;
             try
@@ -220,6 +226,48 @@ namespace Tests
             WaitFor(() => bob.Heard("MSG carol just us now"));
             Thread.Sleep(500);
             Assert.DoesNotContain("just us now", ChatText(conference.id));
+        }
+
+        // alice, in a call with bob, answers carol: the call goes on in a conference of the three, listed with its note;
+        // alice then ends the call and leaves the conference through Remove
+        [Fact]
+        public void J21_CallAnsweredDuringACallGoesOnInAListedConference()
+        {
+            OpenCyvotra();
+            FreshTabs("bob", "carol");
+            CyvotraPeer bob = Peer("bob"), carol = Peer("carol");
+            List<string> alice = new List<string> { "alice" };
+            bob.cyvotra.GetConversationByIdentity("alice", true).RingOthers(alice, false, "");
+            Click(RingingDialog("bob"), "answerButton");
+            WaitFor(() => ChatText("bob").Contains(T("callAccepted")) && form.cyvotra.cyvotraLiveSession != null);
+            Quiet();
+
+            carol.cyvotra.GetConversationByIdentity("alice", true).RingOthers(alice, false, "");
+            Click(RingingDialog("carol"), "answerButton");
+            ISIMContact conference = null;
+            WaitFor(delegate
+            {
+                UiThread.Run(() => conference = form.contactListView.Items.Cast<ContactListViewItem>().Select(i => i.contact).FirstOrDefault(c => c.name == "Alice, Bob, Carol"));
+                return conference != null;
+            });
+            WaitFor(() => bob.Heard("SPAWN Alice, Bob, Carol") && carol.Heard("SPAWN Alice, Bob, Carol"));
+            WaitFor(() => conference.callStatus == CallStatus.isLive && bob.Heard("LIVE " + conference.id + " IM_LIVE") && carol.Heard("LIVE " + conference.id + " IM_LIVE"));
+            WaitFor(() => form.cyvotra.cyvotraLiveSession != null && form.cyvotra.cyvotraLiveSession.P_IDENTITY == conference.id);
+            // the user ends the call once the three pictures run (their start holds CyvotraClass's lock)
+            SktConversation live = form.cyvotra.cyvotraLiveSession;
+            WaitFor(() => live.GetParticipants(SktConversation.PARTICIPANTFILTER.ALL).Cast<CyvotraClass.Participant>().All(p => p.renderer != null && p.renderer.IsRunning));
+            Quiet();
+            // the call went live there once, after the conference was listed (when its live status came first, the handler
+            // that asked the runtime for the unlisted conference's contact failed and ended ISIM)
+            string text = ChatText(conference.id);
+            Assert.Single(text.Substring(text.LastIndexOf(T("conferenceSpawned"))).Split('\n'), l => l == T("callAccepted"));
+
+            SktParticipant aliceInBobs = bob.cyvotra.GetConversationByIdentity(conference.id, true).GetParticipants(SktConversation.PARTICIPANTFILTER.ALL).Cast<SktParticipant>().Single(p => p.P_IDENTITY == "alice");
+            Assert.Equal(SktParticipant.VOICE_STATUS.LISTENING, aliceInBobs.P_VOICE_STATUS);
+            UiThread.Run(() => Global.ISIMFunctions.EndCall(conference));
+            WaitFor(() => aliceInBobs.P_VOICE_STATUS != SktParticipant.VOICE_STATUS.LISTENING);
+            UiThread.Run(() => Global.ISIMFunctions.RemoveContact(conference));
+            Assert.Null(Contact(conference.id));
         }
 
         [Fact]

@@ -1,8 +1,9 @@
 /*
- * Runs a body under a lock with a bounded wait. The lock is a Monitor, so the same thread may take
- * it again (nested calls); a body that cannot get the lock in time is skipped rather than left
- * waiting, since bodies Invoke onto the UI thread while holding it. Exceptions from the body pass
- * through to the caller.
+ * Runs a body under a lock. The lock is a Monitor, so the same thread may take it again (nested
+ * calls). Bodies Invoke onto the UI thread while holding it, so the UI thread waits at most
+ * timeoutMs and then skips its body rather than wait for a body that waits for it; any other
+ * thread (the handlers of the runtime's events) waits its turn, so that no event is lost.
+ * Exceptions from the body pass through to the caller.
  */
 using System;
 using System.Threading;
@@ -13,7 +14,7 @@ namespace ISIM
     {
         public static void Lock(object locker, int timeoutMs, Action body)
         {
-            if (!Monitor.TryEnter(locker, timeoutMs))
+            if (!Monitor.TryEnter(locker, Global.OpenForms.mainForm.InvokeRequired ? Timeout.Infinite : timeoutMs))
             {
                 Console.WriteLine("lock timed out after " + timeoutMs + " ms, skipped");
                 return;

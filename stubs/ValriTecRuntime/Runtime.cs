@@ -96,6 +96,8 @@ namespace ValriTecRuntime
         public static Dictionary<uint, Obj> objects = new Dictionary<uint, Obj>();
         public static Dictionary<string, Conference> conferences = new Dictionary<string, Conference>();
         public static Dictionary<string, Live> lives = new Dictionary<string, Live>();
+        // the contacts of identities that are no account (a conference's, say), made when first asked for
+        public static Dictionary<string, Obj> otherContacts = new Dictionary<string, Obj>();
         public static List<Session> sessions = new List<Session>();
         static int clients;
         static bool everConnected;
@@ -405,7 +407,9 @@ namespace ValriTecRuntime
         // a property as this client sees it: presence, requests and authorisation of a contact depend on who asks
         object Value(Obj obj, uint propId)
         {
-            Account other = obj.ClassId == Program.CONTACT ? Program.accounts[(string)obj.Props[Program.P_SKYPENAME]] : null;
+            Account other = null;
+            if (obj.ClassId == Program.CONTACT)
+                Program.accounts.TryGetValue((string)obj.Props[Program.P_SKYPENAME], out other);
             if (other != null && propId == Program.P_AVAILABILITY)
                 return Seen(other);
             if (other != null && propId == Program.P_RECEIVED_AUTHREQUEST)
@@ -533,10 +537,17 @@ namespace ValriTecRuntime
                     }
                     reply.Value(1, obj);
                     return true;
-                case 6: // GetContact(identity): the result under tag 2
-                    if (!Program.accounts.TryGetValue((string)a[1], out account))
-                        return false;
-                    reply.Value(2, account.Contact);
+                case 6: // GetContact(identity): the result under tag 2; any identity has its contact
+                    name = (string)a[1];
+                    if (Program.accounts.TryGetValue(name, out account))
+                        obj = account.Contact;
+                    else if (!Program.otherContacts.TryGetValue(name, out obj))
+                    {
+                        obj = Program.otherContacts[name] = Program.NewObj(Program.CONTACT);
+                        obj.Props[Program.P_SKYPENAME] = obj.Props[Program.P_DISPLAYNAME] = name;
+                        obj.Props[Program.P_ABOUT] = "";
+                    }
+                    reply.Value(2, obj);
                     return true;
                 case 15: // GetConversationByIdentity(identity, matchPSTN)
                     if (me == null || !(Program.accounts.ContainsKey((string)a[1]) || Program.conferences.ContainsKey((string)a[1])))
@@ -1011,7 +1022,7 @@ namespace ValriTecRuntime
                 foreach (Session s in SessionsOf(who))
                     s.Event(Program.CONVERSATION, s == this ? from[0] : s.Conversation(me.Name), 3, s.Conversation(c.Identity));
             Obj conference = Conversation(c.Identity);
-            Live live = LiveOf(conference), moved;
+            Live live = new Live(), moved;
             foreach (Obj f in from)
                 if (Program.lives.TryGetValue(LiveKey(f), out moved))
                 {
@@ -1021,8 +1032,18 @@ namespace ValriTecRuntime
                 }
             if (live.In.Count > 0)
             {
-                // the call goes on there a moment later, once the clients have listed the conference
-                Thread later = new Thread(() => { Thread.Sleep(3000); lock (Program.world) Join(conference); });
+                // the call goes on there a moment later, once the clients have listed the conference (a call made on it
+                // meanwhile does not take it on earlier)
+                Thread later = new Thread(delegate ()
+                {
+                    Thread.Sleep(3000);
+                    lock (Program.world)
+                    {
+                        LiveOf(conference).In.UnionWith(live.In);
+                        LiveOf(conference).Ringing.UnionWith(live.Ringing);
+                        Join(conference);
+                    }
+                });
                 later.IsBackground = true;
                 later.Start();
             }
