@@ -202,7 +202,7 @@ namespace Tests
         {
             // The 30 s reconnect timer that the first connection starts would outlive the window in a test process.
             Global.disconnected = false;
-            Global.appRunPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; // the contacts' icons
+            Global.appRunPath = TestPaths.Build + Path.DirectorySeparatorChar; // the contacts' icons
             string shownUin = null;
             MainForm main = Start(f =>
             {
