@@ -228,8 +228,9 @@ namespace Tests
             Assert.DoesNotContain("just us now", ChatText(conference.id));
         }
 
-        // alice, in a call with bob, answers carol: the call goes on in a conference of the three, listed with its note;
-        // alice then ends the call and leaves the conference through Remove
+        // alice, in a call with bob, answers carol: the call goes on in a conference of the three, listed with its note, and
+        // ends in bob's dialog; alice then ends the call and leaves the conference through Remove, bob ends it, and a new
+        // call between bob and alice connects
         [Fact]
         public void J21_CallAnsweredDuringACallGoesOnInAListedConference()
         {
@@ -261,13 +262,27 @@ namespace Tests
             // that asked the runtime for the unlisted conference's contact failed and ended ISIM)
             string text = ChatText(conference.id);
             Assert.Single(text.Substring(text.LastIndexOf(T("conferenceSpawned"))).Split('\n'), l => l == T("callAccepted"));
+            WaitFor(() => Contact("bob").callStatus == CallStatus.none);
 
             SktParticipant aliceInBobs = bob.cyvotra.GetConversationByIdentity(conference.id, true).GetParticipants(SktConversation.PARTICIPANTFILTER.ALL).Cast<SktParticipant>().Single(p => p.P_IDENTITY == "alice");
             Assert.Equal(SktParticipant.VOICE_STATUS.LISTENING, aliceInBobs.P_VOICE_STATUS);
             UiThread.Run(() => Global.ISIMFunctions.EndCall(conference));
             WaitFor(() => aliceInBobs.P_VOICE_STATUS != SktParticipant.VOICE_STATUS.LISTENING);
+            WaitFor(delegate
+            {
+                text = ChatText(conference.id);
+                return text.Substring(text.LastIndexOf(T("conferenceSpawned"))).Contains(T("callEnded")) && form.cyvotra.cyvotraLiveSession == null;
+            });
             UiThread.Run(() => Global.ISIMFunctions.RemoveContact(conference));
             Assert.Null(Contact(conference.id));
+
+            bob.cyvotra.GetConversationByIdentity(conference.id, true).LeaveLiveSession(false);
+            SktConversation toAlice = bob.cyvotra.GetConversationByIdentity("alice", true);
+            toAlice.RingOthers(alice, false, "");
+            Click(RingingDialog("bob"), "answerButton");
+            WaitFor(() => Contact("bob").callStatus == CallStatus.isLive && form.cyvotra.cyvotraLiveSession != null && form.cyvotra.cyvotraLiveSession.P_IDENTITY == "bob");
+            toAlice.LeaveLiveSession(false);
+            WaitFor(() => form.cyvotra.cyvotraLiveSession == null);
         }
 
         [Fact]

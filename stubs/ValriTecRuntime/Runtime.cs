@@ -981,8 +981,7 @@ namespace ValriTecRuntime
         }
 
         // I leave the conversation's call or stop its ringing for me. The call ends when fewer than two are left in it
-        // (before it started: when its caller left or nobody rings any more). Whoever leaves or is left stops being live
-        // (status 0); who was in it gets an ended note, but for a conference not who leaves it (ISIM unlists it at once).
+        // (before it started: when its caller left or nobody rings any more). Whoever leaves or is left stops being live.
         void LeaveLive(Obj conv)
         {
             Live live;
@@ -997,21 +996,27 @@ namespace ValriTecRuntime
             foreach (KeyValuePair<Session, Obj> c in Copies(conv))
             {
                 bool wasInIt = c.Key == this ? wasIn : ends && live.In.Contains(c.Key.me.Name);
-                if (c.Key != this && !wasInIt && !(ends && live.Ringing.Contains(c.Key.me.Name)))
-                    continue;
-                c.Key.Set(c.Value, Program.P_LOCAL_LIVESTATUS, 0);
-                if (wasInIt && (c.Key != this || (int)conv.Props[Program.P_CONVERSATION_TYPE] == Program.DIALOG))
-                    c.Key.Note(c.Value, Program.ENDED_LIVESESSION);
-                if (wasInIt && live.Started)
-                    c.Key.MediaLive(c.Value, false);
+                if (c.Key == this || wasInIt || (ends && live.Ringing.Contains(c.Key.me.Name)))
+                    c.Key.Ended(c.Value, wasInIt, live.Started);
             }
             if (ends)
                 foreach (string who in live.In)
                     Voice(conv, who, 0);
         }
 
+        // my copy of the conversation stops being live (status 0); if I was in its call, an ended note and its media stop
+        void Ended(Obj conv, bool wasIn, bool started)
+        {
+            Set(conv, Program.P_LOCAL_LIVESTATUS, 0);
+            if (wasIn)
+                Note(conv, Program.ENDED_LIVESESSION);
+            if (wasIn && started)
+                MediaLive(conv, false);
+        }
+
         // a new conference of the conversations' participants and the named ones; every member's client hears of it (mine on
-        // the first conversation, the others' on their dialog with me), their calls move into it and go on there
+        // the first conversation, the others' on their dialog with me), their calls move into it, end where they were and
+        // go on there
         Obj Spawn(List<Obj> from, List<string> names)
         {
             Conference c = new Conference { Identity = me.Name + "-conference" + (Program.conferences.Count + 1) };
@@ -1029,6 +1034,9 @@ namespace ValriTecRuntime
                     Program.lives.Remove(LiveKey(f));
                     live.In.UnionWith(moved.In);
                     live.Ringing.UnionWith(moved.Ringing);
+                    foreach (KeyValuePair<Session, Obj> copy in Copies(f))
+                        if (moved.In.Contains(copy.Key.me.Name) || moved.Ringing.Contains(copy.Key.me.Name))
+                            copy.Key.Ended(copy.Value, moved.In.Contains(copy.Key.me.Name), moved.Started);
                 }
             if (live.In.Count > 0)
             {
