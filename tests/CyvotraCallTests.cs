@@ -229,8 +229,8 @@ namespace Tests
         }
 
         // alice, in a call with bob, answers carol: the call goes on in a conference of the three, listed with its note, and
-        // ends in bob's dialog; alice then ends the call and leaves the conference through Remove, bob ends it, and a new
-        // call between bob and alice connects
+        // ends in bob's dialog; alice leaves the conference and its call through Remove (the call's end stays unlisted), bob
+        // ends the call, and alice's new call to bob from the tab menu connects
         [Fact]
         public void J21_CallAnsweredDuringACallGoesOnInAListedConference()
         {
@@ -266,20 +266,21 @@ namespace Tests
 
             SktParticipant aliceInBobs = bob.cyvotra.GetConversationByIdentity(conference.id, true).GetParticipants(SktConversation.PARTICIPANTFILTER.ALL).Cast<SktParticipant>().Single(p => p.P_IDENTITY == "alice");
             Assert.Equal(SktParticipant.VOICE_STATUS.LISTENING, aliceInBobs.P_VOICE_STATUS);
-            UiThread.Run(() => Global.ISIMFunctions.EndCall(conference));
+            UiThread.Run(() => Global.ISIMFunctions.RemoveContact(conference));
+            Assert.Null(Contact(conference.id));
             WaitFor(() => aliceInBobs.P_VOICE_STATUS != SktParticipant.VOICE_STATUS.LISTENING);
             WaitFor(delegate
             {
                 text = ChatText(conference.id);
                 return text.Substring(text.LastIndexOf(T("conferenceSpawned"))).Contains(T("callEnded")) && form.cyvotra.cyvotraLiveSession == null;
             });
-            UiThread.Run(() => Global.ISIMFunctions.RemoveContact(conference));
             Assert.Null(Contact(conference.id));
 
             bob.cyvotra.GetConversationByIdentity(conference.id, true).LeaveLiveSession(false);
+            TabMenu("bob", "callContact_Click");
+            WaitFor(() => bob.Heard("LIVE alice RINGING_FOR_ME"));
             SktConversation toAlice = bob.cyvotra.GetConversationByIdentity("alice", true);
-            toAlice.RingOthers(alice, false, "");
-            Click(RingingDialog("bob"), "answerButton");
+            toAlice.JoinLiveSession("");
             WaitFor(() => Contact("bob").callStatus == CallStatus.isLive && form.cyvotra.cyvotraLiveSession != null && form.cyvotra.cyvotraLiveSession.P_IDENTITY == "bob");
             toAlice.LeaveLiveSession(false);
             WaitFor(() => form.cyvotra.cyvotraLiveSession == null);

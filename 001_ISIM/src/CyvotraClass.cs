@@ -497,10 +497,10 @@ namespace ISIM
                                 if (Global.OpenForms.mainForm.contactListView.Items.ContainsKey(e.conversation.P_IDENTITY))
                                 {
                                     (Global.OpenForms.mainForm.contactListView.Items[e.conversation.P_IDENTITY] as ContactListViewItem).contact.callStatus = CallStatus.none;
+                                    int index = Global.OpenForms.mainForm.contactListView.Items.IndexOfKey(contact.id);
+                                    Global.OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
                                 }
                                 Global.OpenForms.mainForm.muteMic.Checked = false;
-                                int index = Global.OpenForms.mainForm.contactListView.Items.IndexOfKey(contact.id);
-                                Global.OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
                             });
                             break;
                         case ValriTec.SktMessage.TYPE.POSTED_FILES:

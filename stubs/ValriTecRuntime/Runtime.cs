@@ -1041,12 +1041,16 @@ namespace ValriTecRuntime
             if (live.In.Count > 0)
             {
                 // the call goes on there a moment later, once the clients have listed the conference (a call made on it
-                // meanwhile does not take it on earlier)
+                // meanwhile does not take it on earlier); its members stop listening in the conversations it left only
+                // then, as ISIM rings in the conference whom of the answered conversation it does not see listening
                 Thread later = new Thread(delegate ()
                 {
                     Thread.Sleep(3000);
                     lock (Program.world)
                     {
+                        foreach (Obj f in from)
+                            foreach (string who in live.In)
+                                Voice(f, who, 0);
                         LiveOf(conference).In.UnionWith(live.In);
                         LiveOf(conference).Ringing.UnionWith(live.Ringing);
                         Join(conference);
