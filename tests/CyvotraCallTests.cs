@@ -277,6 +277,7 @@ namespace Tests
             Assert.Null(Contact(conference.id));
 
             bob.cyvotra.GetConversationByIdentity(conference.id, true).LeaveLiveSession(false);
+            Quiet(); // the pictures stop on handler threads
             TabMenu("bob", "callContact_Click");
             WaitFor(() => bob.Heard("LIVE alice RINGING_FOR_ME"));
             SktConversation toAlice = bob.cyvotra.GetConversationByIdentity("alice", true);

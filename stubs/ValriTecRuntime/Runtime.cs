@@ -11,6 +11,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -217,7 +218,7 @@ namespace ValriTecRuntime
                 lock (world)
                 {
                     if (clients == 0 && (DateTime.Now - idleSince).TotalSeconds > (everConnected ? 3 : 30))
-                        Environment.Exit(0);
+                        Process.GetCurrentProcess().Kill(); // Mono's Environment.Exit can wait half a minute on the threads blocked in socket calls
                 }
             }
         }
