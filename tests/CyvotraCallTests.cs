@@ -300,11 +300,15 @@ namespace Tests
             ISIMContact bobContact = Contact("bob");
             OpenTab(bobContact);
             ChatTabPage tab = ChatPage("bob");
-            UiThread.Run(delegate
+            void Drop(string[] paths)
             {
-                DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-                typeof(ChatTabPage).GetMethod("msgTb_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { tab.msgTb, drop });
-            });
+                UiThread.Run(delegate
+                {
+                    DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                    typeof(ChatTabPage).GetMethod("msgTb_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { tab.msgTb, drop });
+                });
+            }
+            Drop(files);
             WaitFor(() => offered != null && offered.Count == 2);
             Assert.Contains(T("sendingFiles"), ChatText("bob"));
             // ISIM follows both transfers while bob has not answered yet
@@ -316,6 +320,23 @@ namespace Tests
             foreach (string file in files)
                 Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(into, Path.GetFileName(file))));
             WaitFor(() => Global.OpenForms.fileTransferringDialogList.Count == 0);
+
+            // Cancel in a sent file's progress dialog while its bytes come in; alice's link tells the test of the
+            // CANCELLED after ISIM's handler, unless that handler failed (in ISIM alone the failure ends it)
+            offered = null;
+            bool cancelled = false;
+            form.cyvotra.GetCyvotraInstance().events.OnTransferStatus += (s, e) => cancelled |= s.P_FILENAME == "big.bin" && e.value == SktTransfer.STATUS.CANCELLED;
+            string big = NewFile(from, "big.bin", 3000000);
+            Drop(new[] { big });
+            WaitFor(() => offered != null);
+            Assert.True(offered[0].Accept(Path.Combine(into, "big.bin")));
+            FileTransferringDialog progress = (FileTransferringDialog)OpenForm(f => f is FileTransferringDialog && f.Visible);
+            WaitFor(() => bob.Heard("TRANSFER big.bin TRANSFERRING"));
+            // a slow close, as on a real X server: the update of the cancel meets the dialog still listed
+            progress.FormClosing += delegate { Thread.Sleep(500); };
+            Click(progress, "cancelButton");
+            WaitFor(() => bob.Heard("TRANSFER big.bin CANCELLED") && cancelled);
+            WaitFor(() => progress.IsDisposed && Global.OpenForms.fileTransferringDialogList.Count == 0);
         }
 
         [Fact]

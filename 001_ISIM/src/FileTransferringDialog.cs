@@ -2,7 +2,8 @@
  * Shows the state and progress of one Cyvotra file transfer. While open it is registered in
  * Global.OpenForms.fileTransferringDialogList under its transfer id, so CyvotraClass updates this
  * dialog instead of opening another one; the entry is removed when it closes. It closes itself
- * when the transfer is completed or cancelled.
+ * when the transfer is completed or cancelled; closed by the user before that, it only hides, as an
+ * update of CyvotraClass on its way to it expects to find it listed.
  */
 using System;
 using System.Drawing;
@@ -37,6 +38,14 @@ namespace ISIM
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
+            this.FormClosing += delegate(object sender, FormClosingEventArgs e)
+            {
+                if (!finished && e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                    Hide();
+                }
+            };
             this.FormClosed += delegate { Global.OpenForms.fileTransferringDialogList.Remove(this.transferId); };
             this.Shown += delegate { if (finished) Close(); };
 
@@ -55,7 +64,7 @@ namespace ISIM
 
             finished = transfer.P_STATUS == SktTransfer.STATUS.CANCELLED || transfer.P_STATUS == SktTransfer.STATUS.COMPLETED;
             cancelButton.Text = Global.LangManager.Translate(finished ? "close" : "cancel");
-            if (finished && Visible)
+            if (finished && IsHandleCreated)
                 Close();
         }
 
