@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using ValriTec;
@@ -142,6 +145,37 @@ namespace Tests
             Assert.Same(video, parts[1].GetVideo());
             Assert.True(videosChanged.WaitOne(10000), "no OnParticipantLiveSessionVideosChanged");
             Assert.Same(parts[1], changed);
+        }
+
+        // a Fire method queues its callback while a handler is subscribed; the last one leaves before the callback's
+        // thread runs: every callback then finds no handler and does nothing
+        [Fact]
+        public void CallbacksWhoseHandlersLeftBeforeTheyRunDoNothing()
+        {
+            cyvotra = new SktCyvotra(new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER"), false, false, Port);
+            MethodInfo[] callbacks = typeof(SktEvents).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Where(m => m.Name.EndsWith("InNewThread") && m.DeclaringType == typeof(SktEvents)).ToArray();
+            Assert.Equal(183, callbacks.Length);
+            foreach (MethodInfo callback in callbacks)
+            {
+                Type args = typeof(SktEvents).GetNestedType(callback.Name.Replace("InNewThread", "Args"));
+                callback.Invoke(cyvotra.events, new object[] { FormatterServices.GetUninitializedObject(args) });
+            }
+        }
+
+        // the runtime pushes a video's conversation: the getter answers it without a fetch, and the event carries it
+        [Fact]
+        public void PushedVideoConversationIsCachedAndReported()
+        {
+            cyvotra = new SktCyvotra(new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER"), false, false, Port);
+            Video video = new Video(7, cyvotra);
+            SktConversation conversation = new SktConversation(8, cyvotra);
+            BlockingCollection<SktConversation> reported = new BlockingCollection<SktConversation>();
+            cyvotra.events.OnVideoConvoId += (sender, e) => reported.Add(e.value);
+            typeof(SktVideo).GetMethod("DispatchPropertyUpdate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(video, new object[] { (uint)SktVideo.PropKeys.P_CONVO_ID, conversation, true });
+            Assert.Same(conversation, video.P_CONVO_ID);
+            SktConversation value;
+            Assert.True(reported.TryTake(out value, 10000), "no OnVideoConvoId");
+            Assert.Same(conversation, value);
         }
     }
 }

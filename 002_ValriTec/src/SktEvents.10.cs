@@ -15,7 +15,7 @@ namespace ValriTec
 		internal void OnSmsBodyInNewThread(object o)
 		{
 			OnSmsBodyArgs args = (OnSmsBodyArgs)o;
-			ehForSmsOnBody(args.sender, args);
+			ehForSmsOnBody?.Invoke(args.sender, args);
 		}
 
 	
@@ -57,7 +57,7 @@ namespace ValriTec
 		internal void OnSmsChatmsgIdInNewThread(object o)
 		{
 			OnSmsChatmsgIdArgs args = (OnSmsChatmsgIdArgs)o;
-			ehForSmsOnChatmsgId(args.sender, args);
+			ehForSmsOnChatmsgId?.Invoke(args.sender, args);
 		}
 
 	
@@ -99,7 +99,7 @@ namespace ValriTec
 		internal void OnAccountStatusInNewThread(object o)
 		{
 			OnAccountStatusArgs args = (OnAccountStatusArgs)o;
-			ehForAccountOnStatus(args.sender, args);
+			ehForAccountOnStatus?.Invoke(args.sender, args);
 		}
 
 	
@@ -141,7 +141,7 @@ namespace ValriTec
 		internal void OnAccountPwdchangestatusInNewThread(object o)
 		{
 			OnAccountPwdchangestatusArgs args = (OnAccountPwdchangestatusArgs)o;
-			ehForAccountOnPwdchangestatus(args.sender, args);
+			ehForAccountOnPwdchangestatus?.Invoke(args.sender, args);
 		}
 
 	
@@ -183,7 +183,7 @@ namespace ValriTec
 		internal void OnAccountLogoutreasonInNewThread(object o)
 		{
 			OnAccountLogoutreasonArgs args = (OnAccountLogoutreasonArgs)o;
-			ehForAccountOnLogoutreason(args.sender, args);
+			ehForAccountOnLogoutreason?.Invoke(args.sender, args);
 		}
 
 	
@@ -225,7 +225,7 @@ namespace ValriTec
 		internal void OnAccountCommitstatusInNewThread(object o)
 		{
 			OnAccountCommitstatusArgs args = (OnAccountCommitstatusArgs)o;
-			ehForAccountOnCommitstatus(args.sender, args);
+			ehForAccountOnCommitstatus?.Invoke(args.sender, args);
 		}
 
 	
@@ -267,7 +267,7 @@ namespace ValriTec
 		internal void OnAccountSuggestedSkypenameInNewThread(object o)
 		{
 			OnAccountSuggestedSkypenameArgs args = (OnAccountSuggestedSkypenameArgs)o;
-			ehForAccountOnSuggestedSkypename(args.sender, args);
+			ehForAccountOnSuggestedSkypename?.Invoke(args.sender, args);
 		}
 
 	
@@ -309,7 +309,7 @@ namespace ValriTec
 		internal void OnAccountSkypeoutBalanceCurrencyInNewThread(object o)
 		{
 			OnAccountSkypeoutBalanceCurrencyArgs args = (OnAccountSkypeoutBalanceCurrencyArgs)o;
-			ehForAccountOnSkypeoutBalanceCurrency(args.sender, args);
+			ehForAccountOnSkypeoutBalanceCurrency?.Invoke(args.sender, args);
 		}
 
 	
@@ -351,7 +351,7 @@ namespace ValriTec
 		internal void OnAccountSkypeoutBalanceInNewThread(object o)
 		{
 			OnAccountSkypeoutBalanceArgs args = (OnAccountSkypeoutBalanceArgs)o;
-			ehForAccountOnSkypeoutBalance(args.sender, args);
+			ehForAccountOnSkypeoutBalance?.Invoke(args.sender, args);
 		}
 
 	
@@ -393,7 +393,7 @@ namespace ValriTec
 		internal void OnAccountSkypeoutPrecisionInNewThread(object o)
 		{
 			OnAccountSkypeoutPrecisionArgs args = (OnAccountSkypeoutPrecisionArgs)o;
-			ehForAccountOnSkypeoutPrecision(args.sender, args);
+			ehForAccountOnSkypeoutPrecision?.Invoke(args.sender, args);
 		}
 
 	
@@ -435,7 +435,7 @@ namespace ValriTec
 		internal void OnAccountSkypeinNumbersInNewThread(object o)
 		{
 			OnAccountSkypeinNumbersArgs args = (OnAccountSkypeinNumbersArgs)o;
-			ehForAccountOnSkypeinNumbers(args.sender, args);
+			ehForAccountOnSkypeinNumbers?.Invoke(args.sender, args);
 		}
 
 	
@@ -477,7 +477,7 @@ namespace ValriTec
 		internal void OnAccountCblsyncstatusInNewThread(object o)
 		{
 			OnAccountCblsyncstatusArgs args = (OnAccountCblsyncstatusArgs)o;
-			ehForAccountOnCblsyncstatus(args.sender, args);
+			ehForAccountOnCblsyncstatus?.Invoke(args.sender, args);
 		}
 
 	
@@ -519,7 +519,7 @@ namespace ValriTec
 		internal void OnAccountOfflineCallforwardInNewThread(object o)
 		{
 			OnAccountOfflineCallforwardArgs args = (OnAccountOfflineCallforwardArgs)o;
-			ehForAccountOnOfflineCallforward(args.sender, args);
+			ehForAccountOnOfflineCallforward?.Invoke(args.sender, args);
 		}
 
 	
@@ -561,7 +561,7 @@ namespace ValriTec
 		internal void OnAccountChatPolicyInNewThread(object o)
 		{
 			OnAccountChatPolicyArgs args = (OnAccountChatPolicyArgs)o;
-			ehForAccountOnChatPolicy(args.sender, args);
+			ehForAccountOnChatPolicy?.Invoke(args.sender, args);
 		}
 
 	
@@ -603,7 +603,7 @@ namespace ValriTec
 		internal void OnAccountCyvotraCallPolicyInNewThread(object o)
 		{
 			OnAccountCyvotraCallPolicyArgs args = (OnAccountCyvotraCallPolicyArgs)o;
-			ehForAccountOnCyvotraCallPolicy(args.sender, args);
+			ehForAccountOnCyvotraCallPolicy?.Invoke(args.sender, args);
 		}
 
 	

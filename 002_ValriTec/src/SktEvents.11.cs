@@ -25,7 +25,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountLanguagesInNewThread(object o) {
 			SktEvents.OnAccountLanguagesArgs args = (SktEvents.OnAccountLanguagesArgs)o;
-			ehForAccountOnLanguages(args.sender, args);
+			ehForAccountOnLanguages?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -43,7 +43,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountCountryInNewThread(object o) {
 			SktEvents.OnAccountCountryArgs args = (SktEvents.OnAccountCountryArgs)o;
-			ehForAccountOnCountry(args.sender, args);
+			ehForAccountOnCountry?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -61,7 +61,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountProvinceInNewThread(object o) {
 			SktEvents.OnAccountProvinceArgs args = (SktEvents.OnAccountProvinceArgs)o;
-			ehForAccountOnProvince(args.sender, args);
+			ehForAccountOnProvince?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -79,7 +79,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountCityInNewThread(object o) {
 			SktEvents.OnAccountCityArgs args = (SktEvents.OnAccountCityArgs)o;
-			ehForAccountOnCity(args.sender, args);
+			ehForAccountOnCity?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -97,7 +97,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneHomeInNewThread(object o) {
 			SktEvents.OnAccountPhoneHomeArgs args = (SktEvents.OnAccountPhoneHomeArgs)o;
-			ehForAccountOnPhoneHome(args.sender, args);
+			ehForAccountOnPhoneHome?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -115,7 +115,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneOfficeInNewThread(object o) {
 			SktEvents.OnAccountPhoneOfficeArgs args = (SktEvents.OnAccountPhoneOfficeArgs)o;
-			ehForAccountOnPhoneOffice(args.sender, args);
+			ehForAccountOnPhoneOffice?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -133,7 +133,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountPhoneMobileInNewThread(object o) {
 			SktEvents.OnAccountPhoneMobileArgs args = (SktEvents.OnAccountPhoneMobileArgs)o;
-			ehForAccountOnPhoneMobile(args.sender, args);
+			ehForAccountOnPhoneMobile?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -151,7 +151,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountEmailsInNewThread(object o) {
 			SktEvents.OnAccountEmailsArgs args = (SktEvents.OnAccountEmailsArgs)o;
-			ehForAccountOnEmails(args.sender, args);
+			ehForAccountOnEmails?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -169,7 +169,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountHomepageInNewThread(object o) {
 			SktEvents.OnAccountHomepageArgs args = (SktEvents.OnAccountHomepageArgs)o;
-			ehForAccountOnHomepage(args.sender, args);
+			ehForAccountOnHomepage?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -187,7 +187,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountAboutInNewThread(object o) {
 			SktEvents.OnAccountAboutArgs args = (SktEvents.OnAccountAboutArgs)o;
-			ehForAccountOnAbout(args.sender, args);
+			ehForAccountOnAbout?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -205,7 +205,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountProfileTimestampInNewThread(object o) {
 			SktEvents.OnAccountProfileTimestampArgs args = (SktEvents.OnAccountProfileTimestampArgs)o;
-			ehForAccountOnProfileTimestamp(args.sender, args);
+			ehForAccountOnProfileTimestamp?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -223,7 +223,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountMoodTextInNewThread(object o) {
 			SktEvents.OnAccountMoodTextArgs args = (SktEvents.OnAccountMoodTextArgs)o;
-			ehForAccountOnMoodText(args.sender, args);
+			ehForAccountOnMoodText?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -241,7 +241,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountTimezoneInNewThread(object o) {
 			SktEvents.OnAccountTimezoneArgs args = (SktEvents.OnAccountTimezoneArgs)o;
-			ehForAccountOnTimezone(args.sender, args);
+			ehForAccountOnTimezone?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -259,7 +259,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountNrofAuthedBuddiesInNewThread(object o) {
 			SktEvents.OnAccountNrofAuthedBuddiesArgs args = (SktEvents.OnAccountNrofAuthedBuddiesArgs)o;
-			ehForAccountOnNrofAuthedBuddies(args.sender, args);
+			ehForAccountOnNrofAuthedBuddies?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))
@@ -277,7 +277,7 @@ namespace ValriTec
 		// each event field must have own Thread invoker
 		internal void OnAccountAvailabilityInNewThread(object o) {
 			SktEvents.OnAccountAvailabilityArgs args = (SktEvents.OnAccountAvailabilityArgs)o;
-			ehForAccountOnAvailability(args.sender, args);
+			ehForAccountOnAvailability?.Invoke(args.sender, args);
 		}
 
 		// each event field must have these accessors, which must be used internaly (instead onXXX(Handler))

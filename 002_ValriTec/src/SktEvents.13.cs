@@ -251,7 +251,7 @@ namespace ValriTec
         }
         internal void OnParticipantIncomingDTMFInNewThread(Object e) {
             OnParticipantIncomingDTMFArgs args = (OnParticipantIncomingDTMFArgs)e;
-            ehForParticipantOnIncomingDTMF(args.senderobj, args);
+            ehForParticipantOnIncomingDTMF?.Invoke(args.senderobj, args);
         }
         internal void FireOnParticipantIncomingDTMF(SktParticipant sender, OnParticipantIncomingDTMFArgs e) {
             if (ehForParticipantOnIncomingDTMF == null) { return; }
@@ -354,7 +354,7 @@ namespace ValriTec
         }
         internal void OnCyvotraNrgLevelsChangeInNewThread(Object e) {
             OnCyvotraNrgLevelsChangeArgs args = (OnCyvotraNrgLevelsChangeArgs)e;
-            ehForCyvotraOnNrgLevelsChange(args.senderobj, args);
+            ehForCyvotraOnNrgLevelsChange?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraNrgLevelsChange(SktCyvotra sender, OnCyvotraNrgLevelsChangeArgs e) {
             if (ehForCyvotraOnNrgLevelsChange == null) { return; }
@@ -421,7 +421,7 @@ namespace ValriTec
         }
         internal void OnCyvotraProxyAuthFailureInNewThread(Object e) {
             OnCyvotraProxyAuthFailureArgs args = (OnCyvotraProxyAuthFailureArgs)e;
-            ehForCyvotraOnProxyAuthFailure(args.senderobj, args);
+            ehForCyvotraOnProxyAuthFailure?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraProxyAuthFailure(SktCyvotra sender, OnCyvotraProxyAuthFailureArgs e) {
             if (ehForCyvotraOnProxyAuthFailure == null) { return; }
@@ -496,7 +496,7 @@ namespace ValriTec
         }
         internal void OnCyvotraApp2AppDatagramInNewThread(Object e) {
             OnCyvotraApp2AppDatagramArgs args = (OnCyvotraApp2AppDatagramArgs)e;
-            ehForCyvotraOnApp2AppDatagram(args.senderobj, args);
+            ehForCyvotraOnApp2AppDatagram?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraApp2AppDatagram(SktCyvotra sender, OnCyvotraApp2AppDatagramArgs e) {
             if (ehForCyvotraOnApp2AppDatagram == null) { return; }
@@ -579,7 +579,7 @@ namespace ValriTec
         }
         internal void OnCyvotraApp2AppStreamListChangeInNewThread(Object e) {
             OnCyvotraApp2AppStreamListChangeArgs args = (OnCyvotraApp2AppStreamListChangeArgs)e;
-            ehForCyvotraOnApp2AppStreamListChange(args.senderobj, args);
+            ehForCyvotraOnApp2AppStreamListChange?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraApp2AppStreamListChange(SktCyvotra sender, OnCyvotraApp2AppStreamListChangeArgs e) {
             if (ehForCyvotraOnApp2AppStreamListChange == null) { return; }
@@ -666,7 +666,7 @@ namespace ValriTec
         }
         internal void OnCyvotraAuthTokenResultInNewThread(Object e) {
             OnCyvotraAuthTokenResultArgs args = (OnCyvotraAuthTokenResultArgs)e;
-            ehForCyvotraOnAuthTokenResult(args.senderobj, args);
+            ehForCyvotraOnAuthTokenResult?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraAuthTokenResult(SktCyvotra sender, OnCyvotraAuthTokenResultArgs e) {
             if (ehForCyvotraOnAuthTokenResult == null) { return; }
@@ -749,7 +749,7 @@ namespace ValriTec
         }
         internal void OnCyvotraAuthTokenRequestInNewThread(Object e) {
             OnCyvotraAuthTokenRequestArgs args = (OnCyvotraAuthTokenRequestArgs)e;
-            ehForCyvotraOnAuthTokenRequest(args.senderobj, args);
+            ehForCyvotraOnAuthTokenRequest?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraAuthTokenRequest(SktCyvotra sender, OnCyvotraAuthTokenRequestArgs e) {
             if (ehForCyvotraOnAuthTokenRequest == null) { return; }
@@ -828,7 +828,7 @@ namespace ValriTec
         }
         internal void OnCyvotraAccountPartnerLinkResultInNewThread(Object e) {
             OnCyvotraAccountPartnerLinkResultArgs args = (OnCyvotraAccountPartnerLinkResultArgs)e;
-            ehForCyvotraOnAccountPartnerLinkResult(args.senderobj, args);
+            ehForCyvotraOnAccountPartnerLinkResult?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraAccountPartnerLinkResult(SktCyvotra sender, OnCyvotraAccountPartnerLinkResultArgs e) {
             if (ehForCyvotraOnAccountPartnerLinkResult == null) { return; }
@@ -881,7 +881,7 @@ namespace ValriTec
         internal void OnContactGroupTypeInNewThread(object o)
         {
             OnContactGroupTypeArgs e = (OnContactGroupTypeArgs)o;
-            ehForContactGroupOnType(e.sender, e);
+            ehForContactGroupOnType?.Invoke(e.sender, e);
         }
 
         public event OnContactGroupTypeHandler OnContactGroupType
@@ -927,7 +927,7 @@ namespace ValriTec
         internal void OnContactGroupCustomGroupIdInNewThread(object o)
         {
             OnContactGroupCustomGroupIdArgs e = (OnContactGroupCustomGroupIdArgs)o;
-            ehForContactGroupOnCustomGroupId(e.sender, e);
+            ehForContactGroupOnCustomGroupId?.Invoke(e.sender, e);
         }
 
         public event OnContactGroupCustomGroupIdHandler OnContactGroupCustomGroupId
@@ -973,7 +973,7 @@ namespace ValriTec
         internal void OnContactGroupGivenDisplaynameInNewThread(object o)
         {
             OnContactGroupGivenDisplaynameArgs e = (OnContactGroupGivenDisplaynameArgs)o;
-            ehForContactGroupOnGivenDisplayname(e.sender, e);
+            ehForContactGroupOnGivenDisplayname?.Invoke(e.sender, e);
         }
 
         public event OnContactGroupGivenDisplaynameHandler OnContactGroupGivenDisplayname
@@ -1129,7 +1129,7 @@ namespace ValriTec
         internal void OnContactSearchContactSearchStatusInNewThread(object o)
         {
             OnContactSearchContactSearchStatusArgs args = (OnContactSearchContactSearchStatusArgs)o;
-            ehForContactSearchOnContactSearchStatus(args.sender, args);
+            ehForContactSearchOnContactSearchStatus?.Invoke(args.sender, args);
         }
 
         internal void FireOnContactSearchContactSearchStatus(SktContactSearch sender, SktContactSearch.STATUS value)
@@ -1179,7 +1179,7 @@ namespace ValriTec
         }
         internal void OnContactSearchNewResultInNewThread(Object e) {
             OnContactSearchNewResultArgs args = (OnContactSearchNewResultArgs)e;
-            ehForContactSearchOnNewResult(args.senderobj, args);
+            ehForContactSearchOnNewResult?.Invoke(args.senderobj, args);
         }
         internal void FireOnContactSearchNewResult(SktContactSearch sender, OnContactSearchNewResultArgs e) {
             if (ehForContactSearchOnNewResult == null) { return; }
@@ -1248,7 +1248,7 @@ namespace ValriTec
         internal void OnSmsTypeInNewThread(object o)
         {
             OnSmsTypeArgs args = (OnSmsTypeArgs)o;
-            ehForSmsOnType(args.sender, args);
+            ehForSmsOnType?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsType(SktSms sender, SktSms.TYPE value)
@@ -1292,7 +1292,7 @@ namespace ValriTec
         internal void OnSmsOutgoingReplyTypeInNewThread(object o)
         {
             OnSmsOutgoingReplyTypeArgs args = (OnSmsOutgoingReplyTypeArgs)o;
-            ehForSmsOnOutgoingReplyType(args.sender, args);
+            ehForSmsOnOutgoingReplyType?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsOutgoingReplyType(SktSms sender, SktSms.OUTGOING_REPLY_TYPE value)
@@ -1336,7 +1336,7 @@ namespace ValriTec
         internal void OnSmsStatusInNewThread(object o)
         {
             OnSmsStatusArgs args = (OnSmsStatusArgs)o;
-            ehForSmsOnStatus(args.sender, args);
+            ehForSmsOnStatus?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsStatus(SktSms sender, SktSms.STATUS value)
@@ -1380,7 +1380,7 @@ namespace ValriTec
         internal void OnSmsFailurereasonInNewThread(object o)
         {
             OnSmsFailurereasonArgs args = (OnSmsFailurereasonArgs)o;
-            ehForSmsOnFailurereason(args.sender, args);
+            ehForSmsOnFailurereason?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsFailurereason(SktSms sender, SktSms.FAILUREREASON value)
@@ -1424,7 +1424,7 @@ namespace ValriTec
         internal void OnSmsIsFailedUnseenInNewThread(object o)
         {
             OnSmsIsFailedUnseenArgs args = (OnSmsIsFailedUnseenArgs)o;
-            ehForSmsOnIsFailedUnseen(args.sender, args);
+            ehForSmsOnIsFailedUnseen?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsIsFailedUnseen(SktSms sender, bool value)
@@ -1468,7 +1468,7 @@ namespace ValriTec
         internal void OnSmsTimestampInNewThread(object o)
         {
             OnSmsTimestampArgs args = (OnSmsTimestampArgs)o;
-            ehForSmsOnTimestamp(args.sender, args);
+            ehForSmsOnTimestamp?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsTimestamp(SktSms sender, System.DateTime value)
@@ -1512,7 +1512,7 @@ namespace ValriTec
         internal void OnSmsPriceInNewThread(object o)
         {
             OnSmsPriceArgs args = (OnSmsPriceArgs)o;
-            ehForSmsOnPrice(args.sender, args);
+            ehForSmsOnPrice?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsPrice(SktSms sender, uint value)
@@ -1556,7 +1556,7 @@ namespace ValriTec
         internal void OnSmsPricePrecisionInNewThread(object o)
         {
             OnSmsPricePrecisionArgs args = (OnSmsPricePrecisionArgs)o;
-            ehForSmsOnPricePrecision(args.sender, args);
+            ehForSmsOnPricePrecision?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsPricePrecision(SktSms sender, uint value)
@@ -1600,7 +1600,7 @@ namespace ValriTec
         internal void OnSmsPriceCurrencyInNewThread(object o)
         {
             OnSmsPriceCurrencyArgs args = (OnSmsPriceCurrencyArgs)o;
-            ehForSmsOnPriceCurrency(args.sender, args);
+            ehForSmsOnPriceCurrency?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsPriceCurrency(SktSms sender, string value)
@@ -1644,7 +1644,7 @@ namespace ValriTec
         internal void OnSmsReplyToNumberInNewThread(object o)
         {
             OnSmsReplyToNumberArgs args = (OnSmsReplyToNumberArgs)o;
-            ehForSmsOnReplyToNumber(args.sender, args);
+            ehForSmsOnReplyToNumber?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsReplyToNumber(SktSms sender, string value)
@@ -1688,7 +1688,7 @@ namespace ValriTec
         internal void OnSmsTargetNumbersInNewThread(object o)
         {
             OnSmsTargetNumbersArgs args = (OnSmsTargetNumbersArgs)o;
-            ehForSmsOnTargetNumbers(args.sender, args);
+            ehForSmsOnTargetNumbers?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsTargetNumbers(SktSms sender, string value)
@@ -1732,7 +1732,7 @@ namespace ValriTec
         internal void OnSmsTargetStatusesInNewThread(object o)
         {
             OnSmsTargetStatusesArgs args = (OnSmsTargetStatusesArgs)o;
-            ehForSmsOnTargetStatuses(args.sender, args);
+            ehForSmsOnTargetStatuses?.Invoke(args.sender, args);
         }
 
         internal void FireOnSmsTargetStatuses(SktSms sender, byte[] value)
@@ -1798,7 +1798,7 @@ namespace ValriTec
 
         internal void OnAccountGenderInNewThread(object o) {
             SktEvents.OnAccountGenderArgs args = (SktEvents.OnAccountGenderArgs)o;
-            ehForAccountOnGender(args.sender, args);
+            ehForAccountOnGender?.Invoke(args.sender, args);
         }
 
         #endregion

@@ -39,7 +39,7 @@ namespace ValriTec
         }
         internal void OnParticipantLiveSessionVideosChangedInNewThread(Object e) {
             OnParticipantLiveSessionVideosChangedArgs args = (OnParticipantLiveSessionVideosChangedArgs)e;
-            ehForParticipantOnLiveSessionVideosChanged(args.senderobj, args);
+            ehForParticipantOnLiveSessionVideosChanged?.Invoke(args.senderobj, args);
         }
         internal void FireOnParticipantLiveSessionVideosChanged(SktParticipant sender, OnParticipantLiveSessionVideosChangedArgs e) {
             if (ehForParticipantOnLiveSessionVideosChanged == null) { return; }
@@ -105,7 +105,7 @@ namespace ValriTec
         }
         internal void OnCyvotraNewCustomContactGroupInNewThread(Object e) {
             OnCyvotraNewCustomContactGroupArgs args = (OnCyvotraNewCustomContactGroupArgs)e;
-            ehForCyvotraOnNewCustomContactGroup(args.senderobj, args);
+            ehForCyvotraOnNewCustomContactGroup?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraNewCustomContactGroup(SktCyvotra sender, OnCyvotraNewCustomContactGroupArgs e) {
             if (ehForCyvotraOnNewCustomContactGroup == null) { return; }
@@ -179,7 +179,7 @@ namespace ValriTec
         }
         internal void OnCyvotraContactOnlineAppearanceInNewThread(Object e) {
             OnCyvotraContactOnlineAppearanceArgs args = (OnCyvotraContactOnlineAppearanceArgs)e;
-            ehForCyvotraOnContactOnlineAppearance(args.senderobj, args);
+            ehForCyvotraOnContactOnlineAppearance?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraContactOnlineAppearance(SktCyvotra sender, OnCyvotraContactOnlineAppearanceArgs e) {
             if (ehForCyvotraOnContactOnlineAppearance == null) { return; }
@@ -253,7 +253,7 @@ namespace ValriTec
         }
         internal void OnCyvotraContactGoneOfflineInNewThread(Object e) {
             OnCyvotraContactGoneOfflineArgs args = (OnCyvotraContactGoneOfflineArgs)e;
-            ehForCyvotraOnContactGoneOffline(args.senderobj, args);
+            ehForCyvotraOnContactGoneOffline?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraContactGoneOffline(SktCyvotra sender, OnCyvotraContactGoneOfflineArgs e) {
             if (ehForCyvotraOnContactGoneOffline == null) { return; }
@@ -327,7 +327,7 @@ namespace ValriTec
         }
         internal void OnCyvotraConversationListChangeInNewThread(Object e) {
             OnCyvotraConversationListChangeArgs args = (OnCyvotraConversationListChangeArgs)e;
-            ehForCyvotraOnConversationListChange(args.senderobj, args);
+            ehForCyvotraOnConversationListChange?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraConversationListChange(SktCyvotra sender, OnCyvotraConversationListChangeArgs e) {
             if (ehForCyvotraOnConversationListChange == null) { return; }
@@ -409,7 +409,7 @@ namespace ValriTec
         }
         internal void OnCyvotraMessageInNewThread(Object e) {
             OnCyvotraMessageArgs args = (OnCyvotraMessageArgs)e;
-            ehForCyvotraOnMessage(args.senderobj, args);
+            ehForCyvotraOnMessage?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraMessage(SktCyvotra sender, OnCyvotraMessageArgs e) {
             if (ehForCyvotraOnMessage == null) { return; }
@@ -502,7 +502,7 @@ namespace ValriTec
         }
         internal void OnCyvotraAvailableVideoDeviceListChangeInNewThread(Object e) {
             OnCyvotraAvailableVideoDeviceListChangeArgs args = (OnCyvotraAvailableVideoDeviceListChangeArgs)e;
-            ehForCyvotraOnAvailableVideoDeviceListChange(args.senderobj, args);
+            ehForCyvotraOnAvailableVideoDeviceListChange?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraAvailableVideoDeviceListChange(SktCyvotra sender, OnCyvotraAvailableVideoDeviceListChangeArgs e) {
             if (ehForCyvotraOnAvailableVideoDeviceListChange == null) { return; }
@@ -568,7 +568,7 @@ namespace ValriTec
         }
         internal void OnCyvotraH264ActivatedInNewThread(Object e) {
             OnCyvotraH264ActivatedArgs args = (OnCyvotraH264ActivatedArgs)e;
-            ehForCyvotraOnH264Activated(args.senderobj, args);
+            ehForCyvotraOnH264Activated?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraH264Activated(SktCyvotra sender, OnCyvotraH264ActivatedArgs e) {
             if (ehForCyvotraOnH264Activated == null) { return; }
@@ -634,7 +634,7 @@ namespace ValriTec
         }
         internal void OnCyvotraQualityTestResultInNewThread(Object e) {
             OnCyvotraQualityTestResultArgs args = (OnCyvotraQualityTestResultArgs)e;
-            ehForCyvotraOnQualityTestResult(args.senderobj, args);
+            ehForCyvotraOnQualityTestResult?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraQualityTestResult(SktCyvotra sender, OnCyvotraQualityTestResultArgs e) {
             if (ehForCyvotraOnQualityTestResult == null) { return; }
@@ -724,7 +724,7 @@ namespace ValriTec
         }
         internal void OnCyvotraAvailableDeviceListChangeInNewThread(Object e) {
             OnCyvotraAvailableDeviceListChangeArgs args = (OnCyvotraAvailableDeviceListChangeArgs)e;
-            ehForCyvotraOnAvailableDeviceListChange(args.senderobj, args);
+            ehForCyvotraOnAvailableDeviceListChange?.Invoke(args.senderobj, args);
         }
         internal void FireOnCyvotraAvailableDeviceListChange(SktCyvotra sender, OnCyvotraAvailableDeviceListChangeArgs e) {
             if (ehForCyvotraOnAvailableDeviceListChange == null) { return; }

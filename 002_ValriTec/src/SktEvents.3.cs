@@ -11,7 +11,7 @@ namespace ValriTec
             internal void OnContactGroupNrofcontactsInNewThread(object o)
             {
                 OnContactGroupNrofcontactsArgs e = (OnContactGroupNrofcontactsArgs)o;
-                ehForContactGroupOnNrofcontacts(e.sender, e);
+                ehForContactGroupOnNrofcontacts?.Invoke(e.sender, e);
             }
 
             internal void FireOnContactGroupNrofcontacts(SktContactGroup sender, uint value)
@@ -27,7 +27,7 @@ namespace ValriTec
             internal void OnContactGroupNrofcontactsOnlineInNewThread(object o)
             {
                 OnContactGroupNrofcontactsOnlineArgs e = (OnContactGroupNrofcontactsOnlineArgs)o;
-                ehForContactGroupOnNrofcontactsOnline(e.sender, e);
+                ehForContactGroupOnNrofcontactsOnline?.Invoke(e.sender, e);
             }
 
             public event OnContactGroupNrofcontactsOnlineHandler OnContactGroupNrofcontactsOnline
@@ -69,7 +69,7 @@ namespace ValriTec
             internal void OnContactGroupChangeConversationInNewThread(object e)
             {
                 OnContactGroupChangeConversationArgs args = (OnContactGroupChangeConversationArgs)e;
-                ehForContactGroupOnChangeConversation(args.senderobj, args);
+                ehForContactGroupOnChangeConversation?.Invoke(args.senderobj, args);
             }
 
             public event OnContactGroupChangeConversationHandler OnContactGroupChangeConversation
@@ -139,7 +139,7 @@ e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
         internal void OnContactGroupChangeInNewThread(object e)
         {
             OnContactGroupChangeArgs args = (OnContactGroupChangeArgs)e;
-            ehForContactGroupOnChange(args.senderobj, args);
+            ehForContactGroupOnChange?.Invoke(args.senderobj, args);
         }
 
         public event OnContactGroupChangeHandler OnContactGroupChange
@@ -235,7 +235,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoStatusInNewThread(object o)
         {
             OnVideoStatusArgs e = (OnVideoStatusArgs)o;
-            ehForVideoOnStatus(e.sender, e);
+            ehForVideoOnStatus?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoStatus(SktVideo sender, SktVideo.STATUS value)
@@ -277,7 +277,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoErrorInNewThread(object o)
         {
             OnVideoErrorArgs e = (OnVideoErrorArgs)o;
-            ehForVideoOnError(e.sender, e);
+            ehForVideoOnError?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoError(SktVideo sender, string value)
@@ -319,7 +319,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDebuginfoInNewThread(object o)
         {
             OnVideoDebuginfoArgs e = (OnVideoDebuginfoArgs)o;
-            ehForVideoOnDebuginfo(e.sender, e);
+            ehForVideoOnDebuginfo?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoDebuginfo(SktVideo sender, string value)
@@ -361,7 +361,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDimensionsInNewThread(object o)
         {
             OnVideoDimensionsArgs e = (OnVideoDimensionsArgs)o;
-            ehForVideoOnDimensions(e.sender, e);
+            ehForVideoOnDimensions?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoDimensions(SktVideo sender, string value)
@@ -403,7 +403,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoMediaTypeInNewThread(object o)
         {
             OnVideoMediaTypeArgs e = (OnVideoMediaTypeArgs)o;
-            ehForVideoOnMediaType(e.sender, e);
+            ehForVideoOnMediaType?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoMediaType(SktVideo sender, SktVideo.MEDIATYPE value)
@@ -445,7 +445,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoConvoIdInNewThread(object o)
         {
             OnVideoConvoIdArgs e = (OnVideoConvoIdArgs)o;
-            ehForVideoOnConvoId(e.sender, e);
+            ehForVideoOnConvoId?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoConvoId(SktVideo sender, SktConversation value)
@@ -487,7 +487,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnVideoDevicePathInNewThread(object o)
         {
             OnVideoDevicePathArgs e = (OnVideoDevicePathArgs)o;
-            ehForVideoOnDevicePath(e.sender, e);
+            ehForVideoOnDevicePath?.Invoke(e.sender, e);
         }
 
         internal void FireOnVideoDevicePath(SktVideo sender, string value)
@@ -529,7 +529,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageConvoIdInNewThread(object o)
         {
             OnMessageConvoIdArgs e = (OnMessageConvoIdArgs)o;
-            ehForMessageOnConvoId(e.sender, e);
+            ehForMessageOnConvoId?.Invoke(e.sender, e);
         }
 
         internal void FireOnMessageConvoId(SktMessage sender, SktConversation value)
@@ -571,7 +571,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageConvoGuidInNewThread(object o)
         {
             OnMessageConvoGuidArgs e = (OnMessageConvoGuidArgs)o;
-            ehForMessageOnConvoGuid(e.sender, e);
+            ehForMessageOnConvoGuid?.Invoke(e.sender, e);
         }
 
         internal void FireOnMessageConvoGuid(SktMessage sender, string value)
@@ -613,7 +613,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageAuthorInNewThread(object o)
         {
             OnMessageAuthorArgs e = (OnMessageAuthorArgs)o;
-            ehForMessageOnAuthor(e.sender, e);
+            ehForMessageOnAuthor?.Invoke(e.sender, e);
         }
 
         internal void FireOnMessageAuthor(SktMessage sender, string value)
@@ -655,7 +655,7 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         internal void OnMessageAuthorDisplaynameInNewThread(object o)
         {
             OnMessageAuthorDisplaynameArgs e = (OnMessageAuthorDisplaynameArgs)o;
-            ehForMessageOnAuthorDisplayname(e.sender, e);
+            ehForMessageOnAuthorDisplayname?.Invoke(e.sender, e);
         }
 
         internal void FireOnMessageAuthorDisplayname(SktMessage sender, string value)

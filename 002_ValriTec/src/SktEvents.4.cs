@@ -35,7 +35,7 @@ namespace ValriTec
 		internal void OnMessageGuidInNewThread(object o)
 		{
 			OnMessageGuidArgs me = (OnMessageGuidArgs)o;
-			ehForMessageOnGuid(me.sender, me);
+			ehForMessageOnGuid?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageGuid( SktMessage sender, byte[] value )
 		{
@@ -74,7 +74,7 @@ namespace ValriTec
 		internal void OnMessageOriginallyMeantForInNewThread(object o)
 		{
 			OnMessageOriginallyMeantForArgs me = (OnMessageOriginallyMeantForArgs)o;
-			ehForMessageOnOriginallyMeantFor(me.sender, me);
+			ehForMessageOnOriginallyMeantFor?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageOriginallyMeantFor( SktMessage sender, string value )
 		{
@@ -113,7 +113,7 @@ namespace ValriTec
 		internal void OnMessageTimestampInNewThread(object o)
 		{
 			OnMessageTimestampArgs me = (OnMessageTimestampArgs)o;
-			ehForMessageOnTimestamp(me.sender, me);
+			ehForMessageOnTimestamp?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageTimestamp( SktMessage sender, DateTime value )
 		{
@@ -152,7 +152,7 @@ namespace ValriTec
 		internal void OnMessageTypeInNewThread(object o)
 		{
 			OnMessageTypeArgs me = (OnMessageTypeArgs)o;
-			ehForMessageOnType(me.sender, me);
+			ehForMessageOnType?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageType( SktMessage sender, SktMessage.TYPE value )
 		{
@@ -191,7 +191,7 @@ namespace ValriTec
 		internal void OnMessageSendingStatusInNewThread(object o)
 		{
 			OnMessageSendingStatusArgs me = (OnMessageSendingStatusArgs)o;
-			ehForMessageOnSendingStatus(me.sender, me);
+			ehForMessageOnSendingStatus?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageSendingStatus( SktMessage sender, SktMessage.SENDING_STATUS value )
 		{
@@ -230,7 +230,7 @@ namespace ValriTec
 		internal void OnMessageConsumptionStatusInNewThread(object o)
 		{
 			OnMessageConsumptionStatusArgs me = (OnMessageConsumptionStatusArgs)o;
-			ehForMessageOnConsumptionStatus(me.sender, me);
+			ehForMessageOnConsumptionStatus?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageConsumptionStatus( SktMessage sender, SktMessage.CONSUMPTION_STATUS value )
 		{
@@ -269,7 +269,7 @@ namespace ValriTec
 		internal void OnMessageEditedByInNewThread(object o)
 		{
 			OnMessageEditedByArgs me = (OnMessageEditedByArgs)o;
-			ehForMessageOnEditedBy(me.sender, me);
+			ehForMessageOnEditedBy?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageEditedBy( SktMessage sender, string value )
 		{
@@ -308,7 +308,7 @@ namespace ValriTec
 		internal void OnMessageEditTimestampInNewThread(object o)
 		{
 			OnMessageEditTimestampArgs me = (OnMessageEditTimestampArgs)o;
-			ehForMessageOnEditTimestamp(me.sender, me);
+			ehForMessageOnEditTimestamp?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageEditTimestamp( SktMessage sender, DateTime value )
 		{
@@ -347,7 +347,7 @@ namespace ValriTec
 		internal void OnMessageParamKeyInNewThread(object o)
 		{
 			OnMessageParamKeyArgs me = (OnMessageParamKeyArgs)o;
-			ehForMessageOnParamKey(me.sender, me);
+			ehForMessageOnParamKey?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageParamKey( SktMessage sender, uint value )
 		{
@@ -386,7 +386,7 @@ namespace ValriTec
 		internal void OnMessageParamValueInNewThread(object o)
 		{
 			OnMessageParamValueArgs me = (OnMessageParamValueArgs)o;
-			ehForMessageOnParamValue(me.sender, me);
+			ehForMessageOnParamValue?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageParamValue( SktMessage sender, uint value )
 		{
@@ -425,7 +425,7 @@ namespace ValriTec
 		internal void OnMessageBodyXmlInNewThread(object o)
 		{
 			OnMessageBodyXmlArgs me = (OnMessageBodyXmlArgs)o;
-			ehForMessageOnBodyXml(me.sender, me);
+			ehForMessageOnBodyXml?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageBodyXml( SktMessage sender, string value )
 		{
@@ -464,7 +464,7 @@ namespace ValriTec
 		internal void OnMessageIdentitiesInNewThread(object o)
 		{
 			OnMessageIdentitiesArgs me = (OnMessageIdentitiesArgs)o;
-			ehForMessageOnIdentities(me.sender, me);
+			ehForMessageOnIdentities?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageIdentities( SktMessage sender, string value )
 		{
@@ -503,7 +503,7 @@ namespace ValriTec
 		internal void OnMessageReasonInNewThread(object o)
 		{
 			OnMessageReasonArgs me = (OnMessageReasonArgs)o;
-			ehForMessageOnReason(me.sender, me);
+			ehForMessageOnReason?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageReason( SktMessage sender, string value )
 		{
@@ -542,7 +542,7 @@ namespace ValriTec
 		internal void OnMessageLeavereasonInNewThread(object o)
 		{
 			OnMessageLeavereasonArgs me = (OnMessageLeavereasonArgs)o;
-			ehForMessageOnLeavereason(me.sender, me);
+			ehForMessageOnLeavereason?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageLeavereason( SktMessage sender, SktCyvotra.LEAVE_REASON value )
 		{
@@ -581,7 +581,7 @@ namespace ValriTec
 		internal void OnMessageParticipantCountInNewThread(object o)
 		{
 			OnMessageParticipantCountArgs me = (OnMessageParticipantCountArgs)o;
-			ehForMessageOnParticipantCount(me.sender, me);
+			ehForMessageOnParticipantCount?.Invoke(me.sender, me);
 		}
 		internal void FireOnMessageParticipantCount( SktMessage sender, uint value )
 		{
@@ -620,7 +620,7 @@ namespace ValriTec
 		internal void OnVoicemailTypeInNewThread(object o)
 		{
 			OnVoicemailTypeArgs me = (OnVoicemailTypeArgs)o;
-			ehForVoicemailOnType(me.sender, me);
+			ehForVoicemailOnType?.Invoke(me.sender, me);
 		}
 #endregion
 

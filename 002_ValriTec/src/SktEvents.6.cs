@@ -100,7 +100,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferFailurereasonArgs e = (SktEvents.OnTransferFailurereasonArgs)o;
 
-            ehForTransferOnFailurereason(e.sender, e);
+            ehForTransferOnFailurereason?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferFailurereason(SktTransfer sender, SktTransfer.FAILUREREASON value)
@@ -180,7 +180,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferStarttimeArgs e = (SktEvents.OnTransferStarttimeArgs)o;
 
-            ehForTransferOnStarttime(e.sender, e);
+            ehForTransferOnStarttime?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferStarttime(SktTransfer sender, System.DateTime value)
@@ -260,7 +260,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferFinishtimeArgs e = (SktEvents.OnTransferFinishtimeArgs)o;
 
-            ehForTransferOnFinishtime(e.sender, e);
+            ehForTransferOnFinishtime?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferFinishtime(SktTransfer sender, System.DateTime value)
@@ -340,7 +340,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilepathArgs e = (SktEvents.OnTransferFilepathArgs)o;
 
-            ehForTransferOnFilepath(e.sender, e);
+            ehForTransferOnFilepath?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferFilepath(SktTransfer sender, string value)
@@ -420,7 +420,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilenameArgs e = (SktEvents.OnTransferFilenameArgs)o;
 
-            ehForTransferOnFilename(e.sender, e);
+            ehForTransferOnFilename?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferFilename(SktTransfer sender, string value)
@@ -500,7 +500,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferFilesizeArgs e = (SktEvents.OnTransferFilesizeArgs)o;
 
-            ehForTransferOnFilesize(e.sender, e);
+            ehForTransferOnFilesize?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferFilesize(SktTransfer sender, string value)
@@ -580,7 +580,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferBytestransferredArgs e = (SktEvents.OnTransferBytestransferredArgs)o;
 
-            ehForTransferOnBytestransferred(e.sender, e);
+            ehForTransferOnBytestransferred?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferBytestransferred(SktTransfer sender, string value)
@@ -660,7 +660,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferBytespersecondArgs e = (SktEvents.OnTransferBytespersecondArgs)o;
 
-            ehForTransferOnBytespersecond(e.sender, e);
+            ehForTransferOnBytespersecond?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferBytespersecond(SktTransfer sender, uint value)
@@ -740,7 +740,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferChatmsgGuidArgs e = (SktEvents.OnTransferChatmsgGuidArgs)o;
 
-            ehForTransferOnChatmsgGuid(e.sender, e);
+            ehForTransferOnChatmsgGuid?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferChatmsgGuid(SktTransfer sender, byte [] value)
@@ -820,7 +820,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferChatmsgIndexArgs e = (SktEvents.OnTransferChatmsgIndexArgs)o;
 
-            ehForTransferOnChatmsgIndex(e.sender, e);
+            ehForTransferOnChatmsgIndex?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferChatmsgIndex(SktTransfer sender, uint value)
@@ -900,7 +900,7 @@ namespace ValriTec
         {
             SktEvents.OnTransferConvoIdArgs e = (SktEvents.OnTransferConvoIdArgs)o;
 
-            ehForTransferOnConvoId(e.sender, e);
+            ehForTransferOnConvoId?.Invoke(e.sender, e);
         }
 
         internal void FireOnTransferConvoId(SktTransfer sender, SktConversation value)
@@ -979,7 +979,7 @@ namespace ValriTec
         {
             SktEvents.OnContactTypeArgs e = (SktEvents.OnContactTypeArgs)o;
 
-            ehForContactOnType(e.sender, e);
+            ehForContactOnType?.Invoke(e.sender, e);
         }
 
         internal void FireOnContactType(SktContact sender, SktContact.TYPE value)
@@ -1058,7 +1058,7 @@ namespace ValriTec
         {
             SktEvents.OnContactSkypenameArgs e = (SktEvents.OnContactSkypenameArgs)o;
 
-            ehForContactOnSkypename(e.sender, e);
+            ehForContactOnSkypename?.Invoke(e.sender, e);
         }
 
         internal void FireOnContactSkypename(SktContact sender, string value)
@@ -1137,7 +1137,7 @@ namespace ValriTec
         {
             SktEvents.OnContactPstnnumberArgs e = (SktEvents.OnContactPstnnumberArgs)o;
 
-            ehForContactOnPstnnumber(e.sender, e);
+            ehForContactOnPstnnumber?.Invoke(e.sender, e);
         }
 
         internal void FireOnContactPstnnumber(SktContact sender, string value)
@@ -1216,7 +1216,7 @@ namespace ValriTec
         {
             SktEvents.OnContactFullnameArgs e = (SktEvents.OnContactFullnameArgs)o;
 
-            ehForContactOnFullname(e.sender, e);
+            ehForContactOnFullname?.Invoke(e.sender, e);
         }
 
         internal void FireOnContactFullname(SktContact sender, string value)
@@ -1295,7 +1295,7 @@ namespace ValriTec
         {
             SktEvents.OnContactBirthdayArgs e = (SktEvents.OnContactBirthdayArgs)o;
 
-            ehForContactOnBirthday(e.sender, e);
+            ehForContactOnBirthday?.Invoke(e.sender, e);
         }
 
     #endregion

@@ -9,91 +9,91 @@ namespace ValriTec
         internal void OnContactAssignedCommentInNewThread(object o)
         {
             OnContactAssignedCommentArgs e = (OnContactAssignedCommentArgs) o;
-            this.ehForContactOnAssignedComment(e.sender, e);
+            this.ehForContactOnAssignedComment?.Invoke(e.sender, e);
         }
 
         internal void OnContactAuthreqTimestampInNewThread(object o)
         {
             OnContactAuthreqTimestampArgs e = (OnContactAuthreqTimestampArgs) o;
-            this.ehForContactOnAuthreqTimestamp(e.sender, e);
+            this.ehForContactOnAuthreqTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactAvailabilityInNewThread(object o)
         {
             OnContactAvailabilityArgs e = (OnContactAvailabilityArgs) o;
-            this.ehForContactOnAvailability(e.sender, e);
+            this.ehForContactOnAvailability?.Invoke(e.sender, e);
         }
 
         internal void OnContactAvatarTimestampInNewThread(object o)
         {
             OnContactAvatarTimestampArgs e = (OnContactAvatarTimestampArgs) o;
-            this.ehForContactOnAvatarTimestamp(e.sender, e);
+            this.ehForContactOnAvatarTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactDisplaynameInNewThread(object o)
         {
             OnContactDisplaynameArgs e = (OnContactDisplaynameArgs) o;
-            this.ehForContactOnDisplayname(e.sender, e);
+            this.ehForContactOnDisplayname?.Invoke(e.sender, e);
         }
 
         internal void OnContactGivenAuthlevelInNewThread(object o)
         {
             OnContactGivenAuthlevelArgs e = (OnContactGivenAuthlevelArgs) o;
-            this.ehForContactOnGivenAuthlevel(e.sender, e);
+            this.ehForContactOnGivenAuthlevel?.Invoke(e.sender, e);
         }
 
         internal void OnContactGivenDisplaynameInNewThread(object o)
         {
             OnContactGivenDisplaynameArgs e = (OnContactGivenDisplaynameArgs) o;
-            this.ehForContactOnGivenDisplayname(e.sender, e);
+            this.ehForContactOnGivenDisplayname?.Invoke(e.sender, e);
         }
 
         internal void OnContactIpcountryInNewThread(object o)
         {
             OnContactIpcountryArgs e = (OnContactIpcountryArgs) o;
-            this.ehForContactOnIpcountry(e.sender, e);
+            this.ehForContactOnIpcountry?.Invoke(e.sender, e);
         }
 
         internal void OnContactLastonlineTimestampInNewThread(object o)
         {
             OnContactLastonlineTimestampArgs e = (OnContactLastonlineTimestampArgs) o;
-            this.ehForContactOnLastonlineTimestamp(e.sender, e);
+            this.ehForContactOnLastonlineTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactLastusedTimestampInNewThread(object o)
         {
             OnContactLastusedTimestampArgs e = (OnContactLastusedTimestampArgs) o;
-            this.ehForContactOnLastusedTimestamp(e.sender, e);
+            this.ehForContactOnLastusedTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactMoodTimestampInNewThread(object o)
         {
             OnContactMoodTimestampArgs e = (OnContactMoodTimestampArgs) o;
-            this.ehForContactOnMoodTimestamp(e.sender, e);
+            this.ehForContactOnMoodTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactNrofAuthedBuddiesInNewThread(object o)
         {
             OnContactNrofAuthedBuddiesArgs e = (OnContactNrofAuthedBuddiesArgs) o;
-            this.ehForContactOnNrofAuthedBuddies(e.sender, e);
+            this.ehForContactOnNrofAuthedBuddies?.Invoke(e.sender, e);
         }
 
         internal void OnContactProfileTimestampInNewThread(object o)
         {
             OnContactProfileTimestampArgs e = (OnContactProfileTimestampArgs) o;
-            this.ehForContactOnProfileTimestamp(e.sender, e);
+            this.ehForContactOnProfileTimestamp?.Invoke(e.sender, e);
         }
 
         internal void OnContactReceivedAuthrequestInNewThread(object o)
         {
             OnContactReceivedAuthrequestArgs e = (OnContactReceivedAuthrequestArgs) o;
-            this.ehForContactOnReceivedAuthrequest(e.sender, e);
+            this.ehForContactOnReceivedAuthrequest?.Invoke(e.sender, e);
         }
 
         internal void OnContactRefreshingInNewThread(object o)
         {
             OnContactRefreshingArgs e = (OnContactRefreshingArgs) o;
-            this.ehForContactOnRefreshing(e.sender, e);
+            this.ehForContactOnRefreshing?.Invoke(e.sender, e);
         }
 
         public event OnContactAssignedCommentHandler OnContactAssignedComment

@@ -36,7 +36,7 @@ namespace ValriTec
 		internal void OnConversationGivenDisplaynameInNewThread(object o)
 		{
 			OnConversationGivenDisplaynameArgs e = (OnConversationGivenDisplaynameArgs)o;
-			this.ehForConversationOnGivenDisplayname(e.sender, e);
+			this.ehForConversationOnGivenDisplayname?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationGivenDisplayname(SktConversation sender, String value)
 		{
@@ -84,7 +84,7 @@ namespace ValriTec
 		internal void OnConversationDisplaynameInNewThread(object o)
 		{
 			OnConversationDisplaynameArgs e = (OnConversationDisplaynameArgs)o;
-			this.ehForConversationOnDisplayname(e.sender, e);
+			this.ehForConversationOnDisplayname?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationDisplayname(SktConversation sender, String value)
 		{
@@ -132,7 +132,7 @@ namespace ValriTec
 		internal void OnConversationLocalLivestatusInNewThread(object o)
 		{
 			OnConversationLocalLivestatusArgs e = (OnConversationLocalLivestatusArgs)o;
-			this.ehForConversationOnLocalLivestatus(e.sender, e);
+			this.ehForConversationOnLocalLivestatus?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationLocalLivestatus(SktConversation sender, SktConversation.LOCAL_LIVESTATUS value)
 		{
@@ -180,7 +180,7 @@ namespace ValriTec
 		internal void OnConversationInboxTimestampInNewThread(object o)
 		{
 			OnConversationInboxTimestampArgs e = (OnConversationInboxTimestampArgs)o;
-			this.ehForConversationOnInboxTimestamp(e.sender, e);
+			this.ehForConversationOnInboxTimestamp?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationInboxTimestamp(SktConversation sender, DateTime value)
 		{
@@ -228,7 +228,7 @@ namespace ValriTec
 		internal void OnConversationInboxMessageIdInNewThread(object o)
 		{
 			OnConversationInboxMessageIdArgs e = (OnConversationInboxMessageIdArgs)o;
-			this.ehForConversationOnInboxMessageId(e.sender, e);
+			this.ehForConversationOnInboxMessageId?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationInboxMessageId(SktConversation sender, SktMessage value)
 		{
@@ -276,7 +276,7 @@ namespace ValriTec
 		internal void OnConversationUnconsumedSuppressedMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedSuppressedMessagesArgs e = (OnConversationUnconsumedSuppressedMessagesArgs)o;
-			this.ehForConversationOnUnconsumedSuppressedMessages(e.sender, e);
+			this.ehForConversationOnUnconsumedSuppressedMessages?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedSuppressedMessages(SktConversation sender, uint value)
 		{
@@ -324,7 +324,7 @@ namespace ValriTec
 		internal void OnConversationUnconsumedNormalMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedNormalMessagesArgs e = (OnConversationUnconsumedNormalMessagesArgs)o;
-			this.ehForConversationOnUnconsumedNormalMessages(e.sender, e);
+			this.ehForConversationOnUnconsumedNormalMessages?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedNormalMessages(SktConversation sender, uint value)
 		{
@@ -372,7 +372,7 @@ namespace ValriTec
 		internal void OnConversationUnconsumedElevatedMessagesInNewThread(object o)
 		{
 			OnConversationUnconsumedElevatedMessagesArgs e = (OnConversationUnconsumedElevatedMessagesArgs)o;
-			this.ehForConversationOnUnconsumedElevatedMessages(e.sender, e);
+			this.ehForConversationOnUnconsumedElevatedMessages?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedElevatedMessages(SktConversation sender, uint value)
 		{
@@ -420,7 +420,7 @@ namespace ValriTec
 		internal void OnConversationUnconsumedMessagesVoiceInNewThread(object o)
 		{
 			OnConversationUnconsumedMessagesVoiceArgs e = (OnConversationUnconsumedMessagesVoiceArgs)o;
-			this.ehForConversationOnUnconsumedMessagesVoice(e.sender, e);
+			this.ehForConversationOnUnconsumedMessagesVoice?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationUnconsumedMessagesVoice(SktConversation sender, bool value)
 		{
@@ -468,7 +468,7 @@ namespace ValriTec
 		internal void OnConversationActiveVmIdInNewThread(object o)
 		{
 			OnConversationActiveVmIdArgs e = (OnConversationActiveVmIdArgs)o;
-			this.ehForConversationOnActiveVmId(e.sender, e);
+			this.ehForConversationOnActiveVmId?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationActiveVmId(SktConversation sender, SktVoicemail value)
 		{
@@ -516,7 +516,7 @@ namespace ValriTec
 		internal void OnConversationConsumptionHorizonInNewThread(object o)
 		{
 			OnConversationConsumptionHorizonArgs e = (OnConversationConsumptionHorizonArgs)o;
-			this.ehForConversationOnConsumptionHorizon(e.sender, e);
+			this.ehForConversationOnConsumptionHorizon?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationConsumptionHorizon(SktConversation sender, DateTime value)
 		{
@@ -564,7 +564,7 @@ namespace ValriTec
 		internal void OnConversationLastActivityTimestampInNewThread(object o)
 		{
 			OnConversationLastActivityTimestampArgs e = (OnConversationLastActivityTimestampArgs)o;
-			this.ehForConversationOnLastActivityTimestamp(e.sender, e);
+			this.ehForConversationOnLastActivityTimestamp?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationLastActivityTimestamp(SktConversation sender, DateTime value)
 		{
@@ -612,7 +612,7 @@ namespace ValriTec
 		internal void OnConversationSpawnedFromConvoIdInNewThread(object o)
 		{
 			OnConversationSpawnedFromConvoIdArgs e = (OnConversationSpawnedFromConvoIdArgs)o;
-			this.ehForConversationOnSpawnedFromConvoId(e.sender, e);
+			this.ehForConversationOnSpawnedFromConvoId?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationSpawnedFromConvoId(SktConversation sender, SktConversation value)
 		{
@@ -660,7 +660,7 @@ namespace ValriTec
 		internal void OnConversationCreatorInNewThread(object o)
 		{
 			OnConversationCreatorArgs e = (OnConversationCreatorArgs)o;
-			this.ehForConversationOnCreator(e.sender, e);
+			this.ehForConversationOnCreator?.Invoke(e.sender, e);
 		}
 		internal void FireOnConversationCreator(SktConversation sender, String value)
 		{

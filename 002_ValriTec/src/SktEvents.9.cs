@@ -44,7 +44,7 @@ namespace ValriTec
     internal void OnConversationCreationTimestampInNewThread(object o)
     {
 	    OnConversationCreationTimestampArgs eo = (OnConversationCreationTimestampArgs)o;
-	    ehForConversationOnCreationTimestamp(eo.sender, eo);
+	    ehForConversationOnCreationTimestamp?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationCreationTimestamp event to call the associated event handler(s)
@@ -97,7 +97,7 @@ namespace ValriTec
     internal void OnConversationMyStatusInNewThread(object o)
     {
 	    OnConversationMyStatusArgs eo = (OnConversationMyStatusArgs)o;
-	    ehForConversationOnMyStatus(eo.sender, eo);
+	    ehForConversationOnMyStatus?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationMyStatus event to call the associated event handler(s)
@@ -152,7 +152,7 @@ namespace ValriTec
     internal void OnConversationOptJoiningEnabledInNewThread(object o)
     {
 	    OnConversationOptJoiningEnabledArgs eo = (OnConversationOptJoiningEnabledArgs)o;
-	    ehForConversationOnOptJoiningEnabled(eo.sender, eo);
+	    ehForConversationOnOptJoiningEnabled?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationOptJoiningEnabled event to call the associated event handler(s)
@@ -205,7 +205,7 @@ namespace ValriTec
     internal void OnConversationOptEntryLevelRankInNewThread(object o)
     {
 	    OnConversationOptEntryLevelRankArgs eo = (OnConversationOptEntryLevelRankArgs)o;
-	    ehForConversationOnOptEntryLevelRank(eo.sender, eo);
+	    ehForConversationOnOptEntryLevelRank?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationOptEntryLevelRank event to call the associated event handler(s)
@@ -260,7 +260,7 @@ namespace ValriTec
     internal void OnConversationOptDiscloseHistoryInNewThread(object o)
     {
 	    OnConversationOptDiscloseHistoryArgs eo = (OnConversationOptDiscloseHistoryArgs)o;
-	    ehForConversationOnOptDiscloseHistory(eo.sender, eo);
+	    ehForConversationOnOptDiscloseHistory?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationOptDiscloseHistory event to call the associated event handler(s)
@@ -313,7 +313,7 @@ namespace ValriTec
     internal void OnConversationOptAdminOnlyActivitiesInNewThread(object o)
     {
 	    OnConversationOptAdminOnlyActivitiesArgs eo = (OnConversationOptAdminOnlyActivitiesArgs)o;
-	    ehForConversationOnOptAdminOnlyActivities(eo.sender, eo);
+	    ehForConversationOnOptAdminOnlyActivities?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationOptAdminOnlyActivities event to call the associated event handler(s)
@@ -366,7 +366,7 @@ namespace ValriTec
     internal void OnConversationPasswordhintInNewThread(object o)
     {
 	    OnConversationPasswordhintArgs eo = (OnConversationPasswordhintArgs)o;
-	    ehForConversationOnPasswordhint(eo.sender, eo);
+	    ehForConversationOnPasswordhint?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationPasswordhint event to call the associated event handler(s)
@@ -419,7 +419,7 @@ namespace ValriTec
     internal void OnConversationMetaNameInNewThread(object o)
     {
 	    OnConversationMetaNameArgs eo = (OnConversationMetaNameArgs)o;
-	    ehForConversationOnMetaName(eo.sender, eo);
+	    ehForConversationOnMetaName?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaName event to call the associated event handler(s)
@@ -472,7 +472,7 @@ namespace ValriTec
     internal void OnConversationMetaTopicInNewThread(object o)
     {
 	    OnConversationMetaTopicArgs eo = (OnConversationMetaTopicArgs)o;
-	    ehForConversationOnMetaTopic(eo.sender, eo);
+	    ehForConversationOnMetaTopic?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaTopic event to call the associated event handler(s)
@@ -525,7 +525,7 @@ namespace ValriTec
     internal void OnConversationMetaGuidelinesInNewThread(object o)
     {
 	    OnConversationMetaGuidelinesArgs eo = (OnConversationMetaGuidelinesArgs)o;
-	    ehForConversationOnMetaGuidelines(eo.sender, eo);
+	    ehForConversationOnMetaGuidelines?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaGuidelines event to call the associated event handler(s)
@@ -578,7 +578,7 @@ namespace ValriTec
     internal void OnConversationMetaPictureInNewThread(object o)
     {
 	    OnConversationMetaPictureArgs eo = (OnConversationMetaPictureArgs)o;
-	    ehForConversationOnMetaPicture(eo.sender, eo);
+	    ehForConversationOnMetaPicture?.Invoke(eo.sender, eo);
     }
 
     // Fire the OnConversationMetaPicture event to call the associated event handler(s)
@@ -630,7 +630,7 @@ namespace ValriTec
     internal void OnConversationParticipantListChangeInNewThread(object e)
     {
 	    OnConversationParticipantListChangeArgs eo = (OnConversationParticipantListChangeArgs)e;
-	    ehForConversationOnParticipantListChange(eo.senderobj, eo);
+	    ehForConversationOnParticipantListChange?.Invoke(eo.senderobj, eo);
     }
 
     // Fire the OnConversationParticipantListChange event to call the
@@ -706,7 +706,7 @@ namespace ValriTec
     internal void OnConversationMessageInNewThread(object e)
     {
 	    OnConversationMessageArgs eo = (OnConversationMessageArgs)e;
-	    ehForConversationOnMessage(eo.senderobj, eo);
+	    ehForConversationOnMessage?.Invoke(eo.senderobj, eo);
     }
 
     // Fire the OnConversationMessage event to call the
@@ -790,7 +790,7 @@ namespace ValriTec
     internal void OnConversationSpawnConferenceInNewThread(object e)
     {
 	    OnConversationSpawnConferenceArgs eo = (OnConversationSpawnConferenceArgs)e;
-	    ehForConversationOnSpawnConference(eo.senderobj, eo);
+	    ehForConversationOnSpawnConference?.Invoke(eo.senderobj, eo);
     }
 
     // Fire the OnConversationSpawnConference event to call the

@@ -51,7 +51,7 @@ namespace ValriTec
         internal void OnParticipantConvoIdInNewThread(object o)
         {
             OnParticipantConvoIdArgs args = (OnParticipantConvoIdArgs) o;
-            ehForParticipantOnConvoId(args.sender, args);
+            ehForParticipantOnConvoId?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantConvoId(SktParticipant sender, SktConversation value)
@@ -112,7 +112,7 @@ namespace ValriTec
         internal void OnParticipantIdentityInNewThread(object o)
         {
             OnParticipantIdentityArgs args = (OnParticipantIdentityArgs) o;
-            ehForParticipantOnIdentity(args.sender, args);
+            ehForParticipantOnIdentity?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantIdentity(SktParticipant sender, string value)
@@ -173,7 +173,7 @@ namespace ValriTec
         internal void OnParticipantRankInNewThread(object o)
         {
             OnParticipantRankArgs args = (OnParticipantRankArgs) o;
-            ehForParticipantOnRank(args.sender, args);
+            ehForParticipantOnRank?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantRank(SktParticipant sender, SktParticipant.RANK value)
@@ -234,7 +234,7 @@ namespace ValriTec
         internal void OnParticipantRequestedRankInNewThread(object o)
         {
             OnParticipantRequestedRankArgs args = (OnParticipantRequestedRankArgs) o;
-            ehForParticipantOnRequestedRank(args.sender, args);
+            ehForParticipantOnRequestedRank?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantRequestedRank(SktParticipant sender, SktParticipant.RANK value)
@@ -295,7 +295,7 @@ namespace ValriTec
         internal void OnParticipantTextStatusInNewThread(object o)
         {
             OnParticipantTextStatusArgs args = (OnParticipantTextStatusArgs) o;
-            ehForParticipantOnTextStatus(args.sender, args);
+            ehForParticipantOnTextStatus?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantTextStatus(SktParticipant sender, SktParticipant.TEXT_STATUS value)
@@ -356,7 +356,7 @@ namespace ValriTec
         internal void OnParticipantVoiceStatusInNewThread(object o)
         {
             OnParticipantVoiceStatusArgs args = (OnParticipantVoiceStatusArgs) o;
-            ehForParticipantOnVoiceStatus(args.sender, args);
+            ehForParticipantOnVoiceStatus?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantVoiceStatus(SktParticipant sender, SktParticipant.VOICE_STATUS value)
@@ -417,7 +417,7 @@ namespace ValriTec
         internal void OnParticipantVideoStatusInNewThread(object o)
         {
             OnParticipantVideoStatusArgs args = (OnParticipantVideoStatusArgs) o;
-            ehForParticipantOnVideoStatus(args.sender, args);
+            ehForParticipantOnVideoStatus?.Invoke(args.sender, args);
         }
 
         internal void FireOnParticipantVideoStatus(SktParticipant sender, SktParticipant.VIDEO_STATUS value)
@@ -478,7 +478,7 @@ namespace ValriTec
         internal void OnParticipantLiveIdentityInNewThread(object o)
         {
             OnParticipantLiveIdentityArgs args = (OnParticipantLiveIdentityArgs) o;
-            ehForParticipantOnLiveIdentity(args.sender, args);
+            ehForParticipantOnLiveIdentity?.Invoke(args.sender, args);
         }
 
         private OnParticipantIncomingDTMFHandler ehForParticipantOnIncomingDTMF;

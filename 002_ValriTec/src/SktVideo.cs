@@ -186,17 +186,15 @@ namespace ValriTec
                     cyvotraRef.events.FireOnVideoMediaType(this, cache_media_type );
                     break;
                 case PropKeys.P_CONVO_ID:
-                    // A P_CONVO_ID update carrying a value is not trusted: the cached conversation
-                    // is invalidated and the event is sent against a null conversation.
 
                     cache[5] = hasValue;		// mark the cached value as valid/invalid
 
                     if (hasValue)
                     {
-                        cache_convo_id = null;
+                        cache_convo_id = (SktConversation)value;
 
                         if (cyvotraRef.logging)
-                            cyvotraRef.Log("A bugged convo_id update. ignoring it.");
+                            cyvotraRef.Log("Prop -> Video.P_CONVO_ID = " + cache_convo_id);
                     }
                     else
                     {

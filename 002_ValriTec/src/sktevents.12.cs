@@ -6,7 +6,7 @@ namespace ValriTec
         internal void OnAccountAvatarImageInNewThread(object o)
         {
             OnAccountAvatarImageArgs args = (OnAccountAvatarImageArgs) o;
-            this.ehForAccountOnAvatarImage(args.sender, args);
+            this.ehForAccountOnAvatarImage?.Invoke(args.sender, args);
             return;
         }
 
@@ -1179,7 +1179,7 @@ namespace ValriTec
         internal void OnAccountAvatarTimestampInNewThread(object o)
         {
             OnAccountAvatarTimestampArgs args = (OnAccountAvatarTimestampArgs) o;
-            this.ehForAccountOnAvatarTimestamp(args.sender, args);
+            this.ehForAccountOnAvatarTimestamp?.Invoke(args.sender, args);
             return;
         }
 
@@ -1237,7 +1237,7 @@ namespace ValriTec
         internal void OnAccountMoodTimestampInNewThread(object o)
         {
             OnAccountMoodTimestampArgs args = (OnAccountMoodTimestampArgs) o;
-            this.ehForAccountOnMoodTimestamp(args.sender, args);
+            this.ehForAccountOnMoodTimestamp?.Invoke(args.sender, args);
             return;
         }
 
@@ -1295,7 +1295,7 @@ namespace ValriTec
         internal void OnAccountRichMoodTextInNewThread(object o)
         {
             OnAccountRichMoodTextArgs args = (OnAccountRichMoodTextArgs) o;
-            this.ehForAccountOnRichMoodText(args.sender, args);
+            this.ehForAccountOnRichMoodText?.Invoke(args.sender, args);
             return;
         }
 

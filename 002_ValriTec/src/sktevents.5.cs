@@ -72,7 +72,7 @@ namespace ValriTec
 		{
 			OnVoicemailPartnerHandleArgs e = (OnVoicemailPartnerHandleArgs)o;
 			
-			ehForVoicemailOnPartnerHandle(e.sender, e);
+			ehForVoicemailOnPartnerHandle?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -130,7 +130,7 @@ namespace ValriTec
 		{
 			OnVoicemailPartnerDispnameArgs e = (OnVoicemailPartnerDispnameArgs)o;
 			
-			ehForVoicemailOnPartnerDispname(e.sender, e);
+			ehForVoicemailOnPartnerDispname?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -188,7 +188,7 @@ namespace ValriTec
 		{
 			OnVoicemailStatusArgs e = (OnVoicemailStatusArgs)o;
 			
-			ehForVoicemailOnStatus(e.sender, e);
+			ehForVoicemailOnStatus?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -246,7 +246,7 @@ namespace ValriTec
 		{
 			OnVoicemailFailurereasonArgs e = (OnVoicemailFailurereasonArgs)o;
 			
-			ehForVoicemailOnFailurereason(e.sender, e);
+			ehForVoicemailOnFailurereason?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -304,7 +304,7 @@ namespace ValriTec
 		{
 			OnVoicemailSubjectArgs e = (OnVoicemailSubjectArgs)o;
 			
-			ehForVoicemailOnSubject(e.sender, e);
+			ehForVoicemailOnSubject?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -362,7 +362,7 @@ namespace ValriTec
 		{
 			OnVoicemailTimestampArgs e = (OnVoicemailTimestampArgs)o;
 			
-			ehForVoicemailOnTimestamp(e.sender, e);
+			ehForVoicemailOnTimestamp?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -420,7 +420,7 @@ namespace ValriTec
 		{
 			OnVoicemailDurationArgs e = (OnVoicemailDurationArgs)o;
 			
-			ehForVoicemailOnDuration(e.sender, e);
+			ehForVoicemailOnDuration?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -478,7 +478,7 @@ namespace ValriTec
 		{
 			OnVoicemailAllowedDurationArgs e = (OnVoicemailAllowedDurationArgs)o;
 			
-			ehForVoicemailOnAllowedDuration(e.sender, e);
+			ehForVoicemailOnAllowedDuration?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -536,7 +536,7 @@ namespace ValriTec
 		{
 			OnVoicemailPlaybackProgressArgs e = (OnVoicemailPlaybackProgressArgs)o;
 			
-			ehForVoicemailOnPlaybackProgress(e.sender, e);
+			ehForVoicemailOnPlaybackProgress?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -594,7 +594,7 @@ namespace ValriTec
 		{
 			OnVoicemailConvoIdArgs e = (OnVoicemailConvoIdArgs)o;
 			
-			ehForVoicemailOnConvoId(e.sender, e);
+			ehForVoicemailOnConvoId?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -652,7 +652,7 @@ namespace ValriTec
 		{
 			OnVoicemailChatmsgGuidArgs e = (OnVoicemailChatmsgGuidArgs)o;
 			
-			ehForVoicemailOnChatmsgGuid(e.sender, e);
+			ehForVoicemailOnChatmsgGuid?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -710,7 +710,7 @@ namespace ValriTec
 		{
 			OnTransferTypeArgs e = (OnTransferTypeArgs)o;
 			
-			ehForTransferOnType(e.sender, e);
+			ehForTransferOnType?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -768,7 +768,7 @@ namespace ValriTec
 		{
 			OnTransferPartnerHandleArgs e = (OnTransferPartnerHandleArgs)o;
 			
-			ehForTransferOnPartnerHandle(e.sender, e);
+			ehForTransferOnPartnerHandle?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -826,7 +826,7 @@ namespace ValriTec
 		{
 			OnTransferPartnerDispnameArgs e = (OnTransferPartnerDispnameArgs)o;
 			
-			ehForTransferOnPartnerDispname(e.sender, e);
+			ehForTransferOnPartnerDispname?.Invoke(e.sender, e);
 		}
 		
 		/// <summary>
@@ -884,7 +884,7 @@ namespace ValriTec
 		{
 			OnTransferStatusArgs e = (OnTransferStatusArgs)o;
 			
-			ehForTransferOnStatus(e.sender, e);
+			ehForTransferOnStatus?.Invoke(e.sender, e);
 		}
 	}
 }
