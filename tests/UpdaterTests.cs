@@ -71,9 +71,10 @@ public class UpdaterTests : IDisposable
         return p.OutputAssembly;
     }
 
-    // Runs the updater's form on an STA thread; every message box is answered with `answer`, the progress
-    // window's Cancel button is pressed once the download has started when `cancel` is set.
-    string RunForm(string installed, string answer, bool cancel, out string title)
+    // Runs the updater's form on an STA thread; every message box is answered with `answer` (a box with OK alone
+    // with OK), the progress window's Cancel button is pressed once the download has started when `cancel` is set,
+    // and `beforeAnswer` runs once before the first answer.
+    string RunForm(string installed, string answer, bool cancel, out string title, Action beforeAnswer = null)
     {
         string messages = "", lastTitle = "";
         UiThread.Run(() =>
@@ -95,9 +96,13 @@ public class UpdaterTests : IDisposable
                         }
                         continue;
                     }
-                    var button = AllControls(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+                    var button = AllControls(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer)
+                        ?? AllControls(f).OfType<Button>().SingleOrDefault(b => b.Text.Replace("&", "") == "OK");
                     if (button == null)
                         continue;
+                    if (beforeAnswer != null)
+                        beforeAnswer();
+                    beforeAnswer = null;
                     messages += f.Text + "|";
                     button.PerformClick();
                 }
@@ -157,6 +162,19 @@ public class UpdaterTests : IDisposable
         Assert.True(File.Exists(downloaded + ".ran"), "the downloaded file was not started");
         File.Delete(downloaded);
         File.Delete(downloaded + ".ran");
+    }
+
+    [Fact]
+    public void FailedDownloadIsReportedAndNothingIsStarted()
+    {
+        string setup = MakeSetup("ISIMSetup-" + Guid.NewGuid().ToString("N") + ".exe");
+        StartServer("2.0", setup);
+        string downloaded = Path.Combine(Path.GetTempPath(), Path.GetFileName(setup));
+        string title;
+        // the server goes away while the user is asked
+        string messages = RunForm("1.0", "Yes", false, out title, StopServer);
+        Assert.Equal("New version|Error|", messages);
+        Assert.False(File.Exists(downloaded + ".ran"));
     }
 
     [Fact]

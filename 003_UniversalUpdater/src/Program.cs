@@ -18,7 +18,7 @@ namespace UniversalUpdater
             string AppUpdateUrl;
             bool Silent = false;
 
-            if (args.Length > 0)
+            if (args.Length > 1)
             {
                 InstalledVersion = new Version(args[0]);
                 AppUpdateUrl = args[1];

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Mime;
 using System.Diagnostics;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace UniversalUpdater
 {
@@ -99,7 +100,8 @@ namespace UniversalUpdater
                 _CurrentVersion = new Version(reader.ReadLine());
                 _AppWebPage = reader.ReadLine();
                 _DownloadLink = reader.ReadLine();      
-                webClient.OpenRead(DownloadLink);
+                rspResponse.Close();
+                webClient.OpenRead(DownloadLink).Close();
                 fileName = Path.GetFileName(new ContentDisposition(webClient.ResponseHeaders["content-disposition"]).FileName);
                 if (string.IsNullOrEmpty(fileName))
                 {
@@ -141,7 +143,14 @@ namespace UniversalUpdater
         {
             if (!e.Cancelled)
             {
-                Process.Start(tempPath + fileName);
+                if (e.Error != null)
+                {
+                    MessageBox.Show(e.Error.Message, "Error");
+                }
+                else
+                {
+                    Process.Start(tempPath + fileName);
+                }
                 form.Close();
             }
         }
