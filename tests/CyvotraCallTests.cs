@@ -149,7 +149,7 @@ namespace Tests
         public void J21_IncomingCallDialogDeclinesAndAnswersAndDndDeclinesByItself()
         {
             OpenCyvotra();
-            FreshTabs("bob");
+            FreshTabs("bob", "erin");
             CyvotraPeer bob = Peer("bob");
             int ended = 0;
             bob.cyvotra.events.OnCyvotraMessage += (s, e) => { if (e.message.P_TYPE == SktMessage.TYPE.ENDED_LIVESESSION) Interlocked.Increment(ref ended); };
@@ -177,6 +177,18 @@ namespace Tests
                 Thread.Sleep(1500);
             }
             WaitFor(() => ended == 2 && ChatText("bob").Contains(T("callEnded")) && form.cyvotra.cyvotraLiveSession == null);
+
+            // a caller who is not listed: the call goes live all the same (alice's link hears it after ISIM's handler)
+            bool erinLive = false;
+            form.cyvotra.GetCyvotraInstance().events.OnConversationLocalLivestatus += (s, e) => erinLive |= s.P_IDENTITY == "erin" && e.value == SktConversation.LOCAL_LIVESTATUS.IM_LIVE;
+            CyvotraPeer erin = Peer("erin");
+            SktConversation erinToAlice = erin.cyvotra.GetConversationByIdentity("alice", true);
+            erinToAlice.RingOthers(alice, false, "");
+            Click(RingingDialog("erin"), "answerButton");
+            WaitFor(() => erin.Heard("STARTED_LIVESESSION alice") && erinLive);
+            Quiet();
+            erinToAlice.LeaveLiveSession(false);
+            WaitFor(() => ChatText("erin").Contains(T("callEnded")) && form.cyvotra.cyvotraLiveSession == null);
 
             Global.dnd = true;
             try
@@ -374,6 +386,17 @@ namespace Tests
             WaitFor(() => bob.Heard("TRANSFER unwanted.txt CANCELLED"));
             WaitFor(() => ChatText("bob").Contains(T("filesTransferCanceled")));
             Assert.False(File.Exists(Path.Combine(into, "unwanted.txt")));
+
+            // a file over 2 GB is offered with its size
+            string huge = Path.Combine(from, "disk.img");
+            using (FileStream sparse = File.Create(huge))
+                sparse.SetLength(3L << 30);
+            toAlice.PostFiles(out error, out errorFile, out message, new List<string> { huge }, "one file");
+            Form hugeOffer = OpenForm(f => f is IncommingTransferDialog && f.Visible);
+            Assert.Contains("disk.img( 3 GB )", ((TextBox)Field(hugeOffer, "filesListTextBox")).Text);
+            Click(hugeOffer, "cancelButton");
+            WaitFor(() => bob.Heard("TRANSFER disk.img CANCELLED"));
+            File.Delete(huge);
 
             Global.settingsDictionary["bannedList"]["bob"] = "";
             try

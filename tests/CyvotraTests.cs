@@ -288,6 +288,18 @@ namespace Tests
             ISIMContact bobContact = Contact("bob");
             UiThread.Run(() => Global.ISIMFunctions.SendChatMessage(bobContact, "hello <Bob>"));
             WaitFor(() => bob.Heard("MSG alice hello &lt;Bob&gt;"));
+
+            // with no chat window, a handler thread opens bob's tab while the user opens the team's: both open
+            CloseChat();
+            WaitFor(() => Contact("team") != null);
+            ISIMContact team = Contact("team");
+            UiThread.Run(delegate
+            {
+                new Thread(() => Global.ISIMFunctions.AddChatMessage(bobContact, "while you open a chat", DateTime.Now, "Bob")).Start();
+                Thread.Sleep(1000); // the handler thread waits for the window now
+                Global.ISIMFunctions.OpenChatForm(team);
+            }, 20000);
+            WaitFor(() => ChatText("bob").Contains("while you open a chat") && ChatPage("team") != null);
         }
 
         [Fact]
@@ -349,6 +361,10 @@ namespace Tests
             Assert.Equal(new[] { "bob Robert Brown Brno (" + Global.LangManager.Translate("alreadyInContactList") + ")" }, find("", "Robert Brown", ""));
             // alice waits for dave's authorisation (accounts.txt)
             Assert.Equal(new[] { "dave David Dvorak Ostrava (" + Global.LangManager.Translate("alreadyInContactList") + ")" }, find("", "", "dave@mail.example"));
+            UiThread.Run(search.Close);
+            // the closed window no longer hears searches: a new window's results reach it
+            UiThread.Run(() => { search = new CyvotraContactSearch(form.cyvotra.GetCyvotraInstance()); search.Show(); });
+            Assert.Equal(new[] { "carol Carol Clark Prague" }, find("carol", "", ""));
             UiThread.Run(search.Close);
 
             CyvotraPeer carol = Peer("carol");

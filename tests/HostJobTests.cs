@@ -65,7 +65,7 @@ namespace Tests
         {
             return Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Where(d =>
             {
-                try { return File.ReadAllText("/proc/" + d + "/cmdline").EndsWith("\0UniversalUpdater.exe\0" + args.Replace(' ', '\0') + "\0"); }
+                try { return File.ReadAllText("/proc/" + d + "/cmdline").EndsWith("\0" + Path.Combine(TestPaths.Build, "UniversalUpdater.exe") + "\0" + args.Replace(' ', '\0') + "\0"); }
                 catch (IOException) { return false; }
             }).Select(int.Parse).ToArray();
         }
@@ -82,8 +82,9 @@ namespace Tests
         {
             string version = typeof(Global).Assembly.GetName().Version.ToString();
             string request = "GET /scripts/programs_version.php?uniqid=YOUR_APP_ID ";
-            string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = TestPaths.Build; // the updater is started from the current folder
+            string cwd = Environment.CurrentDirectory, runPath = Global.appRunPath;
+            Environment.CurrentDirectory = dir; // as at login: the updater is found beside ISIM, not in the current folder
+            Global.appRunPath = TestPaths.Build + Path.DirectorySeparatorChar;
             try
             {
                 // the check after a login: the server has ISIM's version, the updater exits without a word
@@ -108,6 +109,7 @@ namespace Tests
             finally
             {
                 Environment.CurrentDirectory = cwd;
+                Global.appRunPath = runPath;
             }
         }
 

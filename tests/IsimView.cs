@@ -35,4 +35,18 @@ static class IsimView
         });
         return text ?? "";
     }
+
+    // Closes every tab as read, and with the last one the chat window.
+    public static void CloseChat()
+    {
+        UiThread.Run(delegate
+        {
+            while (Global.OpenForms.chatForm != null)
+            {
+                ChatTabPage page = (ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[0];
+                page.contact.unreadedMessage = false;
+                Global.OpenForms.chatForm.CloseTab(page);
+            }
+        });
+    }
 }

@@ -56,12 +56,8 @@ namespace Tests
                 alice.Write("<iq type='set' id='dave'><query xmlns='jabber:iq:roster'><item jid='" + Dave + "'/></query></iq>");
                 Subscribe(alice, Bob);
                 Subscribe(bob, Alice);
-                VcardIq set = new VcardIq();
-                set.Type = IqType.set;
-                XNamespace v = "vcard-temp";
-                set.X.Element(v + "vCard").Add(new XElement(v + "FN", "Bob Builder"), new XElement(v + "PHOTO", new XElement(v + "BINVAL", "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M/wHwAEBgIApD5fRAAAAABJRU5ErkJggg==")));
-                bob.IqGrabber.SendIq(set, delegate { lock (heard) heard.Add("vcard stored"); }, null);
-                WaitFor(() => XmppTests.Heard(heard, "roster " + Bob + " both") && XmppTests.Heard(heard, "roster " + Alice + " both") && XmppTests.Heard(heard, "vcard stored") && XmppTests.Heard(heard, "roster " + Dave + " none"));
+                StoreVcard(bob, "Bob Builder");
+                WaitFor(() => XmppTests.Heard(heard, "roster " + Bob + " both") && XmppTests.Heard(heard, "roster " + Alice + " both") && XmppTests.Heard(heard, "roster " + Dave + " none"));
                 alice.Close();
                 bob.Close();
             }
@@ -70,6 +66,21 @@ namespace Tests
                 StopServer(); // xunit does not dispose a fixture whose constructor failed
                 throw;
             }
+        }
+
+        // the client's vCard: a photo, and the full name unless it is null
+        public static void StoreVcard(XmppClientConnection client, string fullName)
+        {
+            bool stored = false;
+            VcardIq set = new VcardIq();
+            set.Type = IqType.set;
+            XNamespace v = "vcard-temp";
+            XElement card = set.X.Element(v + "vCard");
+            if (fullName != null)
+                card.Add(new XElement(v + "FN", fullName));
+            card.Add(new XElement(v + "PHOTO", new XElement(v + "BINVAL", "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M/wHwAEBgIApD5fRAAAAABJRU5ErkJggg==")));
+            client.IqGrabber.SendIq(set, delegate { stored = true; }, null);
+            WaitFor(() => stored);
         }
 
         static void Subscribe(XmppClientConnection from, string to)
@@ -211,6 +222,22 @@ namespace Tests
             WaitFor(() => Contact(Bob).availability == Global.Availability.DND);
             bob.Send(new Presence(ShowType.away, "Away"));
             WaitFor(() => Contact(Bob).availability == Global.Availability.Away);
+
+            // a vCard with a photo and no name: the avatar is cached again and the name kept
+            XmppFixture.StoreVcard(bob, null);
+            File.Delete(Global.appDataFolder + "cache" + Path.DirectorySeparatorChar + TextEdit.RemoveInvalidCharactersFromFileName(Bob) + "_avatar.png");
+            try
+            {
+                bob.Send(new Presence(ShowType.NONE, "Back"));
+                WaitFor(() => Global.Converter.AvatarExists(Bob));
+                bob.Send(new Presence(ShowType.dnd, "DND")); // ISIM takes it after the vCard
+                WaitFor(() => Contact(Bob).availability == Global.Availability.DND);
+            }
+            finally
+            {
+                XmppFixture.StoreVcard(bob, "Bob Builder");
+            }
+            Assert.Equal("Bob Builder", Contact(Bob).name);
             bob.Close();
             WaitFor(() => Contact(Bob).availability == Global.Availability.Offline);
         }
@@ -459,20 +486,6 @@ namespace Tests
                 ((ChatTabPage)Global.OpenForms.chatForm.chatTabs.SelectedTab).msgTb.Focus();
                 typeof(ChatForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(Global.OpenForms.chatForm, new object[] { new System.Windows.Forms.Message(), keys });
-            });
-        }
-
-        // Closes every tab as read, and with the last one the chat window.
-        static void CloseChat()
-        {
-            UiThread.Run(delegate
-            {
-                while (Global.OpenForms.chatForm != null)
-                {
-                    ChatTabPage page = (ChatTabPage)Global.OpenForms.chatForm.chatTabs.TabPages[0];
-                    page.contact.unreadedMessage = false;
-                    Global.OpenForms.chatForm.CloseTab(page);
-                }
             });
         }
 

@@ -338,11 +338,13 @@ namespace ISIM
 
         protected override void Dispose(bool disposing)
         {
-            // Frees the components container made in InitializeComponent.
+            // Frees the components container made in InitializeComponent, and the send button's image.
             if (disposing && (components != null))
             {
                 components.Dispose();
             }
+            if (disposing)
+                sendBtn.Image.Dispose();
             base.Dispose(disposing);
         }
 

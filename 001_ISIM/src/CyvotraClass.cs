@@ -70,7 +70,7 @@ namespace ISIM
             }
             if ((micIndex == -1 && micDeviceList.Count > 0) || (micIndex > -1 && micDeviceList.Count <= micIndex))
             {
-                micIndex = 0;
+                micIndex = micDeviceList.Count > 0 ? 0 : -1;
             }
             if (micIndex != -1)
             {
@@ -84,7 +84,7 @@ namespace ISIM
             }
             if ((speakerIndex == -1 && speakerDeviceList.Count > 0)||(speakerIndex>-1 && speakerDeviceList.Count<=speakerIndex))
             {
-                speakerIndex = 0;
+                speakerIndex = speakerDeviceList.Count > 0 ? 0 : -1;
             }
             if (speakerIndex != -1)
             {
@@ -917,7 +917,10 @@ namespace ISIM
                     }
                     contact.callStatus = CallStatus.isLive;
                     int index = Global.OpenForms.mainForm.contactListView.Items.IndexOfKey(contact.id);
-                    Global.OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
+                    if (index != -1)
+                    {
+                        Global.OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
+                    }
                 });
             }
         }

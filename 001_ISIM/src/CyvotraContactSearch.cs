@@ -51,9 +51,14 @@ namespace ISIM
             this.search.Text = Global.LangManager.Translate("search");
             this.cyvotra = cyvotra;
             // Nothing in the handlers filters by sender, so they react to every contact search
-            // raised on this session, not only those started by this window.
+            // raised on this session while this window is open, not only those started by it.
             this.cyvotra.events.OnContactSearchContactSearchStatus += OnContactSearchContactSearchStatus;
             this.cyvotra.events.OnContactSearchNewResult += OnContactSearchNewResult;
+            this.FormClosed += delegate
+            {
+                this.cyvotra.events.OnContactSearchContactSearchStatus -= OnContactSearchContactSearchStatus;
+                this.cyvotra.events.OnContactSearchNewResult -= OnContactSearchNewResult;
+            };
             this.contactSearchResultLB.HorizontalScrollbar = true;
         }
 

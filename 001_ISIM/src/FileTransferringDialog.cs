@@ -55,12 +55,11 @@ namespace ISIM
 
         public void UpdateTransferProgress()
         {
-            int size, done;
-            int.TryParse(transfer.P_FILESIZE, out size);
-            int.TryParse(transfer.P_BYTESTRANSFERRED, out done);
+            long size, done;
+            long.TryParse(transfer.P_FILESIZE, out size);
+            long.TryParse(transfer.P_BYTESTRANSFERRED, out done);
             infoLabel.Text = transfer.P_PARTNER_HANDLE + ": " + transfer.P_FILENAME + " (" + Global.Converter.FormatSize(size) + ")\n" + transfer.P_STATUS + " " + Global.Converter.FormatSize(done);
-            progressBar.Maximum = Math.Max(size, 1);
-            progressBar.Value = Math.Min(done, progressBar.Maximum);
+            progressBar.Value = (int)(Math.Min(done, size) * progressBar.Maximum / Math.Max(size, 1)); // the bar counts to 100
 
             finished = transfer.P_STATUS == SktTransfer.STATUS.CANCELLED || transfer.P_STATUS == SktTransfer.STATUS.COMPLETED;
             cancelButton.Text = Global.LangManager.Translate(finished ? "close" : "cancel");

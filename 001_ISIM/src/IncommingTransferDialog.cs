@@ -32,7 +32,7 @@ namespace ISIM
             this.Text = Global.LangManager.Translate("incommingFiles") + ": " + Global.Converter.GetRenamedContactName(contact);
             for (int i = 0; i < files.Count; i++)
 			{	
-                this.filesList += files[i].P_FILENAME + "( " + Global.Converter.FormatSize(int.Parse(files[i].P_FILESIZE)) + " )" + System.Environment.NewLine;
+                this.filesList += files[i].P_FILENAME + "( " + Global.Converter.FormatSize(long.Parse(files[i].P_FILESIZE)) + " )" + System.Environment.NewLine;
 			}
             this.filesListTextBox.Text = this.filesList;
         }
@@ -64,11 +64,12 @@ namespace ISIM
             {
                 for (int i = 0; i < this.files.Count; i++)
                 {
-                    this.files[i].Accept(folderBrowserDialog.SelectedPath + Path.DirectorySeparatorChar + this.files[i].P_FILENAME);
+                    this.files[i].Accept(folderBrowserDialog.SelectedPath + Path.DirectorySeparatorChar + Path.GetFileName(this.files[i].P_FILENAME));
                 }
                 Global.ISIMFunctions.AddChatMessage(this.contact, Global.LangManager.Translate("transferingFiles") + ":\n" + this.filesList, System.DateTime.Now, Global.ISIM);
                 this.Close();
             }
+            folderBrowserDialog.Dispose();
         }
 
         protected override void Dispose(bool disposing)

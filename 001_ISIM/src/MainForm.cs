@@ -520,19 +520,19 @@ namespace ISIM
                 if (((e.State & ListViewItemStates.Selected) == ListViewItemStates.Selected) || e.Item.Selected)
                 {
                     e.Graphics.FillRectangle(Brushes.MediumSeaGreen, e.Bounds);
-                    e.Graphics.DrawRectangle(new Pen(Brushes.DarkGreen), e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                    e.Graphics.DrawRectangle(Pens.DarkGreen, e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
 
                     stringBrush = Brushes.White;
                 }
                 else if (contact.unreadedMessage == true)
                 {
                     e.Graphics.FillRectangle(Brushes.Orange, e.Bounds);
-                    e.Graphics.DrawRectangle(new Pen(Brushes.Red), e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                    e.Graphics.DrawRectangle(Pens.Red, e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
                 }
                 else if (contact.isComposingMessage == true || contact.callStatus == CallStatus.isLive || contact.callStatus == CallStatus.ringingContact)
                 {
                     e.Graphics.FillRectangle(Brushes.SkyBlue, e.Bounds);
-                    e.Graphics.DrawRectangle(new Pen(Brushes.DodgerBlue), e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                    e.Graphics.DrawRectangle(Pens.DodgerBlue, e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
                 }
                 else
                 {
@@ -567,6 +567,8 @@ namespace ISIM
 
                 e.Graphics.DrawImage(img,
                     e.Bounds.Left + 5 + 25, e.Bounds.Top + 1, 12, 12);
+                if (img != Global.Converter.GetContactAvailabilityImage(Global.Availability.Blocked) && img != Global.Converter.GetContactAvailabilityImage(contact.availability))
+                    img.Dispose(); // loaded for this tile alone
 
                 e.Graphics.DrawImage(Global.Converter.GetProtocolIcon(contact.protocol),
                     e.Bounds.Left + 5 + 25, e.Bounds.Top + 1 + 13, 12, 12);

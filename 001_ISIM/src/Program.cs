@@ -110,6 +110,12 @@ namespace ISIM
             private static object locker = new object();
             public static void OpenChatForm(ISIMContact contact, bool selectTab = false)
             {
+                // with no window yet, another thread has the UI thread open it, and holds no lock while it waits
+                if (OpenForms.chatForm == null && OpenForms.mainForm.InvokeRequired)
+                {
+                    OpenForms.mainForm.Invoke((MethodInvoker)delegate { OpenChatForm(contact, selectTab); });
+                    return;
+                }
                 lock (locker)
                 {
                     if (OpenForms.chatForm == null) // zalozeni konverzace
@@ -433,10 +439,11 @@ namespace ISIM
                                 {
                                     ISIMContact contact = ((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact;
 
-                                    if (!settingsDictionary["contactNames"].ContainsKey(from) && vcard.Fullname.Replace(" ", "").Length > 0)
+                                    if (!settingsDictionary["contactNames"].ContainsKey(from) && vcard.Fullname != null && vcard.Fullname.Replace(" ", "").Length > 0)
                                         RenameContact(((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact, vcard.Fullname);
 
-                                    ((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact.name = vcard.Fullname;
+                                    if (vcard.Fullname != null)
+                                        ((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact.name = vcard.Fullname;
                                 }
 
                                 OpenForms.mainForm.Refresh();
@@ -459,7 +466,8 @@ namespace ISIM
 
                 try
                 {
-                    avatar.GetThumbnailImage(50, 50, null, IntPtr.Zero).Save(avatarFilePath, System.Drawing.Imaging.ImageFormat.Png);
+                    using (Image thumbnail = avatar.GetThumbnailImage(50, 50, null, IntPtr.Zero))
+                        thumbnail.Save(avatarFilePath, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 catch(System.Runtime.InteropServices.ExternalException)
                 {
@@ -920,7 +928,8 @@ namespace ISIM
                         contact.callStatus = CallStatus.ringingContact;
 
                         int index = OpenForms.mainForm.contactListView.Items.IndexOfKey(contact.id);
-                        OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
+                        if (index != -1)
+                            OpenForms.mainForm.contactListView.RedrawItems(index, index, false);
                         OpenForms.mainForm.cyvotra.MakeCall(((CyvotraContact.ContactObject)contact.contactObject).conversation);
                     });
                 }
@@ -1187,7 +1196,7 @@ namespace ISIM
                 return new Bitmap(Global.appRunPath + "graphics" + Path.DirectorySeparatorChar + "anonymousAvatar.png");
             }
 
-            public static string FormatSize(int size)
+            public static string FormatSize(long size)
             {
                 if (size <= 0)
                     return "n/a";
@@ -1228,7 +1237,7 @@ namespace ISIM
 
                 if (GetLastInputInfo(ref LastActivityTime))
                 {
-                    return DateTime.Now - TimeSpan.FromMilliseconds((Environment.TickCount) - LastActivityTime.dwTime);
+                    return DateTime.Now - TimeSpan.FromMilliseconds((uint)Environment.TickCount - LastActivityTime.dwTime);
                 }
                 else
                 {
@@ -1305,12 +1314,12 @@ namespace ISIM
         {
             public static void CheckForUpdates(bool Silent = true)
             {
-                 if (File.Exists("UniversalUpdater.exe"))
+                 if (File.Exists(Global.appRunPath + "UniversalUpdater.exe"))
                 {
                     Version appVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
                     System.Diagnostics.Process updater = new System.Diagnostics.Process();
-                    updater.StartInfo.FileName = "UniversalUpdater.exe";
+                    updater.StartInfo.FileName = Global.appRunPath + "UniversalUpdater.exe";
                     updater.StartInfo.Arguments = " " + appVersion.ToString() + " " + "http://updates.example/scripts/programs_version.php?uniqid=YOUR_APP_ID" + ((Silent) ? " s" : "");
                     updater.Start();
                 }   

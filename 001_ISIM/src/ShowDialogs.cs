@@ -72,6 +72,7 @@ namespace ISIM {
                 // close box yields Cancel.
                 DialogResult dialogResult = form.ShowDialog();
                 value = textBox.Text;
+                form.Dispose();
                 return dialogResult;
             }
 
@@ -122,6 +123,7 @@ namespace ISIM {
                 DialogResult dialogResult = form.ShowDialog();
                 value = textBox.Text;
                 value2 = textBox2.Text;
+                form.Dispose();
                 return dialogResult;
             }
         }

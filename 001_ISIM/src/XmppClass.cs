@@ -130,7 +130,15 @@ namespace ISIM
         private void xmpp_OnRosterItem(object sender, RosterItem item)
         {
             // Skips the account's own JID, and for gtalk also skips roster items whose
-            // subscription is none.
+            // subscription is none. An item the server removed leaves the list.
+            if (item.Subscription == agsXMPP.protocol.iq.roster.SubscriptionType.remove)
+            {
+                Global.OpenForms.mainForm.contactListView.BeginInvoke(new MethodInvoker(delegate
+                {
+                    Global.OpenForms.mainForm.contactListView.Items.RemoveByKey(item.Jid.Bare);
+                }));
+                return;
+            }
             if ((protocolName == "gtalk" && item.Subscription == agsXMPP.protocol.iq.roster.SubscriptionType.none) || (item.Jid.User == userJid.User && item.Jid.Server == userJid.Server))
             {
                 return;
@@ -209,6 +217,8 @@ namespace ISIM
                 {
                     prm.RefuseSubscriptionRequest(pres.From);
                 }
+                // the request says nothing of availability: the requester is listed offline, not as DND
+                pres.Type = agsXMPP.protocol.client.PresenceType.unavailable;
             }
 
             Console.WriteLine("presence:" + pres.From);
