@@ -618,7 +618,8 @@ namespace ISIM
         }
 
         /// <summary>
-        /// The chat form is closed first, then every network is disconnected. Window size and
+        /// The chat and video forms are closed first, then every network is disconnected (the video
+        /// form stops its video through the Cyvotra link as it closes). Window size and
         /// position go into ISIMsettings before the dictionaries are written, so Load can restore
         /// them at the next start. The tray icon is hidden and disposed before Application.Exit, so
         /// it does not stay in the tray.
@@ -627,6 +628,8 @@ namespace ISIM
         {
             if (Global.OpenForms.chatForm != null)
                 Global.OpenForms.chatForm.Close();
+            if (Global.OpenForms.videoRenderForm != null)
+                Global.OpenForms.videoRenderForm.Close();
 
             cyvotraDisconnect();
             fbDisconnect();
