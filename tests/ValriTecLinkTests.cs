@@ -42,11 +42,16 @@ namespace Tests
             return Path.Combine(TestPaths.Build, "plugins");
         }
 
+        // the link as CyvotraClass makes it, with the keypair ISIM hands in; not connected yet
+        static SktCyvotra NewLink()
+        {
+            return new SktCyvotra(new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER"), false, false, Port);
+        }
+
         // CyvotraClass: launch the runtime, connect, and log in from OnConnect (name null: no login)
         void Connect(string name, string password)
         {
-            X509Certificate2 cert = new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER");
-            cyvotra = new SktCyvotra(cert, false, false, Port);
+            cyvotra = NewLink();
             cyvotra.NewParticipant = delegate (uint oid, SktCyvotra skp) { return new Participant(oid, skp); };
             cyvotra.NewVideo = delegate (uint oid, SktCyvotra skp) { return new Video(oid, skp); };
             cyvotra.events.OnAccountStatus += (sender, e) => statuses.Add(Tuple.Create(sender, e.value));
@@ -152,7 +157,7 @@ namespace Tests
         [Fact]
         public void CallbacksWhoseHandlersLeftBeforeTheyRunDoNothing()
         {
-            cyvotra = new SktCyvotra(new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER"), false, false, Port);
+            cyvotra = NewLink();
             MethodInfo[] callbacks = typeof(SktEvents).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Where(m => m.Name.EndsWith("InNewThread") && m.DeclaringType == typeof(SktEvents)).ToArray();
             Assert.Equal(183, callbacks.Length);
             foreach (MethodInfo callback in callbacks)
@@ -166,7 +171,7 @@ namespace Tests
         [Fact]
         public void PushedVideoConversationIsCachedAndReported()
         {
-            cyvotra = new SktCyvotra(new X509Certificate2(Path.Combine(Plugins(), "ISIM.pfx"), "KEYPAIR_PASSWORD_PLACEHOLDER"), false, false, Port);
+            cyvotra = NewLink();
             Video video = new Video(7, cyvotra);
             SktConversation conversation = new SktConversation(8, cyvotra);
             BlockingCollection<SktConversation> reported = new BlockingCollection<SktConversation>();
