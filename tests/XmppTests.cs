@@ -377,6 +377,11 @@ namespace Tests
                 UiThread.Run(() => Global.ISIMFunctions.BlockContact(contact));
                 bob.Send(new Message(new Jid(Alice), MessageType.chat, "back?"));
                 WaitFor(() => ChatText(Bob).Contains("back?"));
+
+                // blocked with no reason given: the ban reply without one
+                UiThread.Run(() => Global.ISIMFunctions.BlockContact(contact));
+                bob.Send(new Message(new Jid(Alice), MessageType.chat, "still?"));
+                WaitFor(() => Heard(bobHeard, "message Elis: " + Global.LangManager.Translate("iAmSorryBut") + " " + Global.LangManager.Translate("youAreInBannedList") + "."));
             }
             finally
             {

@@ -1,8 +1,8 @@
 /*
  * Shows one window of chat tabs, one tab per contact, and turns keyboard shortcuts, middle clicks
  * and a per-tab context menu into actions on a tab's contact. CloseTab is the one path for
- * removing a tab: keys, middle click, the menu and form closing all use it, and it closes the
- * window once the last tab is gone. tabMenu_Opening stores the tab under the cursor in
+ * removing a tab: keys, middle click and the menu use it, and it closes the window once the last
+ * tab is gone; form closing uses it only to ask. tabMenu_Opening stores the tab under the cursor in
  * clickedTabIndex, and every menu Click handler reads that index. Window size and position are
  * read from the ISIMsettings section on Load and written back while closing.
  */
@@ -103,8 +103,8 @@ namespace ISIM
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        //close tab, when contact receive unreaded message, show confirm messagebox
-        public bool CloseTab(ChatTabPage tabPage)
+        //close tab, when contact receive unreaded message, show confirm messagebox; remove false only asks
+        public bool CloseTab(ChatTabPage tabPage, bool remove = true)
         {
             // The prompt appears only for a contact with unread messages; its default button is
             // No, so pressing Enter keeps the tab.
@@ -116,6 +116,8 @@ namespace ISIM
                     return false;
                 }
             }
+            if (!remove)
+                return true;
 
             chatTabs.RemoveTab(tabPage);
             GC.Collect();
@@ -217,11 +219,12 @@ namespace ISIM
 
         private void ChatForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Each tab goes through CloseTab, so the user confirms every tab with unread messages;
-            // one No cancels the close and skips saving the settings.
+            // Each tab goes through CloseTab's prompt, so the user confirms every tab with unread
+            // messages; one No cancels the close and skips saving the settings. No tab is removed
+            // here: the tabs close with the window.
             foreach (ChatTabPage page in chatTabs.TabPages)
             {
-                if (!CloseTab(page))
+                if (!CloseTab(page, false))
                 {
                     e.Cancel = true;
                     return;

@@ -335,7 +335,7 @@ namespace ISIM
                 });
             }
 
-            public static void BlockContact(ISIMContact contact, string message = null)
+            public static void BlockContact(ISIMContact contact, string message = "")
             {
                 OpenForms.mainForm.Invoke((MethodInvoker)delegate
                 {

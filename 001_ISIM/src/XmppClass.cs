@@ -224,10 +224,10 @@ namespace ISIM
             Console.WriteLine("presence:" + pres.From);
 
             //add contact if not exsists
-            Global.OpenForms.mainForm.contactListView.BeginInvoke(new MethodInvoker(delegate
+            Global.OpenForms.mainForm.contactListView.Invoke(new MethodInvoker(delegate
             {
-                // Queued with BeginInvoke, so this handler does not wait for the list update
-                // before going on.
+                // Run with Invoke, so the add is queued before the availability edit below and
+                // reads pres.Type before this thread recodes it.
                 try
                 {
                     // Unknown senders are added with their bare JID as name; known ones get their
