@@ -1,5 +1,5 @@
 -- Part of the stand-in for the Facebook chat and Google Talk servers: ISIM asks for a contact's vCard at the
--- full JID its presence came from (Program.cs GetXmppContactAvatar); this answers such requests from the
+-- full JID its presence came from (Global.cs GetXmppContactAvatar); this answers such requests from the
 -- account's stored vCard (mod_vcard) instead of passing them to the contact's client.
 local jid_bare = require "util.jid".bare;
 

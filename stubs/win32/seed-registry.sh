@@ -1,6 +1,6 @@
 #!/bin/sh
 # Stands in for the Windows registry keys ISIM reads: seeds Mono's emulated registry with
-# HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v3.5 "SP"=1 (checked at start, Program.2.cs) and
+# HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v3.5 "SP"=1 (checked at start, Program.cs) and
 # an existing HKCU\SOFTWARE\Microsoft\Windows\CurrentVersion\Run (Global.RegistryManager).
 # Mono keeps HKCU in ~/.mono/registry and HKLM in $MONO_REGISTRY_PATH (default /etc/mono/registry).
 # When the HKLM folder is not writable (not root) HKLM goes to ~/.mono/machine-registry and the
