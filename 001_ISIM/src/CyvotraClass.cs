@@ -26,8 +26,8 @@ namespace ISIM
         {
             X509Certificate2 cert = new X509Certificate2(Login.Cyvotra.keypairPath, Login.Cyvotra.keypairPass);
             this.cyvotra = new ValriTec.SktCyvotra(cert, false, false, 8963);
-            this.cyvotra.NewVideo = delegate (uint oid, ValriTec.SktCyvotra skp) { return new Video(oid, skp); };
-            this.cyvotra.NewParticipant = delegate (uint oid, ValriTec.SktCyvotra skp) { return new Participant(oid, skp); };
+            this.cyvotra.NewVideo = delegate (uint oid, ValriTec.SktCyvotra cyvotra) { return new Video(oid, cyvotra); };
+            this.cyvotra.NewParticipant = delegate (uint oid, ValriTec.SktCyvotra cyvotra) { return new Participant(oid, cyvotra); };
             this.cyvotra.events.OnConnect += new ValriTec.SktEventsBase.OnConnectHandler(OnConnect);
             this.cyvotra.events.OnAccountStatus += new ValriTec.SktEvents.OnAccountStatusHandler(OnAccountStatus);
             this.cyvotra.events.OnCyvotraMessage += new ValriTec.SktEvents.OnCyvotraMessageHandler(OnCyvotraMessage);
@@ -51,13 +51,13 @@ namespace ISIM
             speakerDeviceList.Clear();
             List<string> handleList;
             List<string> nameList;
-            List<string> testDevice;
-            this.cyvotra.GetAvailableRecordingDevices(out handleList, out nameList, out testDevice);
+            List<string> productIdList;
+            this.cyvotra.GetAvailableRecordingDevices(out handleList, out nameList, out productIdList);
             for (int i = 0; i < nameList.Count; i++)
             {
                 micDeviceList.Add(new AudioDevice(nameList[i], handleList[i]));
             }
-            this.cyvotra.GetAvailableOutputDevices(out handleList, out nameList, out testDevice);
+            this.cyvotra.GetAvailableOutputDevices(out handleList, out nameList, out productIdList);
             for (int i = 0; i < nameList.Count; i++)
             {
                 speakerDeviceList.Add(new AudioDevice(nameList[i], handleList[i]));
@@ -329,17 +329,15 @@ namespace ISIM
                         Global.OpenForms.mainForm.contactListView.BeginUpdate();
                     });
 
-                    foreach (ValriTec.SktObject obj in cyvotra.GetHardwiredContactGroup(ValriTec.SktContactGroup.TYPE.ALL_BUDDIES).GetContacts())
+                    foreach (ValriTec.SktContact contact in cyvotra.GetHardwiredContactGroup(ValriTec.SktContactGroup.TYPE.ALL_BUDDIES).GetContacts())
                     {
-                        ValriTec.SktContact c = (ValriTec.SktContact)obj;
-                        Global.ISIMFunctions.AddContact(new ISIM.CyvotraContact(c, null));
-                        Console.WriteLine("contact: " + c.P_DISPLAYNAME);
+                        Global.ISIMFunctions.AddContact(new ISIM.CyvotraContact(contact, null));
+                        Console.WriteLine("contact: " + contact.P_DISPLAYNAME);
                     }
 
-                    foreach (ValriTec.SktObject obj in cyvotra.GetConversationList(ValriTec.SktConversation.LIST_TYPE.INBOX_CONVERSATIONS))
+                    foreach (ValriTec.SktConversation conversation in cyvotra.GetConversationList(ValriTec.SktConversation.LIST_TYPE.INBOX_CONVERSATIONS))
                     {
-                        ValriTec.SktConversation c = (ValriTec.SktConversation)obj;
-                        Global.ISIMFunctions.AddContact(new ISIM.CyvotraContact(null, c));
+                        Global.ISIMFunctions.AddContact(new ISIM.CyvotraContact(null, conversation));
                     }
 
                     Global.OpenForms.mainForm.contactListView.Invoke((MethodInvoker)delegate()
@@ -347,10 +345,9 @@ namespace ISIM
                         Global.OpenForms.mainForm.contactListView.EndUpdate();
                     });
                     
-                    foreach (ValriTec.SktObject obj in cyvotra.GetHardwiredContactGroup(ValriTec.SktContactGroup.TYPE.CONTACTS_WAITING_MY_AUTHORIZATION).GetContacts())
+                    foreach (ValriTec.SktContact contact in cyvotra.GetHardwiredContactGroup(ValriTec.SktContactGroup.TYPE.CONTACTS_WAITING_MY_AUTHORIZATION).GetContacts())
                     {
-                        ValriTec.SktContact c = (ValriTec.SktContact)obj;
-                        AuthorizeContact(c);
+                        AuthorizeContact(contact);
                     }
 
                     UpdateAudioDevices();
@@ -481,8 +478,8 @@ namespace ISIM
                             Global.ISIMFunctions.AddChatMessage(contact, Global.LangManager.Translate("callAccepted"), e.message.P_TIMESTAMP, Global.ISIM);
                             if (Global.OpenForms.incommingCallDialogList.ContainsKey(e.conversation.P_IDENTITY))
                             {
-                                IncommingCallDialog Ic = Global.OpenForms.incommingCallDialogList[e.conversation.P_IDENTITY];
-                                Ic.Invoke((MethodInvoker)delegate()
+                                IncommingCallDialog callDialog = Global.OpenForms.incommingCallDialogList[e.conversation.P_IDENTITY];
+                                callDialog.Invoke((MethodInvoker)delegate()
                                 {
                                     Global.OpenForms.incommingCallDialogList[e.conversation.P_IDENTITY].Close();
                                 });
@@ -532,8 +529,8 @@ namespace ISIM
                 string transferId = transferInfo.P_PARTNER_HANDLE + transferInfo.P_FILENAME + transferInfo.P_CONVO_ID;
                 if (Global.OpenForms.fileTransferringDialogList.ContainsKey(transferId))
                 {
-                    FileTransferringDialog willUpdate = Global.OpenForms.fileTransferringDialogList[transferId];
-                    willUpdate.Invoke((MethodInvoker)delegate()
+                    FileTransferringDialog transferDialog = Global.OpenForms.fileTransferringDialogList[transferId];
+                    transferDialog.Invoke((MethodInvoker)delegate()
                     {
                         try
                         {
@@ -549,21 +546,21 @@ namespace ISIM
                 {
                     Global.OpenForms.mainForm.Invoke((MethodInvoker)delegate()
                     {
-                        bool ActivateChatWindow = false;
+                        bool dontActivateChatWindow = false;
                         if (Global.settingsDictionary["ISIMsettings"].ContainsKey("dontActivateChatWindow"))
                         {
-                            ActivateChatWindow = Boolean.Parse(Global.settingsDictionary["ISIMsettings"]["dontActivateChatWindow"]);
+                            dontActivateChatWindow = Boolean.Parse(Global.settingsDictionary["ISIMsettings"]["dontActivateChatWindow"]);
                         }
                         FileTransferringDialog fileDialog = new FileTransferringDialog(transferId, transferInfo);
 
-                        if (Global.dnd || ActivateChatWindow)
+                        if (Global.dnd || dontActivateChatWindow)
                         {
                             fileDialog.WindowState = FormWindowState.Minimized;
                         }
 
                         fileDialog.Show();
 
-                        if (!Global.dnd && !ActivateChatWindow)
+                        if (!Global.dnd && !dontActivateChatWindow)
                         {
                             fileDialog.Activate();
                         }
@@ -590,7 +587,7 @@ namespace ISIM
                 Global.ISIMFunctions.AddChatMessage(contact, Global.LangManager.Translate("incommingFiles"), DateTime.Now, Global.Converter.GetRenamedContactName(contact));
                 if (Global.settingsDictionary["bannedList"].ContainsKey(contact.id))
                 {
-                    for (int i = 0; i < (int)transferList.Count; i++)
+                    for (int i = 0; i < transferList.Count; i++)
                     {
                         transferList[i].Cancel();
                     }
@@ -599,20 +596,20 @@ namespace ISIM
                 {
                     Global.OpenForms.mainForm.Invoke((MethodInvoker)delegate()
                     {
-                        bool ActivateChatWindow = false;
+                        bool dontActivateChatWindow = false;
                         if (Global.settingsDictionary["ISIMsettings"].ContainsKey("dontActivateChatWindow"))
                         {
-                            ActivateChatWindow = Boolean.Parse(Global.settingsDictionary["ISIMsettings"]["dontActivateChatWindow"]);
+                            dontActivateChatWindow = Boolean.Parse(Global.settingsDictionary["ISIMsettings"]["dontActivateChatWindow"]);
                         }
-                        IncommingTransferDialog IC = new IncommingTransferDialog(contact, transferList);
-                        if (Global.dnd || ActivateChatWindow)
+                        IncommingTransferDialog transferDialog = new IncommingTransferDialog(contact, transferList);
+                        if (Global.dnd || dontActivateChatWindow)
                         {
-                            IC.WindowState = FormWindowState.Minimized;
+                            transferDialog.WindowState = FormWindowState.Minimized;
                         }
-                        IC.Show();
-                        if (!Global.dnd && !ActivateChatWindow)
+                        transferDialog.Show();
+                        if (!Global.dnd && !dontActivateChatWindow)
                         {
-                            IC.Activate();
+                            transferDialog.Activate();
                         }
                     });
                 }
@@ -671,7 +668,7 @@ namespace ISIM
 
         public Image getAvatarFromConversation(ValriTec.SktConversation conv)
         {
-            Image _avatar = null;
+            Image savedAvatar = null;
             Safe.Lock(this.locker, 1000, () =>
                 {
                     if (conv.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.ALL).Count == 2)
@@ -682,14 +679,14 @@ namespace ISIM
                             System.IO.MemoryStream ms = new System.IO.MemoryStream(avatarBytes);
                             Image avatar = Image.FromStream(ms);
                             Global.ISIMFunctions.SaveAvatar(avatar, conv.P_IDENTITY);
-                            _avatar = avatar;
+                            savedAvatar = avatar;
                         }
                     }
                     
                 });
-            if (_avatar != null)
+            if (savedAvatar != null)
             {
-                return _avatar;
+                return savedAvatar;
             }
             return Global.Converter.GetContactAvatar(conv.P_IDENTITY);
         }
@@ -771,10 +768,10 @@ namespace ISIM
         {
             Safe.Lock(this.locker, 1000, () =>
             {
-                ValriTec.SktParticipant.List _parts = conv.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.ALL);
+                ValriTec.SktParticipant.List parts = conv.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.ALL);
                 List<string> participants = new List<string>();
                 bool joinCall = false;
-                foreach (Participant part in _parts)
+                foreach (Participant part in parts)
                 {
                     participants.Add(part.P_IDENTITY);
                     if (part.IsLive())
@@ -808,8 +805,8 @@ namespace ISIM
             Safe.Lock(this.locker, 1000, () =>
             {
                 List<string> participants = new List<string>();
-                ValriTec.SktParticipant.List _parts = conv.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.ALL);
-                foreach (ValriTec.SktParticipant part in _parts)
+                ValriTec.SktParticipant.List parts = conv.GetParticipants(ValriTec.SktConversation.PARTICIPANTFILTER.ALL);
+                foreach (ValriTec.SktParticipant part in parts)
                 {
                     participants.Add(part.P_IDENTITY);
                 }
@@ -823,7 +820,7 @@ namespace ISIM
                     {
                         cyvotraLiveSession = cyvotraLiveSession.Assimilate(conv);
                         List<string> ringList = new List<string>();
-                        foreach (Participant part in _parts)
+                        foreach (Participant part in parts)
                         {
                             if (!part.IsLive() && part.P_IDENTITY != account.P_SKYPENAME)
                             {
@@ -935,9 +932,9 @@ namespace ISIM
             {
                 if (!Global.OpenForms.mainForm.contactListView.Items.ContainsKey(e.spawned.P_IDENTITY))
                 {
-                    ISIMContact con = new CyvotraContact(null, e.spawned);
-                    Global.ISIMFunctions.AddContact(con);
-                    Global.ISIMFunctions.AddChatMessage(con, Global.LangManager.Translate("conferenceSpawned"), e.spawned.P_CREATION_TIMESTAMP, e.spawned.P_DISPLAYNAME);
+                    ISIMContact conference = new CyvotraContact(null, e.spawned);
+                    Global.ISIMFunctions.AddContact(conference);
+                    Global.ISIMFunctions.AddChatMessage(conference, Global.LangManager.Translate("conferenceSpawned"), e.spawned.P_CREATION_TIMESTAMP, e.spawned.P_DISPLAYNAME);
                 }
             });
         }
@@ -1068,7 +1065,7 @@ namespace ISIM
                 renderer.SizeMode = PictureBoxSizeMode.Zoom;
                 renderer.BorderStyle = BorderStyle.FixedSingle;
                 renderer.FrameUpdateInterval = 1;
-                renderer.VideoObject = video as ValriTec.SktVideo;
+                renderer.VideoObject = video;
                 video.Start();
                 if (Global.OpenForms.videoRenderForm == null)
                 {
@@ -1134,8 +1131,8 @@ namespace ISIM
         public class Video : ValriTec.SktVideo
         {
             public Participant part;
-            public Video(uint ObjectID, ValriTec.SktCyvotra Cyvotra)
-                : base(ObjectID, Cyvotra)
+            public Video(uint objectId, ValriTec.SktCyvotra cyvotra)
+                : base(objectId, cyvotra)
             { }
         }
     }
