@@ -28,7 +28,7 @@ namespace ISIM
         private List<String> Answers = new List<String>();
 
         private List<String> SuggestImproveQuestions = new List<String>();
-        private List<String> ReportButQuestions = new List<String>();
+        private List<String> ReportBugQuestions = new List<String>();
 
         /// <summary>
         /// Picks the heading word in the report: BUG when true, IMPROVE suggest when false.
@@ -56,9 +56,9 @@ namespace ISIM
 
         private void InitializeQuestions()
         {
-            ReportButQuestions.Add(Global.LangManager.Translate("bugQuestion1"));
-            ReportButQuestions.Add(Global.LangManager.Translate("bugQuestion2"));
-            ReportButQuestions.Add(Global.LangManager.Translate("bugQuestion3"));
+            ReportBugQuestions.Add(Global.LangManager.Translate("bugQuestion1"));
+            ReportBugQuestions.Add(Global.LangManager.Translate("bugQuestion2"));
+            ReportBugQuestions.Add(Global.LangManager.Translate("bugQuestion3"));
 
             SuggestImproveQuestions.Add(Global.LangManager.Translate("suggestionQuestion1"));
             SuggestImproveQuestions.Add(Global.LangManager.Translate("suggestionQuestion2"));
@@ -67,7 +67,7 @@ namespace ISIM
         private void ReportBug_Click(object sender, EventArgs e)
         {
             bug = true;
-            Questions = ReportButQuestions;
+            Questions = ReportBugQuestions;
 
             StartReporting();
         }

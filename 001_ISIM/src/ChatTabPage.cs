@@ -52,11 +52,9 @@ namespace ISIM
                 CyvotraContact.ContactObject cOb = contact.contactObject as CyvotraContact.ContactObject;
                 if (cOb.conversation.P_TYPE == ValriTec.SktConversation.TYPE.CONFERENCE)
                 {
-                    ContactListView lv = Global.OpenForms.mainForm.contactListView;
-
                     // Invoke runs on the list view's thread and waits, so the swapped contact is
                     // already in place when the next lines use it.
-                    lv.Invoke(new MethodInvoker(() =>
+                    Global.OpenForms.mainForm.contactListView.Invoke(new MethodInvoker(() =>
                     {
                         //try to find CyvotraContact in contactListView
                         if (Global.OpenForms.mainForm.contactListView.Items.ContainsKey(contact.id))
@@ -70,11 +68,11 @@ namespace ISIM
             }
 
             this.Name = contact.id;
-            // The renamed contact name and 15 are passed to TextEdit.SortText to build the header
+            // The renamed contact name and 15 are passed to TextEdit.ShortenText to build the header
             // text.
-            this.Text = TextEdit.SortText(Global.Converter.GetRenamedContactName(contact), 15);
+            this.Text = TextEdit.ShortenText(Global.Converter.GetRenamedContactName(contact), 15);
 
-            //hack for user image on tab header when contact is not sorted
+            //hack for user image on tab header when contact is not shortened
             if (this.Text.Length < 7)
             {
                 // Header text shorter than 7 characters gets three spaces added.
@@ -141,10 +139,10 @@ namespace ISIM
             List<string> path_list = new List<string>();
 
             // All dropped paths are collected and sent to the contact in one SendFiles call.
-            Array a = (Array)e.Data.GetData(DataFormats.FileDrop);
-            for (int i = 0; i < a.Length; i++)
+            Array droppedFiles = (Array)e.Data.GetData(DataFormats.FileDrop);
+            for (int i = 0; i < droppedFiles.Length; i++)
             {
-                path_list.Add(a.GetValue(i).ToString());
+                path_list.Add(droppedFiles.GetValue(i).ToString());
             }
 
             Console.WriteLine(String.Join("\n", path_list.ToArray()));

@@ -186,16 +186,16 @@ namespace ISIM
         {
             // Seeds the dialog with the user-name field; the name is passed by ref, so the request
             // goes to whatever name the user leaves in the dialog.
-            String skypename = cyvotraNameTextBox.Text;
+            String cyvotraName = cyvotraNameTextBox.Text;
             Global.OpenForms.mainForm.Invoke(new MethodInvoker(() =>
             {
                 // Same default note as the double-click path, minus a display name, since no
                 // contact has been looked up.
                 String authRequestMessage = Global.LangManager.Translate("goodDay") + ". " + Global.LangManager.Translate("iWouldLikeAddYouOnCyvotra") + Global.OpenForms.mainForm.cyvotra.GetAccountInstance().P_FULLNAME;
-                DialogResult result = ShowDialogs.InputDialog.Show(Global.LangManager.Translate("newCyvotraContact"), Global.LangManager.Translate("enterCyvotraName"), ref skypename, ref authRequestMessage);
+                DialogResult result = ShowDialogs.InputDialog.Show(Global.LangManager.Translate("newCyvotraContact"), Global.LangManager.Translate("enterCyvotraName"), ref cyvotraName, ref authRequestMessage);
                 if (result == DialogResult.OK)
                 {
-                    if (Global.OpenForms.mainForm.cyvotra.requestContactAuth(skypename, authRequestMessage))
+                    if (Global.OpenForms.mainForm.cyvotra.requestContactAuth(cyvotraName, authRequestMessage))
                     {
                         MessageBox.Show(Global.LangManager.Translate("authRequestWasSent"), Global.LangManager.Translate("authRequestWasSent"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     }

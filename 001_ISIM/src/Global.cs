@@ -124,7 +124,7 @@ namespace ISIM
                         {
                             if (Application.OpenForms.OfType<ChatForm>().Any())
                             {
-                                OpenForms.chatForm = (ChatForm)Application.OpenForms.OfType<ChatForm>().First();
+                                OpenForms.chatForm = Application.OpenForms.OfType<ChatForm>().First();
                                 ISIMFunctions.OpenChatForm(contact, selectTab);
                             }
                             else
@@ -239,11 +239,11 @@ namespace ISIM
                 {
                     OpenForms.mainForm.Invoke((MethodInvoker)delegate
                     {
-                        if (((XmppContact.ContactObject)contact.contactObject).xmppClient == null || ((XmppConnection)((XmppContact.ContactObject)contact.contactObject).xmppClient).XmppConnectionState != XmppConnectionState.SessionStarted)
+                        if (((XmppContact.ContactObject)contact.contactObject).xmppClient == null || ((XmppContact.ContactObject)contact.contactObject).xmppClient.XmppConnectionState != XmppConnectionState.SessionStarted)
                             ISIMFunctions.AddChatMessage(contact, LangManager.Translate("messageSendFailed"), DateTime.Now, Global.ISIM);
                         else
                         foreach (string splitMessage in TextEdit.SplitString(message, 900))
-                            ((XmppConnection)((XmppContact.ContactObject)contact.contactObject).xmppClient).Send(new agsXMPP.protocol.client.Message(new Jid(contact.id), agsXMPP.protocol.client.MessageType.chat, splitMessage));
+                            ((XmppContact.ContactObject)contact.contactObject).xmppClient.Send(new agsXMPP.protocol.client.Message(new Jid(contact.id), agsXMPP.protocol.client.MessageType.chat, splitMessage));
                     });
                 }
 
@@ -432,7 +432,7 @@ namespace ISIM
                         agsXMPP.protocol.iq.vcard.Photo photo = vcard.Photo;
                         if (photo != null)
                         {
-                            ISIMFunctions.SaveAvatar(vcard.Photo.Image, from);
+                            ISIMFunctions.SaveAvatar(photo.Image, from);
                             OpenForms.mainForm.Invoke((MethodInvoker)delegate
                             {
                                 if (OpenForms.mainForm.contactListView.Items.ContainsKey(from))
@@ -440,10 +440,10 @@ namespace ISIM
                                     ISIMContact contact = ((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact;
 
                                     if (!settingsDictionary["contactNames"].ContainsKey(from) && vcard.Fullname != null && vcard.Fullname.Replace(" ", "").Length > 0)
-                                        RenameContact(((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact, vcard.Fullname);
+                                        RenameContact(contact, vcard.Fullname);
 
                                     if (vcard.Fullname != null)
-                                        ((ContactListViewItem)OpenForms.mainForm.contactListView.Items[from]).contact.name = vcard.Fullname;
+                                        contact.name = vcard.Fullname;
                                 }
 
                                 OpenForms.mainForm.Refresh();
@@ -461,8 +461,8 @@ namespace ISIM
                 if (avatar == null)
                     return;
 
-                string onlyNumbers = TextEdit.RemoveInvalidCharactersFromFileName(chatId);
-                string avatarFilePath = Global.appDataFolder + "cache" + Path.DirectorySeparatorChar + onlyNumbers + "_avatar.png";
+                string safeChatId = TextEdit.RemoveInvalidCharactersFromFileName(chatId);
+                string avatarFilePath = Global.appDataFolder + "cache" + Path.DirectorySeparatorChar + safeChatId + "_avatar.png";
 
                 try
                 {
@@ -509,23 +509,23 @@ namespace ISIM
                     {
                         sr.BaseStream.Seek(0, SeekOrigin.End);
 
-                        int count = 0;
-                        long lineCount = -1;
+                        int linesFound = 0;
+                        long offsetFromEnd = -1;
 
-                        while (count < rowsCount)
+                        while (linesFound < rowsCount)
                         {
-							try { sr.BaseStream.Seek(lineCount, SeekOrigin.End); }
+							try { sr.BaseStream.Seek(offsetFromEnd, SeekOrigin.End); }
                             catch { break; }
 
                             int ch = sr.Read();
 							sr.DiscardBufferedData();
 
                             if (ch == Convert.ToInt32('\n'))
-                                count++;
-                            lineCount--;
+                                linesFound++;
+                            offsetFromEnd--;
                         }
 
-                        sr.BaseStream.Seek(lineCount + 1, SeekOrigin.End); // from the last newline counted, or from the file's start
+                        sr.BaseStream.Seek(offsetFromEnd + 1, SeekOrigin.End); // from the last newline counted, or from the file's start
                         conversation = sr.ReadToEnd();
                     }
                 }
@@ -590,7 +590,7 @@ namespace ISIM
                 {
                     agsXMPP.protocol.client.Message msgComposing = new agsXMPP.protocol.client.Message(new Jid(contact.id), agsXMPP.protocol.client.MessageType.chat, "");
                     msgComposing.AddTag("composing xmlns='http://jabber.org/protocol/chatstates'");
-                    ((XmppConnection)((XmppContact.ContactObject)contact.contactObject).xmppClient).Send(msgComposing);
+                    ((XmppContact.ContactObject)contact.contactObject).xmppClient.Send(msgComposing);
                 }
 
                 if (contact.contactObject is IcqContact.ContactObject)
@@ -650,10 +650,10 @@ namespace ISIM
                         OpenForms.mainForm.cyvotra.changeMyAvailability(cyvotraAvailability);
 
                     if (OpenForms.mainForm.fb != null)
-                        ((XmppConnection)OpenForms.mainForm.fb.xmppClient).Send(xmppAvailability);
+                        OpenForms.mainForm.fb.xmppClient.Send(xmppAvailability);
 
                     if (OpenForms.mainForm.gt != null)
-                        ((XmppConnection)OpenForms.mainForm.gt.xmppClient).Send(xmppAvailability);
+                        OpenForms.mainForm.gt.xmppClient.Send(xmppAvailability);
 
                     if (OpenForms.mainForm.icq != null)
                         OpenForms.mainForm.icq.session.Status = icqAvailability;
@@ -850,7 +850,7 @@ namespace ISIM
                     {
                         if (OpenForms.chatForm.chatTabs.TabPages.ContainsKey(contact.id))
                         {
-                            OpenForms.chatForm.chatTabs.TabPages[contact.id].Text = TextEdit.SortText(newName, 20);
+                            OpenForms.chatForm.chatTabs.TabPages[contact.id].Text = TextEdit.ShortenText(newName, 20);
                             OpenForms.chatForm.chatTabs.Refresh();
 
                             if (OpenForms.chatForm.chatTabs.SelectedTab.Name == contact.id)
@@ -1079,8 +1079,8 @@ namespace ISIM
 
                 if (availabilityObject is agsXMPP.protocol.client.PresenceType)
                 {
-                    agsXMPP.protocol.client.PresenceType PresenceType = (agsXMPP.protocol.client.PresenceType)availabilityObject;
-                    switch (PresenceType)
+                    agsXMPP.protocol.client.PresenceType presenceType = (agsXMPP.protocol.client.PresenceType)availabilityObject;
+                    switch (presenceType)
                     {
                         case agsXMPP.protocol.client.PresenceType.available:
                             return Global.Availability.Online;

@@ -15,9 +15,9 @@ namespace ISIM
             int result = -1;
             try
             {
-                string text1 = (int)(x as ContactListViewItem).contact.availability + Global.Converter.GetRenamedContactName((x as ContactListViewItem).contact);
-                string text2 = (int)(y as ContactListViewItem).contact.availability + Global.Converter.GetRenamedContactName((y as ContactListViewItem).contact);
-                result = String.Compare(text1, text2);
+                string xSortKey = (int)(x as ContactListViewItem).contact.availability + Global.Converter.GetRenamedContactName((x as ContactListViewItem).contact);
+                string ySortKey = (int)(y as ContactListViewItem).contact.availability + Global.Converter.GetRenamedContactName((y as ContactListViewItem).contact);
+                result = String.Compare(xSortKey, ySortKey);
             }
             catch (NullReferenceException)
             {

@@ -41,7 +41,7 @@ namespace ISIM
         {
             for (int i = 0; i < this.files.Count; i++)
             {
-                string transferId = "" + this.files[i].P_PARTNER_HANDLE + this.files[i].P_FILENAME + this.files[i].P_CONVO_ID;
+                string transferId = this.files[i].P_PARTNER_HANDLE + this.files[i].P_FILENAME + this.files[i].P_CONVO_ID;
                 this.files[i].Cancel();
                 if (Global.OpenForms.fileTransferringDialogList.ContainsKey(transferId))
                 {

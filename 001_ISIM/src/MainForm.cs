@@ -686,8 +686,7 @@ namespace ISIM
 
                     if (mainFormPosX >= (Screen.PrimaryScreen.WorkingArea.Width - 5) || mainFormPosX < -this.Width + 5)
                     {
-                        Rectangle r = Screen.PrimaryScreen.WorkingArea;
-                        mainFormPosX = r.Width - this.Width;
+                        mainFormPosX = Screen.PrimaryScreen.WorkingArea.Width - this.Width;
                     }
 
                     if (mainFormPosY >= (Screen.PrimaryScreen.WorkingArea.Height - 5) || mainFormPosY < -this.Height + 5)
@@ -860,10 +859,10 @@ namespace ISIM
                 Application.OpenForms.OfType<CyvotraContactSearch>().First().Activate();
             else
             {
-                CyvotraContactSearch sSearchForm = new CyvotraContactSearch(cyvotra.GetCyvotraInstance());
-                sSearchForm.StartPosition = FormStartPosition.Manual;
-                sSearchForm.Location = new Point(this.Location.X, this.Location.Y + (this.Height / 4));
-                sSearchForm.Show();
+                CyvotraContactSearch searchForm = new CyvotraContactSearch(cyvotra.GetCyvotraInstance());
+                searchForm.StartPosition = FormStartPosition.Manual;
+                searchForm.Location = new Point(this.Location.X, this.Location.Y + (this.Height / 4));
+                searchForm.Show();
             }
         }
 
@@ -873,7 +872,7 @@ namespace ISIM
         /// </summary>
         private void mainMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            newCyvotraContact.Visible = cyvotraAccount.Visible = !(cyvotra == null);
+            newCyvotraContact.Visible = cyvotraAccount.Visible = cyvotra != null;
         }
 
         /// <summary>
@@ -931,8 +930,8 @@ namespace ISIM
                 Application.OpenForms.OfType<BugReport>().First().Activate(); // if is the form opened;
             else
             {
-                BugReport bugC = new BugReport();
-                bugC.Show();
+                BugReport bugReportForm = new BugReport();
+                bugReportForm.Show();
             }
         }
 

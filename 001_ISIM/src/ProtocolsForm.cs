@@ -365,7 +365,7 @@ namespace ISIM {
             this.getFacebookUsername.Text = "facebook.com/username";
             this.getFacebookUsername.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.getFacebookUsername_LinkClicked);
             // 
-            // ( InitializeComponent() )
+            // ProtocolsForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 13F );
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

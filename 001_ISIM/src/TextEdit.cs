@@ -82,7 +82,7 @@ namespace ISIM
         }
 
         // shortens text to at most maxLength characters, ending it with "..."
-        public static string SortText(string text, int maxLength)
+        public static string ShortenText(string text, int maxLength)
         {
             if (text.Length <= maxLength)
                 return text;

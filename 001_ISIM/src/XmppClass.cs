@@ -152,12 +152,12 @@ namespace ISIM
         /// Runs synchronously on the UI thread through Invoke. A blank or whitespace-only roster
         /// name is replaced by the bare JID, so a name of "  " shows the address instead.
         /// </summary>
-        private void addContact(RosterItem i)
+        private void addContact(RosterItem item)
         {
-            if (protocolName == "gtalk") { Console.WriteLine("adding before invoke" + i.Name); }
-            if ((i.Name == null) || (i.Name.Replace(" ", "").Length == 0))
+            if (protocolName == "gtalk") { Console.WriteLine("adding before invoke" + item.Name); }
+            if ((item.Name == null) || (item.Name.Replace(" ", "").Length == 0))
             {
-                i.Name = ((i.Jid.Bare));
+                item.Name = item.Jid.Bare;
 
             }
 
@@ -165,33 +165,33 @@ namespace ISIM
 
             Global.OpenForms.mainForm.contactListView.Invoke(new MethodInvoker(delegate
             {
-                if (Global.OpenForms.mainForm.contactListView.Items.ContainsKey((i.Jid.Bare)))
+                if (Global.OpenForms.mainForm.contactListView.Items.ContainsKey(item.Jid.Bare))
                 {
                     try
                     {
                         // An item whose text still equals its bare JID is shown under its address.
                         // It is renamed to the roster name unless the user stored a custom name
                         // under contactNames. The contact's name field is updated either way.
-                        if (Global.OpenForms.mainForm.contactListView.Items[i.Jid.Bare].Text == i.Jid.Bare)
+                        if (Global.OpenForms.mainForm.contactListView.Items[item.Jid.Bare].Text == item.Jid.Bare)
                         {
-                            if (!Global.settingsDictionary["contactNames"].ContainsKey(i.Jid.Bare))
+                            if (!Global.settingsDictionary["contactNames"].ContainsKey(item.Jid.Bare))
                             {
-                                Global.ISIMFunctions.RenameContact((Global.OpenForms.mainForm.contactListView.Items[i.Jid.Bare] as ContactListViewItem).contact, i.Name);
+                                Global.ISIMFunctions.RenameContact((Global.OpenForms.mainForm.contactListView.Items[item.Jid.Bare] as ContactListViewItem).contact, item.Name);
                             }
                             Console.WriteLine("renaming contact");
 
                         }
-                        (Global.OpenForms.mainForm.contactListView.Items[i.Jid.Bare] as ContactListViewItem).contact.name = i.Name;
+                        (Global.OpenForms.mainForm.contactListView.Items[item.Jid.Bare] as ContactListViewItem).contact.name = item.Name;
 
                     }
-                    catch (NullReferenceException) { Console.WriteLine("cannot rename" + i.Name); }
+                    catch (NullReferenceException) { Console.WriteLine("cannot rename" + item.Name); }
                 }
                 else
                 {
-                    if (protocolName == "gtalk") { Console.WriteLine("adding" + i.Name); }
+                    if (protocolName == "gtalk") { Console.WriteLine("adding" + item.Name); }
                     // New roster contacts start with PresenceType.error and an empty client;
                     // presence stanzas later update both.
-                    Global.ISIMFunctions.AddContact(new XmppContact(i.Jid.Bare, i.Name, new XmppContact.ContactObject(protocolName), protocolName, "", agsXMPP.protocol.client.PresenceType.error));
+                    Global.ISIMFunctions.AddContact(new XmppContact(item.Jid.Bare, item.Name, new XmppContact.ContactObject(protocolName), protocolName, "", agsXMPP.protocol.client.PresenceType.error));
                 }
             }));
         }
@@ -208,14 +208,14 @@ namespace ISIM
             // it. Processing continues afterwards, so the requester is also added to the list.
             if (pres.Type == agsXMPP.protocol.client.PresenceType.subscribe)
             {
-                agsXMPP.protocol.client.PresenceManager prm = new agsXMPP.protocol.client.PresenceManager(xmppClient);
+                agsXMPP.protocol.client.PresenceManager presenceManager = new agsXMPP.protocol.client.PresenceManager(xmppClient);
                 if (MessageBox.Show(Global.LangManager.Translate("authRequest") + ": " + pres.From + "\n" + Global.LangManager.Translate("accept") + "?", Global.LangManager.Translate("authRequest"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    prm.ApproveSubscriptionRequest(pres.From);
+                    presenceManager.ApproveSubscriptionRequest(pres.From);
                 }
                 else
                 {
-                    prm.RefuseSubscriptionRequest(pres.From);
+                    presenceManager.RefuseSubscriptionRequest(pres.From);
                 }
                 // the request says nothing of availability: the requester is listed offline, not as DND
                 pres.Type = agsXMPP.protocol.client.PresenceType.unavailable;
@@ -261,7 +261,7 @@ namespace ISIM
            
 
             // Fetches an avatar only when none is stored for the bare JID.
-            if(!(Global.Converter.AvatarExists(pres.From.Bare)))
+            if(!Global.Converter.AvatarExists(pres.From.Bare))
             {
                 Global.ISIMFunctions.GetXmppContactAvatar(xmppClient, pres.From);
             }
@@ -278,7 +278,7 @@ namespace ISIM
         {
             // Only bodies with at least one non-space character are shown; all other messages are
             // treated as chat-state notifications.
-            if (!(msg.Body == null) && msg.Body.Replace(" ", "").Length > 0)
+            if (msg.Body != null && msg.Body.Replace(" ", "").Length > 0)
             {
                 Global.OpenForms.mainForm.Invoke(new MethodInvoker(delegate
                 {
