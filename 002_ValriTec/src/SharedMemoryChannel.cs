@@ -49,13 +49,13 @@ namespace ValriTec
 
     internal bool CreateMapping (UInt32 size) {
       int e = 0;
-      bool alreadyExists = false;
+      bool created = false;
 
       this.key = 0;
       // The loop ends once a create call reports no error. A name that already exists has its
       // handle closed, and the next key is tried, so if keys 1 and 2 are taken the mapping gets
       // key 3.
-      while (!alreadyExists) {
+      while (!created) {
         this.key++;
         if (this.key > 50000) {
           throw new Exception("Shared memory key overflow. The memory does not want to be shared.");
@@ -65,7 +65,7 @@ namespace ValriTec
         this.file = NativeMethods.CreateFileMapping (
           0, IntPtr.Zero, 
           (UInt32) NativeMethods.FAF.PAGE_READWRITE,
-          0, (UInt32) size,
+          0, size,
           this.keyname);
 
         e = NativeMethods.GetLastError ();
@@ -74,7 +74,7 @@ namespace ValriTec
           NativeMethods.CloseHandle (this.file);
           this.file = IntPtr.Zero;
         }
-        alreadyExists = e == 0;        
+        created = e == 0;        
       }
       
       if (e == 0) {

@@ -508,17 +508,17 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Contact.IsMemberOfHardwiredGroup");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 1, OID);
                 cyvotraRef.encoder.AddEnumParam(1, (uint)groupType);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { (bool)false };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 0 }, ref enumTypes, "SktContact.IsMemberOfHardwiredGroup");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 0 }, ref tagToIndex, "SktContact.IsMemberOfHardwiredGroup");
                 return (bool)responseParameters[0];
             }
         }
@@ -576,16 +576,16 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Contact.OpenConversation");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 5, OID);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref enumTypes, "SktContact.OpenConversation");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref tagToIndex, "SktContact.OpenConversation");
                 return (SktConversation)responseParameters[0];
             }
         }

@@ -47,7 +47,7 @@ namespace ValriTec {
     
             internal override void DispatchPropertyUpdate(uint propId, object value, bool hasValue) {
                 switch (propId) {
-                case 155:
+                case PropKeys.P_TYPE:
                     cache[0] = hasValue;
                     if (hasValue) {
                         cache_type = (SktContactGroup.TYPE) value;
@@ -58,7 +58,7 @@ namespace ValriTec {
                     }
                     cyvotraRef.events.FireOnContactGroupType(this, cache_type);
                     break;
-                case 154:
+                case PropKeys.P_CUSTOM_GROUP_ID:
                     cache[1] = hasValue;
                     if (hasValue) {
                         cache_custom_group_id = (uint) value;
@@ -69,7 +69,7 @@ namespace ValriTec {
                     }
                     cyvotraRef.events.FireOnContactGroupCustomGroupId(this, cache_custom_group_id);
                     break;
-                case 151:
+                case PropKeys.P_GIVEN_DISPLAYNAME:
                     cache[2] = hasValue;
                     if (hasValue) {
                         cache_given_displayname = (string) value;
@@ -80,7 +80,7 @@ namespace ValriTec {
                     }
                     cyvotraRef.events.FireOnContactGroupGivenDisplayname(this, cache_given_displayname);
                     break;
-                case 152:
+                case PropKeys.P_NROFCONTACTS:
                     cache[3] = hasValue;
                     if (hasValue) {
                         cache_nrofcontacts = (uint) value;
@@ -91,7 +91,7 @@ namespace ValriTec {
                     }
                     cyvotraRef.events.FireOnContactGroupNrofcontacts(this, cache_nrofcontacts);
                     break;
-                case 153:
+                case PropKeys.P_NROFCONTACTS_ONLINE:
                     cache[4] = hasValue;
                     if (hasValue) {
                         cache_nrofcontacts_online = (uint) value;
@@ -150,8 +150,8 @@ namespace ValriTec {
     	/// <summary>Retrieves the P_TYPE property from the runtime.</summary>
     	internal void FetchTypeFromRuntime() {
     	    if (cyvotraRef.logging) cyvotraRef.Log("Fetching P_TYPE from runtime");
-    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, /* propId = */ 155, OID);
-    	    if (cyvotraRef.transport.PropResponseWasOk(155)) {
+    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_TYPE, OID);
+    	    if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_TYPE)) {
     		cache_type = (SktContactGroup.TYPE) cyvotraRef.decoder.DecodeUint();
     		cache[0] = true;
     	    }
@@ -177,8 +177,8 @@ namespace ValriTec {
     	/// <summary>Retrieves the P_CUSTOM_GROUP_ID property from the runtime.</summary>
     	internal void FetchCustomGroupIdFromRuntime() {
     	    if (cyvotraRef.logging) cyvotraRef.Log("Fetching P_CUSTOM_GROUP_ID from runtime");
-    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, /* propId = */ 154, OID);
-    	    if (cyvotraRef.transport.PropResponseWasOk(154)) {
+    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_CUSTOM_GROUP_ID, OID);
+    	    if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_CUSTOM_GROUP_ID)) {
     		cache_custom_group_id = cyvotraRef.decoder.DecodeUint();
     		cache[1] = true;
     	    }
@@ -204,8 +204,8 @@ namespace ValriTec {
     	/// <summary>Retrieves the P_GIVEN_DISPLAYNAME property from the runtime.</summary>
     	internal void FetchGivenDisplaynameFromRuntime() {
     	    if (cyvotraRef.logging) cyvotraRef.Log("Fetching P_GIVEN_DISPLAYNAME from runtime");
-    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, /* propId = */ 151, OID);
-    	    if (cyvotraRef.transport.PropResponseWasOk(151)) {
+    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_GIVEN_DISPLAYNAME, OID);
+    	    if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_GIVEN_DISPLAYNAME)) {
     		cache_given_displayname = cyvotraRef.decoder.DecodeString();
     		cache[2] = true;
     	    }
@@ -231,8 +231,8 @@ namespace ValriTec {
     	/// <summary>Retrieves the P_NROFCONTACTS property from the runtime.</summary>
     	internal void FetchNrofcontactsFromRuntime() {
     	    if (cyvotraRef.logging) cyvotraRef.Log("Fetching P_NROFCONTACTS from runtime");
-    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, /* propId = */ 152, OID);
-    	    if (cyvotraRef.transport.PropResponseWasOk(152)) {
+    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_NROFCONTACTS, OID);
+    	    if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_NROFCONTACTS)) {
     		cache_nrofcontacts = cyvotraRef.decoder.DecodeUint();
     		cache[3] = true;
     	    }
@@ -258,8 +258,8 @@ namespace ValriTec {
     	/// <summary>Retrieves the P_NROFCONTACTS_ONLINE property from the runtime.</summary>
     	internal void FetchNrofcontactsOnlineFromRuntime() {
     	    if (cyvotraRef.logging) cyvotraRef.Log("Fetching P_NROFCONTACTS_ONLINE from runtime");
-    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, /* propId = */ 153, OID);
-    	    if (cyvotraRef.transport.PropResponseWasOk(153)) {
+    	    cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_NROFCONTACTS_ONLINE, OID);
+    	    if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_NROFCONTACTS_ONLINE)) {
     		cache_nrofcontacts_online = cyvotraRef.decoder.DecodeUint();
     		cache[4] = true;
     	    }
@@ -297,7 +297,7 @@ namespace ValriTec {
                     object[] dmrRetArgs = new object[1];
                     dmrRetArgs[0] = new bool();
                     cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId, "SktContactGroup.Delete");
-                    retVal = (bool)(dmrRetArgs[0]);
+                    retVal = (bool)dmrRetArgs[0];
                 }
                     return retVal;
             }
@@ -310,37 +310,35 @@ namespace ValriTec {
     
                 uint reqId;
                 SktConversation.List list;
-                int retCode;
-                int responseType;
-                SktConversation.List retVal;
+                int tag;
+                int marker;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 3, OID);
                     list = new SktConversation.List();
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
                     do {
-                        responseType = cyvotraRef.transport.ReadByte();
-                        if ( responseType != 122 ) {
-                            if ( responseType == 78 ) {
+                        marker = cyvotraRef.transport.ReadByte();
+                        if ( marker != 122 ) {
+                            if ( marker == 78 ) {
                                 cyvotraRef.Error("SktContactGroup.GetConversations failed.");
                             }
-                            retCode = cyvotraRef.transport.ReadByte();
-                            switch (retCode) {
+                            tag = cyvotraRef.transport.ReadByte();
+                            switch (tag) {
                             case 1:
                                 list = (SktConversation.List) cyvotraRef.decoder.DecodeObjectList(18);
                                 continue;
                             case 122:
-                                responseType = retCode;
+                                marker = tag;
                                 continue;
                             default:
-                                cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktContactGroup.GetConversations", retCode));
+                                cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktContactGroup.GetConversations", tag));
                                 continue;
                             }
                         }
-                    } while (responseType != 122);
+                    } while (marker != 122);
                     cyvotraRef.transport.ResumeSocketReaderFromMethod();
-                    retVal = list;
                 }
-                return retVal;
+                return list;
             }
     
             /// <summary>Determine if a conversation can be added to a contact group.</summary>
@@ -350,19 +348,19 @@ namespace ValriTec {
                 if (cyvotraRef.logging) cyvotraRef.Log("Executing ContactGroup.CanAddConversation");
     
                 uint reqId;
-                Dictionary<uint, uint> retArgIndexByFieldId1;
+                Dictionary<uint, uint> retArgIndexByFieldId;
                 bool retVal;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 4, OID);
                     cyvotraRef.encoder.AddObjectParam(1, conversation);
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
     
-                    retArgIndexByFieldId1 = new Dictionary<uint, uint>();
-                    retArgIndexByFieldId1.Add(1, 1);
+                    retArgIndexByFieldId = new Dictionary<uint, uint>();
+                    retArgIndexByFieldId.Add(1, 1);
                     object[] dmrRetArgs = new object[1];
                     dmrRetArgs[0] = new bool();
-                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId1, "SktContactGroup.CanAddConversation");
-                    retVal = (bool)(dmrRetArgs[0]);
+                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId, "SktContactGroup.CanAddConversation");
+                    retVal = (bool)dmrRetArgs[0];
                 }
                     return retVal;
             }
@@ -387,18 +385,18 @@ namespace ValriTec {
                 if (cyvotraRef.logging) cyvotraRef.Log("Executing ContactGroup.CanRemoveConversation");
     
                 uint reqId;
-                Dictionary<uint, uint> retArgIndexByFieldId1;
+                Dictionary<uint, uint> retArgIndexByFieldId;
                 bool retVal;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 6, OID);
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
     
-                    retArgIndexByFieldId1 = new Dictionary<uint, uint>();
-                    retArgIndexByFieldId1.Add(1, 1);
+                    retArgIndexByFieldId = new Dictionary<uint, uint>();
+                    retArgIndexByFieldId.Add(1, 1);
                     object[] dmrRetArgs = new object[1];
                     dmrRetArgs[0] = new bool();
-                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId1, "SktContactGroup.CanRemoveConversation");
-                    retVal = (bool)(dmrRetArgs[0]);
+                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId, "SktContactGroup.CanRemoveConversation");
+                    retVal = (bool)dmrRetArgs[0];
                 }
                     return retVal;
             }
@@ -424,37 +422,35 @@ namespace ValriTec {
     
                 uint reqId;
                 SktContact.List list;
-                int retCode;
-                int responseType;
-                SktContact.List retVal;
+                int tag;
+                int marker;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 8, OID);
                     list = new SktContact.List();
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
                     do {
-                        responseType = cyvotraRef.transport.ReadByte();
-                        if ( responseType != 122 ) {
-                            if ( responseType == 78 ) {
+                        marker = cyvotraRef.transport.ReadByte();
+                        if ( marker != 122 ) {
+                            if ( marker == 78 ) {
                                 cyvotraRef.Error("SktContactGroup.GetContacts failed.");
                             }
-                            retCode = cyvotraRef.transport.ReadByte();
-                            switch (retCode) {
+                            tag = cyvotraRef.transport.ReadByte();
+                            switch (tag) {
                             case 1:
                                 list = (SktContact.List) cyvotraRef.decoder.DecodeObjectList(2);
                                 continue;
                             case 122:
-                                responseType = retCode;
+                                marker = tag;
                                 continue;
                             default:
-                                cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktContactGroup.GetContacts", retCode));
+                                cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktContactGroup.GetContacts", tag));
                                 continue;
                             }
                         }
-                    } while (responseType != 122);
+                    } while (marker != 122);
                     cyvotraRef.transport.ResumeSocketReaderFromMethod();
-                    retVal = list;
                 }
-                return retVal;
+                return list;
             }
     
             /// <summary>Determine if a contact can be added to a contact group.</summary>
@@ -464,19 +460,19 @@ namespace ValriTec {
                 if (cyvotraRef.logging) cyvotraRef.Log("Executing ContactGroup.CanAddContact");
     
                 uint reqId;
-                Dictionary<uint, uint> retArgIndexByFieldId1;
+                Dictionary<uint, uint> retArgIndexByFieldId;
                 bool retVal;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 9, OID);
                     cyvotraRef.encoder.AddObjectParam(1, contact);
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
     
-                    retArgIndexByFieldId1 = new Dictionary<uint, uint>();
-                    retArgIndexByFieldId1.Add(1, 1);
+                    retArgIndexByFieldId = new Dictionary<uint, uint>();
+                    retArgIndexByFieldId.Add(1, 1);
                     object[] dmrRetArgs = new object[1];
                     dmrRetArgs[0] = new bool();
-                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId1, "SktContactGroup.CanAddContact");
-                    retVal = (bool)(dmrRetArgs[0]);
+                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId, "SktContactGroup.CanAddContact");
+                    retVal = (bool)dmrRetArgs[0];
                 }
                     return retVal;
             }
@@ -501,18 +497,18 @@ namespace ValriTec {
                 if (cyvotraRef.logging) cyvotraRef.Log("Executing ContactGroup.CanRemoveContact");
     
                 uint reqId;
-                Dictionary<uint, uint> retArgIndexByFieldId1;
+                Dictionary<uint, uint> retArgIndexByFieldId;
                 bool retVal;
                 lock (cyvotraRef.globalLock) {
                     reqId = cyvotraRef.encoder.AddMethodHeader(ClassId, 11, OID);
                     cyvotraRef.transport.SubmitMethodRequest(reqId);
     
-                    retArgIndexByFieldId1 = new Dictionary<uint, uint>();
-                    retArgIndexByFieldId1.Add(1, 1);
+                    retArgIndexByFieldId = new Dictionary<uint, uint>();
+                    retArgIndexByFieldId.Add(1, 1);
                     object[] dmrRetArgs = new object[1];
                     dmrRetArgs[0] = new bool();
-                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId1, "SktContactGroup.CanRemoveContact");
-                    retVal = (bool)(dmrRetArgs[0]);
+                    cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref dmrRetArgs, new uint[1], ref retArgIndexByFieldId, "SktContactGroup.CanRemoveContact");
+                    retVal = (bool)dmrRetArgs[0];
                 }
                     return retVal;
             }

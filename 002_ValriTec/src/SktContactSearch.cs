@@ -74,7 +74,7 @@ namespace ValriTec
         {
             switch (propId)
             {
-                case 200: // P_CONTACT_SEARCH_STATUS = 200 - 1 = construction 2 = pending 3 = extendable 4 = finished 5 = failed
+                case PropKeys.P_CONTACT_SEARCH_STATUS: // 1 = construction 2 = pending 3 = extendable 4 = finished 5 = failed
                     cache[0] = hasValue;
 
                     if (hasValue)
@@ -130,8 +130,8 @@ namespace ValriTec
                 cyvotraRef.Log("Fetching P_CONTACT_SEARCH_STATUS from runtime" );
             }
 
-            cyvotraRef.transport.SubmitPropertyRequest(ClassId, 200, OID);
-            if (cyvotraRef.transport.PropResponseWasOk(200))
+            cyvotraRef.transport.SubmitPropertyRequest(ClassId, PropKeys.P_CONTACT_SEARCH_STATUS, OID);
+            if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_CONTACT_SEARCH_STATUS))
             {
                 cache_contact_search_status = (STATUS)cyvotraRef.decoder.DecodeUint();
                 cache[0] = true;
@@ -472,24 +472,24 @@ namespace ValriTec
 
                 cyvotraRef.transport.SubmitMethodRequest(reqId);
 
-                uint auxByte;
+                uint marker;
                 int argNo;
                 do
                 {
-                    auxByte = (uint)cyvotraRef.transport.ReadByte();
-                    if (auxByte != 122) // 'z' ends the response
+                    marker = (uint)cyvotraRef.transport.ReadByte();
+                    if (marker != 122) // 'z' ends the response
                     {
-                        if (auxByte == 78) // 'N' marks an error
+                        if (marker == 78) // 'N' marks an error
                             cyvotraRef.Error("SktContactSearch.GetResults failed.");
 
-                        argNo = (int)cyvotraRef.transport.ReadByte();
+                        argNo = cyvotraRef.transport.ReadByte();
                         switch (argNo)
                         {
                             case 1:
                                 toReturn = (SktContact.List)cyvotraRef.decoder.DecodeObjectList(2);
                                 break;
                             case 122:
-                                auxByte = (uint)argNo;
+                                marker = (uint)argNo;
                                 break;
                             default:
                                 cyvotraRef.FatalError(
@@ -497,7 +497,7 @@ namespace ValriTec
                                 break;
                         } /* switch (argNo) */
                     }
-                } while (auxByte != 122);
+                } while (marker != 122);
                 cyvotraRef.transport.ResumeSocketReaderFromMethod();
             }
 

@@ -452,7 +452,7 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Conversation.PostFiles");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
@@ -460,12 +460,12 @@ namespace ValriTec
                 cyvotraRef.encoder.AddStringListParam(1, paths);
                 cyvotraRef.encoder.AddStringParam(2, body);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
-                enumTypes.Add(2, 2);
-                enumTypes.Add(3, 3);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
+                tagToIndex.Add(2, 2);
+                tagToIndex.Add(3, 3);
                 object[] responseParameters = new object[3] { (SktCyvotra.TRANSFER_SENDFILE_ERROR)0, "", null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(3, ref responseParameters, new uint[3] { 0, 0, 9 }, ref enumTypes, "SktConversation.PostFiles");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(3, ref responseParameters, new uint[3] { 0, 0, 9 }, ref tagToIndex, "SktConversation.PostFiles");
                 error_code = (SktCyvotra.TRANSFER_SENDFILE_ERROR)responseParameters[0];
                 error_file = (string)responseParameters[1];
                 message = (SktMessage)responseParameters[2];
@@ -477,7 +477,7 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Conversation.PostText");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
@@ -485,10 +485,10 @@ namespace ValriTec
                 cyvotraRef.encoder.AddStringParam(1, text);
                 cyvotraRef.encoder.AddBoolParam(2, isXML);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 9 }, ref enumTypes, "SktConversation.PostText");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 9 }, ref tagToIndex, "SktConversation.PostText");
                 return (SktMessage)responseParameters[0];
             }
         }
@@ -560,17 +560,17 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Conversation.Assimilate");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 8, OID);
                 cyvotraRef.encoder.AddObjectParam(1, otherConversation);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref enumTypes, "SktConversation.Assimilate");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref tagToIndex, "SktConversation.Assimilate");
                 return (SktConversation)responseParameters[0];
             }
         }
@@ -580,17 +580,17 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Conversation.SpawnConference");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 9, OID);
                 cyvotraRef.encoder.AddStringListParam(1, identitiesToAdd);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref enumTypes, "SktConversation.SpawnConference");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 18 }, ref tagToIndex, "SktConversation.SpawnConference");
                 return (SktConversation)responseParameters[0];
             }
         }

@@ -257,16 +257,16 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Participant.GetVideo");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 1, OID);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { null };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 11 }, ref enumTypes, "SktParticipant.GetVideo");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 11 }, ref tagToIndex, "SktParticipant.GetVideo");
                 return (SktVideo)responseParameters[0];
             }
         }

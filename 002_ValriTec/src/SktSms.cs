@@ -484,7 +484,7 @@ namespace ValriTec {
 
             if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_TYPE))
             {
-                cache_type = (TYPE)(int)cyvotraRef.decoder.DecodeUint();
+                cache_type = (TYPE)cyvotraRef.decoder.DecodeUint();
                 cache[0]= true;
             }
 
@@ -515,7 +515,7 @@ namespace ValriTec {
 
             if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_OUTGOING_REPLY_TYPE))
             {
-                cache_outgoing_reply_type = (OUTGOING_REPLY_TYPE)(int)cyvotraRef.decoder.DecodeUint();
+                cache_outgoing_reply_type = (OUTGOING_REPLY_TYPE)cyvotraRef.decoder.DecodeUint();
                 cache[1]= true;
             }
 
@@ -546,7 +546,7 @@ namespace ValriTec {
 
             if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_STATUS))
             {
-                cache_status = (STATUS)(int)cyvotraRef.decoder.DecodeUint();
+                cache_status = (STATUS)cyvotraRef.decoder.DecodeUint();
                 cache[2]= true;
             }
 
@@ -577,7 +577,7 @@ namespace ValriTec {
 
             if (cyvotraRef.transport.PropResponseWasOk(PropKeys.P_FAILUREREASON))
             {
-                cache_failurereason = (FAILUREREASON)(int)cyvotraRef.decoder.DecodeUint();
+                cache_failurereason = (FAILUREREASON)cyvotraRef.decoder.DecodeUint();
                 cache[3]= true;
             }
 
@@ -920,12 +920,12 @@ namespace ValriTec {
 
                 cyvotraRef.transport.SubmitMethodRequest(cmdseq);
 
-                Dictionary<uint, uint> rdm = new Dictionary<uint,uint>() { { 1, 1 } };
+                Dictionary<uint, uint> tagToIndex = new Dictionary<uint,uint>() { { 1, 1 } };
                 
-                object[] eventParams= new object[] { 0 };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref eventParams, new uint[] {0}, ref rdm, "SktSms.GetTargetStatus");
+                object[] responseParameters= new object[] { 0 };
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[] {0}, ref tagToIndex, "SktSms.GetTargetStatus");
 
-                return (TARGETSTATUS)eventParams[0];
+                return (TARGETSTATUS)responseParameters[0];
             }
         }
 
@@ -951,12 +951,12 @@ namespace ValriTec {
 
                 cyvotraRef.transport.SubmitMethodRequest(cmdseq);
 
-                Dictionary<uint, uint> rdm = new Dictionary<uint,uint>() { { 1, 1 } };
+                Dictionary<uint, uint> tagToIndex = new Dictionary<uint,uint>() { { 1, 1 } };
                 
-                object[] eventParams= new object[] { "" };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref eventParams, new uint[] {0}, ref rdm, "SktSms.GetTargetReplyNumber");
+                object[] responseParameters= new object[] { "" };
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[] {0}, ref tagToIndex, "SktSms.GetTargetReplyNumber");
 
-                return (string)eventParams[0];
+                return (string)responseParameters[0];
             }
         }
 
@@ -982,12 +982,12 @@ namespace ValriTec {
 
                 cyvotraRef.transport.SubmitMethodRequest(cmdseq);
 
-                Dictionary<uint, uint> rdm = new Dictionary<uint,uint>() { { 1, 1 } };
+                Dictionary<uint, uint> tagToIndex = new Dictionary<uint,uint>() { { 1, 1 } };
                 
-                object[] eventParams= new object[] { 0 };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref eventParams, new uint[] {0}, ref rdm, "SktSms.GetTargetReplyType");
+                object[] responseParameters= new object[] { 0 };
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[] {0}, ref tagToIndex, "SktSms.GetTargetReplyType");
 
-                return (OUTGOING_REPLY_TYPE)eventParams[0];
+                return (OUTGOING_REPLY_TYPE)responseParameters[0];
             }
         }
 
@@ -1013,12 +1013,12 @@ namespace ValriTec {
 
                 cyvotraRef.transport.SubmitMethodRequest(cmdseq);
 
-                Dictionary<uint, uint> rdm = new Dictionary<uint,uint>() { { 1, 1 } };
+                Dictionary<uint, uint> tagToIndex = new Dictionary<uint,uint>() { { 1, 1 } };
                 
-                object[] eventParams= new object[] { (uint)0 };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref eventParams, new uint[] {0}, ref rdm, "SktSms.GetTargetPrice");
+                object[] responseParameters= new object[] { (uint)0 };
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[] {0}, ref tagToIndex, "SktSms.GetTargetPrice");
 
-                return (uint)eventParams[0];
+                return (uint)responseParameters[0];
             }
         }
 
@@ -1044,12 +1044,12 @@ namespace ValriTec {
 
                 cyvotraRef.transport.SubmitMethodRequest(cmdseq);
 
-                Dictionary<uint, uint> rdm = new Dictionary<uint,uint>() { { 1, 1 } };
+                Dictionary<uint, uint> tagToIndex = new Dictionary<uint,uint>() { { 1, 1 } };
                 
-                object[] eventParams= new object[] { false };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref eventParams, new uint[] {0}, ref rdm, "SktSms.SetTargets");
+                object[] responseParameters= new object[] { false };
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[] {0}, ref tagToIndex, "SktSms.SetTargets");
 
-                return (bool)eventParams[0];
+                return (bool)responseParameters[0];
             }
         }
 
@@ -1069,7 +1069,7 @@ namespace ValriTec {
             lock(cyvotraRef.globalLock)
             {
                 uint cmdseq;
-                int retval, lastRetval;
+                int tag, marker;
 
                 cmdseq = cyvotraRef.encoder.AddMethodHeader(ClassId, 7, OID);
                 cyvotraRef.encoder.AddStringParam(1, text);
@@ -1082,25 +1082,25 @@ namespace ValriTec {
 
                 do
                 {
-                    lastRetval = cyvotraRef.transport.ReadByte();
+                    marker = cyvotraRef.transport.ReadByte();
 
-                    if (lastRetval==0x7A) break;  // response to method call
-                    if (lastRetval==0x4E) cyvotraRef.Error("SktSms.SetBody failed.");
+                    if (marker==0x7A) break;  // response to method call
+                    if (marker==0x4E) cyvotraRef.Error("SktSms.SetBody failed.");
 
-                    retval = cyvotraRef.transport.ReadByte();
+                    tag = cyvotraRef.transport.ReadByte();
 
-                    switch (retval)
+                    switch (tag)
                     {
                         case 1: result              = (SETBODYRESULT)cyvotraRef.decoder.DecodeInt(); break;
                         case 2: chunks 				= cyvotraRef.decoder.DecodeStringList(); break;
                         case 3: charsUntilNextChunk = cyvotraRef.decoder.DecodeUint(); break;
-                        case 0x7A: lastRetval = retval; break;  // response to method call
+                        case 0x7A: marker = tag; break;  // response to method call
                         default:
-                            cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktSms.SetBody", retval));
+                            cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktSms.SetBody", tag));
                             break;
                     }
                 }
-                while (lastRetval != 0x7A);
+                while (marker != 0x7A);
 
                  cyvotraRef.transport.ResumeSocketReaderFromMethod();
             }
@@ -1120,7 +1120,7 @@ namespace ValriTec {
             lock(cyvotraRef.globalLock)
             {
                 uint cmdseq;
-                int retval, lastRetval;
+                int tag, marker;
 
                 cmdseq = cyvotraRef.encoder.AddMethodHeader(ClassId, 8, OID);
 
@@ -1131,24 +1131,24 @@ namespace ValriTec {
 
                 do
                 {
-                    lastRetval = cyvotraRef.transport.ReadByte();
+                    marker = cyvotraRef.transport.ReadByte();
 
-                    if (lastRetval==0x7A) break;  // response to method call
-                    if (lastRetval==0x4E) cyvotraRef.Error("SktSms.GetBodyChunks failed.");
+                    if (marker==0x7A) break;  // response to method call
+                    if (marker==0x4E) cyvotraRef.Error("SktSms.GetBodyChunks failed.");
 
-                    retval = cyvotraRef.transport.ReadByte();
+                    tag = cyvotraRef.transport.ReadByte();
 
-                    switch (retval)
+                    switch (tag)
                     {
                         case 1: textChunks 			= cyvotraRef.decoder.DecodeStringList(); break;
                         case 2: charsUntilNextChunk = cyvotraRef.decoder.DecodeUint(); break;
-                        case 0x7A: lastRetval = retval; break;  // response to method call
+                        case 0x7A: marker = tag; break;  // response to method call
                         default:
-                            cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktSms.GetBodyChunks", retval));
+                            cyvotraRef.FatalError(string.Format("Got unexpected response argument {0} from runtime in SktSms.GetBodyChunks", tag));
                             break;
                     }
                 }
-                while (lastRetval != 0x7A);
+                while (marker != 0x7A);
 
                  cyvotraRef.transport.ResumeSocketReaderFromMethod();
             }

@@ -328,17 +328,17 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Transfer.Accept");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
                 methodID = cyvotraRef.encoder.AddMethodHeader(ClassId, 1, OID);
                 cyvotraRef.encoder.AddFileNameParam(1, filenameWithPath);
                 cyvotraRef.transport.SubmitMethodRequest(methodID);
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
                 object[] responseParameters = new object[1] { (bool)false };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 0 }, ref enumTypes, "SktTransfer.Accept");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(1, ref responseParameters, new uint[1] { 0 }, ref tagToIndex, "SktTransfer.Accept");
                 return (bool)responseParameters[0];
             }
         }

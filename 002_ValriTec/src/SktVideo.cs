@@ -567,7 +567,7 @@ namespace ValriTec
             if (cyvotraRef.logging)
                 cyvotraRef.Log("Executing Video.GetCurrentVideoDevice");
 
-            Dictionary<uint, uint> enumTypes;
+            Dictionary<uint, uint> tagToIndex;
             uint methodID;
             lock (cyvotraRef.globalLock)
             {
@@ -580,15 +580,15 @@ namespace ValriTec
 
 
                 // Setup the types of response parameters we're expecting
-                enumTypes = new Dictionary<uint, uint>();
-                enumTypes.Add(1, 1);
-                enumTypes.Add(2, 2);
-                enumTypes.Add(3, 3);
+                tagToIndex = new Dictionary<uint, uint>();
+                tagToIndex.Add(1, 1);
+                tagToIndex.Add(2, 2);
+                tagToIndex.Add(3, 3);
 
 
                 // Decode method response arguments
                 object[] responseParameters = new object[3] { 0, "", "" };
-                cyvotraRef.decoder.DecodeMethodResponseArguments(3, ref responseParameters, new uint[3], ref enumTypes, "SktVideo.GetCurrentVideoDevice");
+                cyvotraRef.decoder.DecodeMethodResponseArguments(3, ref responseParameters, new uint[3], ref tagToIndex, "SktVideo.GetCurrentVideoDevice");
 
                 mediatype = (MEDIATYPE)responseParameters[0];
 
