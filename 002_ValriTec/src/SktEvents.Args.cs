@@ -7,7 +7,6 @@ namespace ValriTec
         {
             OnAccountAvatarImageArgs args = (OnAccountAvatarImageArgs) o;
             this.ehForAccountOnAvatarImage?.Invoke(args.sender, args);
-            return;
         }
 
         internal void FireOnAccountAvatarImage(SktAccount sender, byte[] value)
@@ -22,13 +21,7 @@ namespace ValriTec
                 this.FireCallbackInSeparateThread(e, new System.Threading.ParameterizedThreadStart(this.OnAccountAvatarImageInNewThread));
                 return;
             }
-            System.Windows.Forms.Form form = this.gui;
-            OnAccountAvatarImageHandler handler = this.ehForAccountOnAvatarImage;
-            object[] args = new object[2];
-            args[0] = sender;
-            args[1] = e;
-            form.BeginInvoke(handler, args);
-            return;
+            this.gui.BeginInvoke(this.ehForAccountOnAvatarImage, new object[] { sender, e });
         }
 
         public class OnParticipantConvoIdArgs : EventArgs
@@ -40,7 +33,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantIdentityArgs : EventArgs
@@ -52,7 +44,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantRankArgs : EventArgs
@@ -64,7 +55,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantRequestedRankArgs : EventArgs
@@ -76,7 +66,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantTextStatusArgs : EventArgs
@@ -88,7 +77,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantVoiceStatusArgs : EventArgs
@@ -100,7 +88,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantVideoStatusArgs : EventArgs
@@ -112,7 +99,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLiveIdentityArgs : EventArgs
@@ -124,7 +110,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLivePriceForMeArgs : EventArgs
@@ -136,7 +121,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLiveFwdIdentitiesArgs : EventArgs
@@ -148,7 +132,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLiveStartTimestampArgs : EventArgs
@@ -160,7 +143,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantSoundLevelArgs : EventArgs
@@ -172,7 +154,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantDebuginfoArgs : EventArgs
@@ -184,7 +165,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLastVoiceErrorArgs : EventArgs
@@ -196,7 +176,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantQualityProblemsArgs : EventArgs
@@ -208,7 +187,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLiveTypeArgs : EventArgs
@@ -220,7 +198,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLiveCountryArgs : EventArgs
@@ -232,7 +209,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantTransferredByArgs : EventArgs
@@ -244,7 +220,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantTransferredToArgs : EventArgs
@@ -256,7 +231,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantAdderArgs : EventArgs
@@ -268,7 +242,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantLastLeavereasonArgs : EventArgs
@@ -280,7 +253,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnParticipantIncomingDTMFArgs : EventArgs
@@ -290,7 +262,6 @@ namespace ValriTec
 
             public OnParticipantIncomingDTMFArgs()
             {
-                return;
             }
         }
         public class OnParticipantLiveSessionVideosChangedArgs : EventArgs
@@ -299,7 +270,6 @@ namespace ValriTec
 
             public OnParticipantLiveSessionVideosChangedArgs()
             {
-                return;
             }
         }
         public class OnCyvotraNewCustomContactGroupArgs : EventArgs
@@ -309,7 +279,6 @@ namespace ValriTec
 
             public OnCyvotraNewCustomContactGroupArgs()
             {
-                return;
             }
         }
         public class OnCyvotraContactOnlineAppearanceArgs : EventArgs
@@ -319,7 +288,6 @@ namespace ValriTec
 
             public OnCyvotraContactOnlineAppearanceArgs()
             {
-                return;
             }
         }
         public class OnCyvotraContactGoneOfflineArgs : EventArgs
@@ -329,7 +297,6 @@ namespace ValriTec
 
             public OnCyvotraContactGoneOfflineArgs()
             {
-                return;
             }
         }
         public class OnCyvotraConversationListChangeArgs : EventArgs
@@ -341,7 +308,6 @@ namespace ValriTec
 
             public OnCyvotraConversationListChangeArgs()
             {
-                return;
             }
         }
         public class OnCyvotraMessageArgs : EventArgs
@@ -354,7 +320,6 @@ namespace ValriTec
 
             public OnCyvotraMessageArgs()
             {
-                return;
             }
         }
         public class OnCyvotraAvailableVideoDeviceListChangeArgs : EventArgs
@@ -363,7 +328,6 @@ namespace ValriTec
 
             public OnCyvotraAvailableVideoDeviceListChangeArgs()
             {
-                return;
             }
         }
         public class OnCyvotraH264ActivatedArgs : EventArgs
@@ -372,7 +336,6 @@ namespace ValriTec
 
             public OnCyvotraH264ActivatedArgs()
             {
-                return;
             }
         }
         public class OnCyvotraQualityTestResultArgs : EventArgs
@@ -386,7 +349,6 @@ namespace ValriTec
 
             public OnCyvotraQualityTestResultArgs()
             {
-                return;
             }
         }
         public class OnCyvotraAvailableDeviceListChangeArgs : EventArgs
@@ -395,7 +357,6 @@ namespace ValriTec
 
             public OnCyvotraAvailableDeviceListChangeArgs()
             {
-                return;
             }
         }
         public class OnCyvotraNrgLevelsChangeArgs : EventArgs
@@ -404,7 +365,6 @@ namespace ValriTec
 
             public OnCyvotraNrgLevelsChangeArgs()
             {
-                return;
             }
         }
         public class OnCyvotraProxyAuthFailureArgs : EventArgs
@@ -414,7 +374,6 @@ namespace ValriTec
 
             public OnCyvotraProxyAuthFailureArgs()
             {
-                return;
             }
         }
         public class OnCyvotraApp2AppDatagramArgs : EventArgs
@@ -426,7 +385,6 @@ namespace ValriTec
 
             public OnCyvotraApp2AppDatagramArgs()
             {
-                return;
             }
         }
         public class OnCyvotraApp2AppStreamListChangeArgs : EventArgs
@@ -439,7 +397,6 @@ namespace ValriTec
 
             public OnCyvotraApp2AppStreamListChangeArgs()
             {
-                return;
             }
         }
         public class OnCyvotraAuthTokenResultArgs : EventArgs
@@ -451,7 +408,6 @@ namespace ValriTec
 
             public OnCyvotraAuthTokenResultArgs()
             {
-                return;
             }
         }
         public class OnCyvotraAuthTokenRequestArgs : EventArgs
@@ -462,7 +418,6 @@ namespace ValriTec
 
             public OnCyvotraAuthTokenRequestArgs()
             {
-                return;
             }
         }
         public class OnCyvotraAccountPartnerLinkResultArgs : EventArgs
@@ -473,7 +428,6 @@ namespace ValriTec
 
             public OnCyvotraAccountPartnerLinkResultArgs()
             {
-                return;
             }
         }
 
@@ -486,7 +440,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGroupCustomGroupIdArgs : EventArgs
@@ -498,7 +451,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGroupGivenDisplaynameArgs : EventArgs
@@ -510,7 +462,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGroupNrofcontactsArgs : EventArgs
@@ -522,7 +473,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGroupNrofcontactsOnlineArgs : EventArgs
@@ -534,7 +484,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGroupChangeConversationArgs : EventArgs
@@ -544,7 +493,6 @@ namespace ValriTec
 
             public OnContactGroupChangeConversationArgs()
             {
-                return;
             }
         }
         public class OnContactGroupChangeArgs : EventArgs
@@ -554,7 +502,6 @@ namespace ValriTec
 
             public OnContactGroupChangeArgs()
             {
-                return;
             }
         }
         public class OnVideoStatusArgs : EventArgs
@@ -566,7 +513,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoErrorArgs : EventArgs
@@ -578,7 +524,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoDebuginfoArgs : EventArgs
@@ -590,7 +535,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoDimensionsArgs : EventArgs
@@ -602,7 +546,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoMediaTypeArgs : EventArgs
@@ -614,7 +557,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoConvoIdArgs : EventArgs
@@ -626,7 +568,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVideoDevicePathArgs : EventArgs
@@ -638,7 +579,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageConvoIdArgs : EventArgs
@@ -650,7 +590,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageConvoGuidArgs : EventArgs
@@ -662,7 +601,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageAuthorArgs : EventArgs
@@ -674,7 +612,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageAuthorDisplaynameArgs : EventArgs
@@ -686,7 +623,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageGuidArgs : EventArgs
@@ -698,7 +634,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageOriginallyMeantForArgs : EventArgs
@@ -710,7 +645,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageTimestampArgs : EventArgs
@@ -722,7 +656,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageTypeArgs : EventArgs
@@ -734,7 +667,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageSendingStatusArgs : EventArgs
@@ -746,7 +678,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageConsumptionStatusArgs : EventArgs
@@ -758,7 +689,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageEditedByArgs : EventArgs
@@ -770,7 +700,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageEditTimestampArgs : EventArgs
@@ -782,7 +711,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageParamKeyArgs : EventArgs
@@ -794,7 +722,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageParamValueArgs : EventArgs
@@ -806,7 +733,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageBodyXmlArgs : EventArgs
@@ -818,7 +744,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageIdentitiesArgs : EventArgs
@@ -830,7 +755,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageReasonArgs : EventArgs
@@ -842,7 +766,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageLeavereasonArgs : EventArgs
@@ -854,7 +777,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnMessageParticipantCountArgs : EventArgs
@@ -866,7 +788,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailTypeArgs : EventArgs
@@ -878,7 +799,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailPartnerHandleArgs : EventArgs
@@ -890,7 +810,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailPartnerDispnameArgs : EventArgs
@@ -902,7 +821,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailStatusArgs : EventArgs
@@ -914,7 +832,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailFailurereasonArgs : EventArgs
@@ -926,7 +843,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailSubjectArgs : EventArgs
@@ -938,7 +854,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailTimestampArgs : EventArgs
@@ -950,7 +865,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailDurationArgs : EventArgs
@@ -962,7 +876,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailAllowedDurationArgs : EventArgs
@@ -974,7 +887,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailPlaybackProgressArgs : EventArgs
@@ -986,7 +898,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailConvoIdArgs : EventArgs
@@ -998,7 +909,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnVoicemailChatmsgGuidArgs : EventArgs
@@ -1010,7 +920,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferTypeArgs : EventArgs
@@ -1022,7 +931,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferPartnerHandleArgs : EventArgs
@@ -1034,7 +942,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferPartnerDispnameArgs : EventArgs
@@ -1046,7 +953,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferStatusArgs : EventArgs
@@ -1058,7 +964,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferFailurereasonArgs : EventArgs
@@ -1070,7 +975,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferStarttimeArgs : EventArgs
@@ -1082,7 +986,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferFinishtimeArgs : EventArgs
@@ -1094,7 +997,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferFilepathArgs : EventArgs
@@ -1106,7 +1008,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferFilenameArgs : EventArgs
@@ -1118,7 +1019,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferFilesizeArgs : EventArgs
@@ -1130,7 +1030,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferBytestransferredArgs : EventArgs
@@ -1142,7 +1041,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
 
@@ -1150,29 +1048,27 @@ namespace ValriTec
         {
             add
             {
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ehForAccountOnAvatarTimestamp;
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler2;
+                OnAccountAvatarTimestampHandler current = this.ehForAccountOnAvatarTimestamp;
+                OnAccountAvatarTimestampHandler expected;
                 do
                 {
-                    onAccountAvatarTimestampHandler2 = onAccountAvatarTimestampHandler;
-                    OnAccountAvatarTimestampHandler value2 = (OnAccountAvatarTimestampHandler) Delegate.Combine(onAccountAvatarTimestampHandler2, value);
-                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, value2, onAccountAvatarTimestampHandler2);
+                    expected = current;
+                    OnAccountAvatarTimestampHandler updated = (OnAccountAvatarTimestampHandler) Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, updated, expected);
                 }
-                while(onAccountAvatarTimestampHandler != onAccountAvatarTimestampHandler2);
-                return;
+                while(current != expected);
             }
             remove
             {
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler = this.ehForAccountOnAvatarTimestamp;
-                OnAccountAvatarTimestampHandler onAccountAvatarTimestampHandler2;
+                OnAccountAvatarTimestampHandler current = this.ehForAccountOnAvatarTimestamp;
+                OnAccountAvatarTimestampHandler expected;
                 do
                 {
-                    onAccountAvatarTimestampHandler2 = onAccountAvatarTimestampHandler;
-                    OnAccountAvatarTimestampHandler value2 = (OnAccountAvatarTimestampHandler) Delegate.Remove(onAccountAvatarTimestampHandler2, value);
-                    onAccountAvatarTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, value2, onAccountAvatarTimestampHandler2);
+                    expected = current;
+                    OnAccountAvatarTimestampHandler updated = (OnAccountAvatarTimestampHandler) Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountAvatarTimestampHandler>(ref this.ehForAccountOnAvatarTimestamp, updated, expected);
                 }
-                while(onAccountAvatarTimestampHandler != onAccountAvatarTimestampHandler2);
-                return;
+                while(current != expected);
             }
         }
 
@@ -1180,7 +1076,6 @@ namespace ValriTec
         {
             OnAccountAvatarTimestampArgs args = (OnAccountAvatarTimestampArgs) o;
             this.ehForAccountOnAvatarTimestamp?.Invoke(args.sender, args);
-            return;
         }
 
         internal void FireOnAccountAvatarTimestamp(SktAccount sender, System.DateTime value)
@@ -1195,42 +1090,34 @@ namespace ValriTec
                 this.FireCallbackInSeparateThread(e, new System.Threading.ParameterizedThreadStart(this.OnAccountAvatarTimestampInNewThread));
                 return;
             }
-            System.Windows.Forms.Form form = this.gui;
-            OnAccountAvatarTimestampHandler handler = this.ehForAccountOnAvatarTimestamp;
-            object[] args = new object[2];
-            args[0] = sender;
-            args[1] = e;
-            form.BeginInvoke(handler, args);
-            return;
+            this.gui.BeginInvoke(this.ehForAccountOnAvatarTimestamp, new object[] { sender, e });
         }
 
         public event OnAccountMoodTimestampHandler OnAccountMoodTimestamp
         {
             add
             {
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.ehForAccountOnMoodTimestamp;
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler2;
+                OnAccountMoodTimestampHandler current = this.ehForAccountOnMoodTimestamp;
+                OnAccountMoodTimestampHandler expected;
                 do
                 {
-                    onAccountMoodTimestampHandler2 = onAccountMoodTimestampHandler;
-                    OnAccountMoodTimestampHandler value2 = (OnAccountMoodTimestampHandler) Delegate.Combine(onAccountMoodTimestampHandler2, value);
-                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, value2, onAccountMoodTimestampHandler2);
+                    expected = current;
+                    OnAccountMoodTimestampHandler updated = (OnAccountMoodTimestampHandler) Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, updated, expected);
                 }
-                while(onAccountMoodTimestampHandler != onAccountMoodTimestampHandler2);
-                return;
+                while(current != expected);
             }
             remove
             {
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler = this.ehForAccountOnMoodTimestamp;
-                OnAccountMoodTimestampHandler onAccountMoodTimestampHandler2;
+                OnAccountMoodTimestampHandler current = this.ehForAccountOnMoodTimestamp;
+                OnAccountMoodTimestampHandler expected;
                 do
                 {
-                    onAccountMoodTimestampHandler2 = onAccountMoodTimestampHandler;
-                    OnAccountMoodTimestampHandler value2 = (OnAccountMoodTimestampHandler) Delegate.Remove(onAccountMoodTimestampHandler2, value);
-                    onAccountMoodTimestampHandler = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, value2, onAccountMoodTimestampHandler2);
+                    expected = current;
+                    OnAccountMoodTimestampHandler updated = (OnAccountMoodTimestampHandler) Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountMoodTimestampHandler>(ref this.ehForAccountOnMoodTimestamp, updated, expected);
                 }
-                while(onAccountMoodTimestampHandler != onAccountMoodTimestampHandler2);
-                return;
+                while(current != expected);
             }
         }
 
@@ -1238,7 +1125,6 @@ namespace ValriTec
         {
             OnAccountMoodTimestampArgs args = (OnAccountMoodTimestampArgs) o;
             this.ehForAccountOnMoodTimestamp?.Invoke(args.sender, args);
-            return;
         }
 
         internal void FireOnAccountMoodTimestamp(SktAccount sender, System.DateTime value)
@@ -1253,42 +1139,34 @@ namespace ValriTec
                 this.FireCallbackInSeparateThread(e, new System.Threading.ParameterizedThreadStart(this.OnAccountMoodTimestampInNewThread));
                 return;
             }
-            System.Windows.Forms.Form form = this.gui;
-            OnAccountMoodTimestampHandler handler = this.ehForAccountOnMoodTimestamp;
-            object[] args = new object[2];
-            args[0] = sender;
-            args[1] = e;
-            form.BeginInvoke(handler, args);
-            return;
+            this.gui.BeginInvoke(this.ehForAccountOnMoodTimestamp, new object[] { sender, e });
         }
 
         public event OnAccountRichMoodTextHandler OnAccountRichMoodText
         {
             add
             {
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.ehForAccountOnRichMoodText;
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler2;
+                OnAccountRichMoodTextHandler current = this.ehForAccountOnRichMoodText;
+                OnAccountRichMoodTextHandler expected;
                 do
                 {
-                    onAccountRichMoodTextHandler2 = onAccountRichMoodTextHandler;
-                    OnAccountRichMoodTextHandler value2 = (OnAccountRichMoodTextHandler) Delegate.Combine(onAccountRichMoodTextHandler2, value);
-                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, value2, onAccountRichMoodTextHandler2);
+                    expected = current;
+                    OnAccountRichMoodTextHandler updated = (OnAccountRichMoodTextHandler) Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, updated, expected);
                 }
-                while(onAccountRichMoodTextHandler != onAccountRichMoodTextHandler2);
-                return;
+                while(current != expected);
             }
             remove
             {
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler = this.ehForAccountOnRichMoodText;
-                OnAccountRichMoodTextHandler onAccountRichMoodTextHandler2;
+                OnAccountRichMoodTextHandler current = this.ehForAccountOnRichMoodText;
+                OnAccountRichMoodTextHandler expected;
                 do
                 {
-                    onAccountRichMoodTextHandler2 = onAccountRichMoodTextHandler;
-                    OnAccountRichMoodTextHandler value2 = (OnAccountRichMoodTextHandler) Delegate.Remove(onAccountRichMoodTextHandler2, value);
-                    onAccountRichMoodTextHandler = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, value2, onAccountRichMoodTextHandler2);
+                    expected = current;
+                    OnAccountRichMoodTextHandler updated = (OnAccountRichMoodTextHandler) Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnAccountRichMoodTextHandler>(ref this.ehForAccountOnRichMoodText, updated, expected);
                 }
-                while(onAccountRichMoodTextHandler != onAccountRichMoodTextHandler2);
-                return;
+                while(current != expected);
             }
         }
 
@@ -1296,7 +1174,6 @@ namespace ValriTec
         {
             OnAccountRichMoodTextArgs args = (OnAccountRichMoodTextArgs) o;
             this.ehForAccountOnRichMoodText?.Invoke(args.sender, args);
-            return;
         }
 
         internal void FireOnAccountRichMoodText(SktAccount sender, string value)
@@ -1311,13 +1188,7 @@ namespace ValriTec
                 this.FireCallbackInSeparateThread(e, new System.Threading.ParameterizedThreadStart(this.OnAccountRichMoodTextInNewThread));
                 return;
             }
-            System.Windows.Forms.Form form = this.gui;
-            OnAccountRichMoodTextHandler handler = this.ehForAccountOnRichMoodText;
-            object[] args = new object[2];
-            args[0] = sender;
-            args[1] = e;
-            form.BeginInvoke(handler, args);
-            return;
+            this.gui.BeginInvoke(this.ehForAccountOnRichMoodText, new object[] { sender, e });
         }
     }
 }

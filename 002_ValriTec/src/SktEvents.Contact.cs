@@ -100,27 +100,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactAssignedCommentHandler acomHandler;
-                OnContactAssignedCommentHandler onContactAssignedComment = this.ehForContactOnAssignedComment;
+                OnContactAssignedCommentHandler expected;
+                OnContactAssignedCommentHandler current = this.ehForContactOnAssignedComment;
                 do
                 {
-                    acomHandler = onContactAssignedComment;
-                    OnContactAssignedCommentHandler handler3 = (OnContactAssignedCommentHandler) Delegate.Combine(acomHandler, value);
-                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, handler3, acomHandler);
+                    expected = current;
+                    OnContactAssignedCommentHandler updated = (OnContactAssignedCommentHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, updated, expected);
                 }
-                while (onContactAssignedComment != acomHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactAssignedCommentHandler acomHandler;
-                OnContactAssignedCommentHandler onContactAssignedComment = this.ehForContactOnAssignedComment;
+                OnContactAssignedCommentHandler expected;
+                OnContactAssignedCommentHandler current = this.ehForContactOnAssignedComment;
                 do
                 {
-                    acomHandler = onContactAssignedComment;
-                    OnContactAssignedCommentHandler handler3 = (OnContactAssignedCommentHandler) Delegate.Remove(acomHandler, value);
-                    onContactAssignedComment = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, handler3, acomHandler);
+                    expected = current;
+                    OnContactAssignedCommentHandler updated = (OnContactAssignedCommentHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAssignedCommentHandler>(ref this.ehForContactOnAssignedComment, updated, expected);
                 }
-                while (onContactAssignedComment != acomHandler);
+                while (current != expected);
             }
         }
 
@@ -128,27 +128,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactAuthreqTimestampHandler ahrtHandler;
-                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.ehForContactOnAuthreqTimestamp;
+                OnContactAuthreqTimestampHandler expected;
+                OnContactAuthreqTimestampHandler current = this.ehForContactOnAuthreqTimestamp;
                 do
                 {
-                    ahrtHandler = onContactAuthreqTimestamp;
-                    OnContactAuthreqTimestampHandler handler3 = (OnContactAuthreqTimestampHandler) Delegate.Combine(ahrtHandler, value);
-                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, handler3, ahrtHandler);
+                    expected = current;
+                    OnContactAuthreqTimestampHandler updated = (OnContactAuthreqTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, updated, expected);
                 }
-                while (onContactAuthreqTimestamp != ahrtHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactAuthreqTimestampHandler ahrtHandler;
-                OnContactAuthreqTimestampHandler onContactAuthreqTimestamp = this.ehForContactOnAuthreqTimestamp;
+                OnContactAuthreqTimestampHandler expected;
+                OnContactAuthreqTimestampHandler current = this.ehForContactOnAuthreqTimestamp;
                 do
                 {
-                    ahrtHandler = onContactAuthreqTimestamp;
-                    OnContactAuthreqTimestampHandler handler3 = (OnContactAuthreqTimestampHandler) Delegate.Remove(ahrtHandler, value);
-                    onContactAuthreqTimestamp = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, handler3, ahrtHandler);
+                    expected = current;
+                    OnContactAuthreqTimestampHandler updated = (OnContactAuthreqTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAuthreqTimestampHandler>(ref this.ehForContactOnAuthreqTimestamp, updated, expected);
                 }
-                while (onContactAuthreqTimestamp != ahrtHandler);
+                while (current != expected);
             }
         }
 
@@ -156,27 +156,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactAvailabilityHandler avalHandler;
-                OnContactAvailabilityHandler onContactAvailability = this.ehForContactOnAvailability;
+                OnContactAvailabilityHandler expected;
+                OnContactAvailabilityHandler current = this.ehForContactOnAvailability;
                 do
                 {
-                    avalHandler = onContactAvailability;
-                    OnContactAvailabilityHandler handler3 = (OnContactAvailabilityHandler) Delegate.Combine(avalHandler, value);
-                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, handler3, avalHandler);
+                    expected = current;
+                    OnContactAvailabilityHandler updated = (OnContactAvailabilityHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, updated, expected);
                 }
-                while (onContactAvailability != avalHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactAvailabilityHandler avalHandler;
-                OnContactAvailabilityHandler onContactAvailability = this.ehForContactOnAvailability;
+                OnContactAvailabilityHandler expected;
+                OnContactAvailabilityHandler current = this.ehForContactOnAvailability;
                 do
                 {
-                    avalHandler = onContactAvailability;
-                    OnContactAvailabilityHandler handler3 = (OnContactAvailabilityHandler) Delegate.Remove(avalHandler, value);
-                    onContactAvailability = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, handler3, avalHandler);
+                    expected = current;
+                    OnContactAvailabilityHandler updated = (OnContactAvailabilityHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAvailabilityHandler>(ref this.ehForContactOnAvailability, updated, expected);
                 }
-                while (onContactAvailability != avalHandler);
+                while (current != expected);
             }
         }
 
@@ -184,27 +184,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactAvatarTimestampHandler avtrHandler;
-                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ehForContactOnAvatarTimestamp;
+                OnContactAvatarTimestampHandler expected;
+                OnContactAvatarTimestampHandler current = this.ehForContactOnAvatarTimestamp;
                 do
                 {
-                    avtrHandler = onContactAvatarTimestamp;
-                    OnContactAvatarTimestampHandler handler3 = (OnContactAvatarTimestampHandler) Delegate.Combine(avtrHandler, value);
-                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, handler3, avtrHandler);
+                    expected = current;
+                    OnContactAvatarTimestampHandler updated = (OnContactAvatarTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, updated, expected);
                 }
-                while (onContactAvatarTimestamp != avtrHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactAvatarTimestampHandler avtrHandler;
-                OnContactAvatarTimestampHandler onContactAvatarTimestamp = this.ehForContactOnAvatarTimestamp;
+                OnContactAvatarTimestampHandler expected;
+                OnContactAvatarTimestampHandler current = this.ehForContactOnAvatarTimestamp;
                 do
                 {
-                    avtrHandler = onContactAvatarTimestamp;
-                    OnContactAvatarTimestampHandler handler3 = (OnContactAvatarTimestampHandler) Delegate.Remove(avtrHandler, value);
-                    onContactAvatarTimestamp = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, handler3, avtrHandler);
+                    expected = current;
+                    OnContactAvatarTimestampHandler updated = (OnContactAvatarTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactAvatarTimestampHandler>(ref this.ehForContactOnAvatarTimestamp, updated, expected);
                 }
-                while (onContactAvatarTimestamp != avtrHandler);
+                while (current != expected);
             }
         }
 
@@ -212,27 +212,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactDisplaynameHandler dnamHandler;
-                OnContactDisplaynameHandler onContactDisplayname = this.ehForContactOnDisplayname;
+                OnContactDisplaynameHandler expected;
+                OnContactDisplaynameHandler current = this.ehForContactOnDisplayname;
                 do
                 {
-                    dnamHandler = onContactDisplayname;
-                    OnContactDisplaynameHandler handler3 = (OnContactDisplaynameHandler) Delegate.Combine(dnamHandler, value);
-                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, handler3, dnamHandler);
+                    expected = current;
+                    OnContactDisplaynameHandler updated = (OnContactDisplaynameHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, updated, expected);
                 }
-                while (onContactDisplayname != dnamHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactDisplaynameHandler dnamHandler;
-                OnContactDisplaynameHandler onContactDisplayname = this.ehForContactOnDisplayname;
+                OnContactDisplaynameHandler expected;
+                OnContactDisplaynameHandler current = this.ehForContactOnDisplayname;
                 do
                 {
-                    dnamHandler = onContactDisplayname;
-                    OnContactDisplaynameHandler handler3 = (OnContactDisplaynameHandler) Delegate.Remove(dnamHandler, value);
-                    onContactDisplayname = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, handler3, dnamHandler);
+                    expected = current;
+                    OnContactDisplaynameHandler updated = (OnContactDisplaynameHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactDisplaynameHandler>(ref this.ehForContactOnDisplayname, updated, expected);
                 }
-                while (onContactDisplayname != dnamHandler);
+                while (current != expected);
             }
         }
 
@@ -240,27 +240,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactGivenAuthlevelHandler gathHandler;
-                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.ehForContactOnGivenAuthlevel;
+                OnContactGivenAuthlevelHandler expected;
+                OnContactGivenAuthlevelHandler current = this.ehForContactOnGivenAuthlevel;
                 do
                 {
-                    gathHandler = onContactGivenAuthlevel;
-                    OnContactGivenAuthlevelHandler handler3 = (OnContactGivenAuthlevelHandler) Delegate.Combine(gathHandler, value);
-                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, handler3, gathHandler);
+                    expected = current;
+                    OnContactGivenAuthlevelHandler updated = (OnContactGivenAuthlevelHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, updated, expected);
                 }
-                while (onContactGivenAuthlevel != gathHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactGivenAuthlevelHandler gathHandler;
-                OnContactGivenAuthlevelHandler onContactGivenAuthlevel = this.ehForContactOnGivenAuthlevel;
+                OnContactGivenAuthlevelHandler expected;
+                OnContactGivenAuthlevelHandler current = this.ehForContactOnGivenAuthlevel;
                 do
                 {
-                    gathHandler = onContactGivenAuthlevel;
-                    OnContactGivenAuthlevelHandler handler3 = (OnContactGivenAuthlevelHandler) Delegate.Remove(gathHandler, value);
-                    onContactGivenAuthlevel = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, handler3, gathHandler);
+                    expected = current;
+                    OnContactGivenAuthlevelHandler updated = (OnContactGivenAuthlevelHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactGivenAuthlevelHandler>(ref this.ehForContactOnGivenAuthlevel, updated, expected);
                 }
-                while (onContactGivenAuthlevel != gathHandler);
+                while (current != expected);
             }
         }
 
@@ -268,27 +268,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactGivenDisplaynameHandler gdnmHandler;
-                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.ehForContactOnGivenDisplayname;
+                OnContactGivenDisplaynameHandler expected;
+                OnContactGivenDisplaynameHandler current = this.ehForContactOnGivenDisplayname;
                 do
                 {
-                    gdnmHandler = onContactGivenDisplayname;
-                    OnContactGivenDisplaynameHandler handler3 = (OnContactGivenDisplaynameHandler) Delegate.Combine(gdnmHandler, value);
-                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, handler3, gdnmHandler);
+                    expected = current;
+                    OnContactGivenDisplaynameHandler updated = (OnContactGivenDisplaynameHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, updated, expected);
                 }
-                while (onContactGivenDisplayname != gdnmHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactGivenDisplaynameHandler gdnmHandler;
-                OnContactGivenDisplaynameHandler onContactGivenDisplayname = this.ehForContactOnGivenDisplayname;
+                OnContactGivenDisplaynameHandler expected;
+                OnContactGivenDisplaynameHandler current = this.ehForContactOnGivenDisplayname;
                 do
                 {
-                    gdnmHandler = onContactGivenDisplayname;
-                    OnContactGivenDisplaynameHandler handler3 = (OnContactGivenDisplaynameHandler) Delegate.Remove(gdnmHandler, value);
-                    onContactGivenDisplayname = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, handler3, gdnmHandler);
+                    expected = current;
+                    OnContactGivenDisplaynameHandler updated = (OnContactGivenDisplaynameHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactGivenDisplaynameHandler>(ref this.ehForContactOnGivenDisplayname, updated, expected);
                 }
-                while (onContactGivenDisplayname != gdnmHandler);
+                while (current != expected);
             }
         }
 
@@ -296,27 +296,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactIpcountryHandler ipctHandler;
-                OnContactIpcountryHandler onContactIpcountry = this.ehForContactOnIpcountry;
+                OnContactIpcountryHandler expected;
+                OnContactIpcountryHandler current = this.ehForContactOnIpcountry;
                 do
                 {
-                    ipctHandler = onContactIpcountry;
-                    OnContactIpcountryHandler handler3 = (OnContactIpcountryHandler) Delegate.Combine(ipctHandler, value);
-                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, handler3, ipctHandler);
+                    expected = current;
+                    OnContactIpcountryHandler updated = (OnContactIpcountryHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, updated, expected);
                 }
-                while (onContactIpcountry != ipctHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactIpcountryHandler ipctHandler;
-                OnContactIpcountryHandler onContactIpcountry = this.ehForContactOnIpcountry;
+                OnContactIpcountryHandler expected;
+                OnContactIpcountryHandler current = this.ehForContactOnIpcountry;
                 do
                 {
-                    ipctHandler = onContactIpcountry;
-                    OnContactIpcountryHandler handler3 = (OnContactIpcountryHandler) Delegate.Remove(ipctHandler, value);
-                    onContactIpcountry = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, handler3, ipctHandler);
+                    expected = current;
+                    OnContactIpcountryHandler updated = (OnContactIpcountryHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactIpcountryHandler>(ref this.ehForContactOnIpcountry, updated, expected);
                 }
-                while (onContactIpcountry != ipctHandler);
+                while (current != expected);
             }
         }
 
@@ -324,27 +324,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactLastonlineTimestampHandler lotsHandler;
-                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.ehForContactOnLastonlineTimestamp;
+                OnContactLastonlineTimestampHandler expected;
+                OnContactLastonlineTimestampHandler current = this.ehForContactOnLastonlineTimestamp;
                 do
                 {
-                    lotsHandler = onContactLastonlineTimestamp;
-                    OnContactLastonlineTimestampHandler handler3 = (OnContactLastonlineTimestampHandler) Delegate.Combine(lotsHandler, value);
-                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, handler3, lotsHandler);
+                    expected = current;
+                    OnContactLastonlineTimestampHandler updated = (OnContactLastonlineTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, updated, expected);
                 }
-                while (onContactLastonlineTimestamp != lotsHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactLastonlineTimestampHandler lotsHandler;
-                OnContactLastonlineTimestampHandler onContactLastonlineTimestamp = this.ehForContactOnLastonlineTimestamp;
+                OnContactLastonlineTimestampHandler expected;
+                OnContactLastonlineTimestampHandler current = this.ehForContactOnLastonlineTimestamp;
                 do
                 {
-                    lotsHandler = onContactLastonlineTimestamp;
-                    OnContactLastonlineTimestampHandler handler3 = (OnContactLastonlineTimestampHandler) Delegate.Remove(lotsHandler, value);
-                    onContactLastonlineTimestamp = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, handler3, lotsHandler);
+                    expected = current;
+                    OnContactLastonlineTimestampHandler updated = (OnContactLastonlineTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactLastonlineTimestampHandler>(ref this.ehForContactOnLastonlineTimestamp, updated, expected);
                 }
-                while (onContactLastonlineTimestamp != lotsHandler);
+                while (current != expected);
             }
         }
 
@@ -352,27 +352,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactLastusedTimestampHandler luttHandler;
-                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.ehForContactOnLastusedTimestamp;
+                OnContactLastusedTimestampHandler expected;
+                OnContactLastusedTimestampHandler current = this.ehForContactOnLastusedTimestamp;
                 do
                 {
-                    luttHandler = onContactLastusedTimestamp;
-                    OnContactLastusedTimestampHandler handler3 = (OnContactLastusedTimestampHandler) Delegate.Combine(luttHandler, value);
-                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, handler3, luttHandler);
+                    expected = current;
+                    OnContactLastusedTimestampHandler updated = (OnContactLastusedTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, updated, expected);
                 }
-                while (onContactLastusedTimestamp != luttHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactLastusedTimestampHandler luttHandler;
-                OnContactLastusedTimestampHandler onContactLastusedTimestamp = this.ehForContactOnLastusedTimestamp;
+                OnContactLastusedTimestampHandler expected;
+                OnContactLastusedTimestampHandler current = this.ehForContactOnLastusedTimestamp;
                 do
                 {
-                    luttHandler = onContactLastusedTimestamp;
-                    OnContactLastusedTimestampHandler handler3 = (OnContactLastusedTimestampHandler) Delegate.Remove(luttHandler, value);
-                    onContactLastusedTimestamp = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, handler3, luttHandler);
+                    expected = current;
+                    OnContactLastusedTimestampHandler updated = (OnContactLastusedTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactLastusedTimestampHandler>(ref this.ehForContactOnLastusedTimestamp, updated, expected);
                 }
-                while (onContactLastusedTimestamp != luttHandler);
+                while (current != expected);
             }
         }
 
@@ -380,27 +380,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactMoodTimestampHandler mdtsHandler;
-                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ehForContactOnMoodTimestamp;
+                OnContactMoodTimestampHandler expected;
+                OnContactMoodTimestampHandler current = this.ehForContactOnMoodTimestamp;
                 do
                 {
-                    mdtsHandler = onContactMoodTimestamp;
-                    OnContactMoodTimestampHandler handler3 = (OnContactMoodTimestampHandler) Delegate.Combine(mdtsHandler, value);
-                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, handler3, mdtsHandler);
+                    expected = current;
+                    OnContactMoodTimestampHandler updated = (OnContactMoodTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, updated, expected);
                 }
-                while (onContactMoodTimestamp != mdtsHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactMoodTimestampHandler mdtsHandler;
-                OnContactMoodTimestampHandler onContactMoodTimestamp = this.ehForContactOnMoodTimestamp;
+                OnContactMoodTimestampHandler expected;
+                OnContactMoodTimestampHandler current = this.ehForContactOnMoodTimestamp;
                 do
                 {
-                    mdtsHandler = onContactMoodTimestamp;
-                    OnContactMoodTimestampHandler handler3 = (OnContactMoodTimestampHandler) Delegate.Remove(mdtsHandler, value);
-                    onContactMoodTimestamp = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, handler3, mdtsHandler);
+                    expected = current;
+                    OnContactMoodTimestampHandler updated = (OnContactMoodTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactMoodTimestampHandler>(ref this.ehForContactOnMoodTimestamp, updated, expected);
                 }
-                while (onContactMoodTimestamp != mdtsHandler);
+                while (current != expected);
             }
         }
 
@@ -408,27 +408,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactNrofAuthedBuddiesHandler nfabHandler;
-                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.ehForContactOnNrofAuthedBuddies;
+                OnContactNrofAuthedBuddiesHandler expected;
+                OnContactNrofAuthedBuddiesHandler current = this.ehForContactOnNrofAuthedBuddies;
                 do
                 {
-                    nfabHandler = onContactNrofAuthedBuddies;
-                    OnContactNrofAuthedBuddiesHandler handler3 = (OnContactNrofAuthedBuddiesHandler) Delegate.Combine(nfabHandler, value);
-                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, handler3, nfabHandler);
+                    expected = current;
+                    OnContactNrofAuthedBuddiesHandler updated = (OnContactNrofAuthedBuddiesHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, updated, expected);
                 }
-                while (onContactNrofAuthedBuddies != nfabHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactNrofAuthedBuddiesHandler nfabHandler;
-                OnContactNrofAuthedBuddiesHandler onContactNrofAuthedBuddies = this.ehForContactOnNrofAuthedBuddies;
+                OnContactNrofAuthedBuddiesHandler expected;
+                OnContactNrofAuthedBuddiesHandler current = this.ehForContactOnNrofAuthedBuddies;
                 do
                 {
-                    nfabHandler = onContactNrofAuthedBuddies;
-                    OnContactNrofAuthedBuddiesHandler handler3 = (OnContactNrofAuthedBuddiesHandler) Delegate.Remove(nfabHandler, value);
-                    onContactNrofAuthedBuddies = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, handler3, nfabHandler);
+                    expected = current;
+                    OnContactNrofAuthedBuddiesHandler updated = (OnContactNrofAuthedBuddiesHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactNrofAuthedBuddiesHandler>(ref this.ehForContactOnNrofAuthedBuddies, updated, expected);
                 }
-                while (onContactNrofAuthedBuddies != nfabHandler);
+                while (current != expected);
             }
         }
 
@@ -436,27 +436,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactProfileTimestampHandler pftsHandler;
-                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ehForContactOnProfileTimestamp;
+                OnContactProfileTimestampHandler expected;
+                OnContactProfileTimestampHandler current = this.ehForContactOnProfileTimestamp;
                 do
                 {
-                    pftsHandler = onContactProfileTimestamp;
-                    OnContactProfileTimestampHandler handler3 = (OnContactProfileTimestampHandler) Delegate.Combine(pftsHandler, value);
-                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, handler3, pftsHandler);
+                    expected = current;
+                    OnContactProfileTimestampHandler updated = (OnContactProfileTimestampHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, updated, expected);
                 }
-                while (onContactProfileTimestamp != pftsHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactProfileTimestampHandler pftsHandler;
-                OnContactProfileTimestampHandler onContactProfileTimestamp = this.ehForContactOnProfileTimestamp;
+                OnContactProfileTimestampHandler expected;
+                OnContactProfileTimestampHandler current = this.ehForContactOnProfileTimestamp;
                 do
                 {
-                    pftsHandler = onContactProfileTimestamp;
-                    OnContactProfileTimestampHandler handler3 = (OnContactProfileTimestampHandler) Delegate.Remove(pftsHandler, value);
-                    onContactProfileTimestamp = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, handler3, pftsHandler);
+                    expected = current;
+                    OnContactProfileTimestampHandler updated = (OnContactProfileTimestampHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactProfileTimestampHandler>(ref this.ehForContactOnProfileTimestamp, updated, expected);
                 }
-                while (onContactProfileTimestamp != pftsHandler);
+                while (current != expected);
             }
         }
 
@@ -464,27 +464,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactReceivedAuthrequestHandler rqthHandler;
-                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ehForContactOnReceivedAuthrequest;
+                OnContactReceivedAuthrequestHandler expected;
+                OnContactReceivedAuthrequestHandler current = this.ehForContactOnReceivedAuthrequest;
                 do
                 {
-                    rqthHandler = onContactReceivedAuthrequest;
-                    OnContactReceivedAuthrequestHandler handler3 = (OnContactReceivedAuthrequestHandler) Delegate.Combine(rqthHandler, value);
-                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, handler3, rqthHandler);
+                    expected = current;
+                    OnContactReceivedAuthrequestHandler updated = (OnContactReceivedAuthrequestHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, updated, expected);
                 }
-                while (onContactReceivedAuthrequest != rqthHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactReceivedAuthrequestHandler rqthHandler;
-                OnContactReceivedAuthrequestHandler onContactReceivedAuthrequest = this.ehForContactOnReceivedAuthrequest;
+                OnContactReceivedAuthrequestHandler expected;
+                OnContactReceivedAuthrequestHandler current = this.ehForContactOnReceivedAuthrequest;
                 do
                 {
-                    rqthHandler = onContactReceivedAuthrequest;
-                    OnContactReceivedAuthrequestHandler handler3 = (OnContactReceivedAuthrequestHandler) Delegate.Remove(rqthHandler, value);
-                    onContactReceivedAuthrequest = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, handler3, rqthHandler);
+                    expected = current;
+                    OnContactReceivedAuthrequestHandler updated = (OnContactReceivedAuthrequestHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactReceivedAuthrequestHandler>(ref this.ehForContactOnReceivedAuthrequest, updated, expected);
                 }
-                while (onContactReceivedAuthrequest != rqthHandler);
+                while (current != expected);
             }
         }
 
@@ -492,27 +492,27 @@ namespace ValriTec
         {
             add
             {
-                OnContactRefreshingHandler rfshHandler;
-                OnContactRefreshingHandler onContactRefreshing = this.ehForContactOnRefreshing;
+                OnContactRefreshingHandler expected;
+                OnContactRefreshingHandler current = this.ehForContactOnRefreshing;
                 do
                 {
-                    rfshHandler = onContactRefreshing;
-                    OnContactRefreshingHandler handler3 = (OnContactRefreshingHandler) Delegate.Combine(rfshHandler, value);
-                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, handler3, rfshHandler);
+                    expected = current;
+                    OnContactRefreshingHandler updated = (OnContactRefreshingHandler) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, updated, expected);
                 }
-                while (onContactRefreshing != rfshHandler);
+                while (current != expected);
             }
             remove
             {
-                OnContactRefreshingHandler rfshHandler;
-                OnContactRefreshingHandler onContactRefreshing = this.ehForContactOnRefreshing;
+                OnContactRefreshingHandler expected;
+                OnContactRefreshingHandler current = this.ehForContactOnRefreshing;
                 do
                 {
-                    rfshHandler = onContactRefreshing;
-                    OnContactRefreshingHandler handler3 = (OnContactRefreshingHandler) Delegate.Remove(rfshHandler, value);
-                    onContactRefreshing = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, handler3, rfshHandler);
+                    expected = current;
+                    OnContactRefreshingHandler updated = (OnContactRefreshingHandler) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<OnContactRefreshingHandler>(ref this.ehForContactOnRefreshing, updated, expected);
                 }
-                while (onContactRefreshing != rfshHandler);
+                while (current != expected);
             }
         }
 

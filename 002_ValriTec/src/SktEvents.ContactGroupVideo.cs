@@ -1,6 +1,4 @@
 using System;
-using System.Runtime.ExceptionServices;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -34,25 +32,25 @@ namespace ValriTec
             {
                 add
                 {
-                    OnContactGroupNrofcontactsOnlineHandler a, c;
-                    a = this.ehForContactGroupOnNrofcontactsOnline;
+                    OnContactGroupNrofcontactsOnlineHandler current, expected;
+                    current = this.ehForContactGroupOnNrofcontactsOnline;
                     do
                     {
-                        c = a;
-                        OnContactGroupNrofcontactsOnlineHandler b = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Combine(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, (OnContactGroupNrofcontactsOnlineHandler)b, c);
-                    } while ((object)a != (object)c);
+                        expected = current;
+                        OnContactGroupNrofcontactsOnlineHandler updated = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Combine(expected, value);
+                        current = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, updated, expected);
+                    } while ((object)current != (object)expected);
                 }
                 remove
                 {
-                    OnContactGroupNrofcontactsOnlineHandler a, c;
-                    a = this.ehForContactGroupOnNrofcontactsOnline;
+                    OnContactGroupNrofcontactsOnlineHandler current, expected;
+                    current = this.ehForContactGroupOnNrofcontactsOnline;
                     do
                     {
-                        c = a;
-                        OnContactGroupNrofcontactsOnlineHandler b = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Remove(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, (OnContactGroupNrofcontactsOnlineHandler)b, c);
-                    } while ((object)a != (object)c);
+                        expected = current;
+                        OnContactGroupNrofcontactsOnlineHandler updated = (OnContactGroupNrofcontactsOnlineHandler)System.Delegate.Remove(expected, value);
+                        current = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsOnlineHandler>(ref this.ehForContactGroupOnNrofcontactsOnline, updated, expected);
+                    } while ((object)current != (object)expected);
                 }
             }
 
@@ -76,25 +74,25 @@ namespace ValriTec
             {
                 add
                 {
-                    OnContactGroupChangeConversationHandler a, c;
-                    a = this.ehForContactGroupOnChangeConversation;
+                    OnContactGroupChangeConversationHandler current, expected;
+                    current = this.ehForContactGroupOnChangeConversation;
                     do
                     {
-                        c = a;
-                        OnContactGroupChangeConversationHandler b = (OnContactGroupChangeConversationHandler)System.Delegate.Combine(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, (OnContactGroupChangeConversationHandler)b, c);
-                    } while ((object)a != (object)c);
+                        expected = current;
+                        OnContactGroupChangeConversationHandler updated = (OnContactGroupChangeConversationHandler)System.Delegate.Combine(expected, value);
+                        current = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, updated, expected);
+                    } while ((object)current != (object)expected);
                 }
                 remove
                 {
-                    OnContactGroupChangeConversationHandler a, c;
-                    a = this.ehForContactGroupOnChangeConversation;
+                    OnContactGroupChangeConversationHandler current, expected;
+                    current = this.ehForContactGroupOnChangeConversation;
                     do
                     {
-                        c = a;
-                        OnContactGroupChangeConversationHandler b = (OnContactGroupChangeConversationHandler)System.Delegate.Remove(c, value);
-                        a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, (OnContactGroupChangeConversationHandler)b, c);
-                    } while ((object)a != (object)c);
+                        expected = current;
+                        OnContactGroupChangeConversationHandler updated = (OnContactGroupChangeConversationHandler)System.Delegate.Remove(expected, value);
+                        current = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeConversationHandler>(ref this.ehForContactGroupOnChangeConversation, updated, expected);
+                    } while ((object)current != (object)expected);
                 }
             }
 
@@ -113,11 +111,11 @@ namespace ValriTec
 
                 OnContactGroupChangeConversationArgs e = new OnContactGroupChangeConversationArgs();
                 int tag = 0;
-int at = 0;
+int next = 0;
 do 
 {
-at = cyvotraRef.transport.ReadByte();
-if (at == 122)
+next = cyvotraRef.transport.ReadByte();
+if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS)
 break;
 tag = cyvotraRef.transport.ReadByte();
 switch (tag) 
@@ -125,12 +123,12 @@ switch (tag)
 case 1:
 e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
                         break;
-                    case 122: break;
+                    case SKFP.CPO_END_OF_EVENT_PARAMETERS: break;
                     default:
-                        cyvotraRef.FatalError("Invalid event argument tag " + tag + " in " + "OnContactGroupChangeConversation");
+                        cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnContactGroupChangeConversation");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             e.senderobj = sender;
             FireOnContactGroupChangeConversation(sender, e);
@@ -146,25 +144,25 @@ e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
         {
             add
             {
-                OnContactGroupChangeHandler a, c;
-                a = this.ehForContactGroupOnChange;
+                OnContactGroupChangeHandler current, expected;
+                current = this.ehForContactGroupOnChange;
                 do
                 {
-                    c = a;
-                    OnContactGroupChangeHandler b = (OnContactGroupChangeHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, (OnContactGroupChangeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupChangeHandler updated = (OnContactGroupChangeHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnContactGroupChangeHandler a, c;
-                a = this.ehForContactGroupOnChange;
+                OnContactGroupChangeHandler current, expected;
+                current = this.ehForContactGroupOnChange;
                 do
                 {
-                    c = a;
-                    OnContactGroupChangeHandler b = (OnContactGroupChangeHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, (OnContactGroupChangeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupChangeHandler updated = (OnContactGroupChangeHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupChangeHandler>(ref this.ehForContactGroupOnChange, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -183,11 +181,11 @@ e.conversation = (SktConversation) cyvotraRef.decoder.DecodeObject(18);
 
             OnContactGroupChangeArgs e = new OnContactGroupChangeArgs();
                 int tag = 0;
-int at = 0;
+int next = 0;
 do 
 {
-at = cyvotraRef.transport.ReadByte();
-if (at == 122)
+next = cyvotraRef.transport.ReadByte();
+if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS)
 break;
 tag = cyvotraRef.transport.ReadByte();
 switch (tag) 
@@ -195,12 +193,12 @@ switch (tag)
 case 1:
 e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
                         break;
-                    case 122: break;
+                    case SKFP.CPO_END_OF_EVENT_PARAMETERS: break;
                     default:
-                        cyvotraRef.FatalError("Invalid event argument tag " + tag + " in " + "OnContactGroupChange");
+                        cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnContactGroupChange");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             e.senderobj = sender;
             FireOnContactGroupChange(sender, e);
@@ -210,25 +208,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoStatusHandler a, c;
-                a = this.ehForVideoOnStatus;
+                OnVideoStatusHandler current, expected;
+                current = this.ehForVideoOnStatus;
                 do
                 {
-                    c = a;
-                    OnVideoStatusHandler b = (OnVideoStatusHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, (OnVideoStatusHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoStatusHandler updated = (OnVideoStatusHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoStatusHandler a, c;
-                a = this.ehForVideoOnStatus;
+                OnVideoStatusHandler current, expected;
+                current = this.ehForVideoOnStatus;
                 do
                 {
-                    c = a;
-                    OnVideoStatusHandler b = (OnVideoStatusHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, (OnVideoStatusHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoStatusHandler updated = (OnVideoStatusHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoStatusHandler>(ref this.ehForVideoOnStatus, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -252,25 +250,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoErrorHandler a, c;
-                a = this.ehForVideoOnError;
+                OnVideoErrorHandler current, expected;
+                current = this.ehForVideoOnError;
                 do
                 {
-                    c = a;
-                    OnVideoErrorHandler b = (OnVideoErrorHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, (OnVideoErrorHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoErrorHandler updated = (OnVideoErrorHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoErrorHandler a, c;
-                a = this.ehForVideoOnError;
+                OnVideoErrorHandler current, expected;
+                current = this.ehForVideoOnError;
                 do
                 {
-                    c = a;
-                    OnVideoErrorHandler b = (OnVideoErrorHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, (OnVideoErrorHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoErrorHandler updated = (OnVideoErrorHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoErrorHandler>(ref this.ehForVideoOnError, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -294,25 +292,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoDebuginfoHandler a, c;
-                a = this.ehForVideoOnDebuginfo;
+                OnVideoDebuginfoHandler current, expected;
+                current = this.ehForVideoOnDebuginfo;
                 do
                 {
-                    c = a;
-                    OnVideoDebuginfoHandler b = (OnVideoDebuginfoHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, (OnVideoDebuginfoHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDebuginfoHandler updated = (OnVideoDebuginfoHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoDebuginfoHandler a, c;
-                a = this.ehForVideoOnDebuginfo;
+                OnVideoDebuginfoHandler current, expected;
+                current = this.ehForVideoOnDebuginfo;
                 do
                 {
-                    c = a;
-                    OnVideoDebuginfoHandler b = (OnVideoDebuginfoHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, (OnVideoDebuginfoHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDebuginfoHandler updated = (OnVideoDebuginfoHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDebuginfoHandler>(ref this.ehForVideoOnDebuginfo, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -336,25 +334,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoDimensionsHandler a, c;
-                a = this.ehForVideoOnDimensions;
+                OnVideoDimensionsHandler current, expected;
+                current = this.ehForVideoOnDimensions;
                 do
                 {
-                    c = a;
-                    OnVideoDimensionsHandler b = (OnVideoDimensionsHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, (OnVideoDimensionsHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDimensionsHandler updated = (OnVideoDimensionsHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoDimensionsHandler a, c;
-                a = this.ehForVideoOnDimensions;
+                OnVideoDimensionsHandler current, expected;
+                current = this.ehForVideoOnDimensions;
                 do
                 {
-                    c = a;
-                    OnVideoDimensionsHandler b = (OnVideoDimensionsHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, (OnVideoDimensionsHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDimensionsHandler updated = (OnVideoDimensionsHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDimensionsHandler>(ref this.ehForVideoOnDimensions, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -378,25 +376,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoMediaTypeHandler a, c;
-                a = this.ehForVideoOnMediaType;
+                OnVideoMediaTypeHandler current, expected;
+                current = this.ehForVideoOnMediaType;
                 do
                 {
-                    c = a;
-                    OnVideoMediaTypeHandler b = (OnVideoMediaTypeHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, (OnVideoMediaTypeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoMediaTypeHandler updated = (OnVideoMediaTypeHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoMediaTypeHandler a, c;
-                a = this.ehForVideoOnMediaType;
+                OnVideoMediaTypeHandler current, expected;
+                current = this.ehForVideoOnMediaType;
                 do
                 {
-                    c = a;
-                    OnVideoMediaTypeHandler b = (OnVideoMediaTypeHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, (OnVideoMediaTypeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoMediaTypeHandler updated = (OnVideoMediaTypeHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoMediaTypeHandler>(ref this.ehForVideoOnMediaType, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -420,25 +418,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoConvoIdHandler a, c;
-                a = this.ehForVideoOnConvoId;
+                OnVideoConvoIdHandler current, expected;
+                current = this.ehForVideoOnConvoId;
                 do
                 {
-                    c = a;
-                    OnVideoConvoIdHandler b = (OnVideoConvoIdHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, (OnVideoConvoIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoConvoIdHandler updated = (OnVideoConvoIdHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoConvoIdHandler a, c;
-                a = this.ehForVideoOnConvoId;
+                OnVideoConvoIdHandler current, expected;
+                current = this.ehForVideoOnConvoId;
                 do
                 {
-                    c = a;
-                    OnVideoConvoIdHandler b = (OnVideoConvoIdHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, (OnVideoConvoIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoConvoIdHandler updated = (OnVideoConvoIdHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoConvoIdHandler>(ref this.ehForVideoOnConvoId, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -462,25 +460,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnVideoDevicePathHandler a, c;
-                a = this.ehForVideoOnDevicePath;
+                OnVideoDevicePathHandler current, expected;
+                current = this.ehForVideoOnDevicePath;
                 do
                 {
-                    c = a;
-                    OnVideoDevicePathHandler b = (OnVideoDevicePathHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, (OnVideoDevicePathHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDevicePathHandler updated = (OnVideoDevicePathHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnVideoDevicePathHandler a, c;
-                a = this.ehForVideoOnDevicePath;
+                OnVideoDevicePathHandler current, expected;
+                current = this.ehForVideoOnDevicePath;
                 do
                 {
-                    c = a;
-                    OnVideoDevicePathHandler b = (OnVideoDevicePathHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, (OnVideoDevicePathHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnVideoDevicePathHandler updated = (OnVideoDevicePathHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnVideoDevicePathHandler>(ref this.ehForVideoOnDevicePath, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -504,25 +502,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnMessageConvoIdHandler a, c;
-                a = this.ehForMessageOnConvoId;
+                OnMessageConvoIdHandler current, expected;
+                current = this.ehForMessageOnConvoId;
                 do
                 {
-                    c = a;
-                    OnMessageConvoIdHandler b = (OnMessageConvoIdHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, (OnMessageConvoIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageConvoIdHandler updated = (OnMessageConvoIdHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnMessageConvoIdHandler a, c;
-                a = this.ehForMessageOnConvoId;
+                OnMessageConvoIdHandler current, expected;
+                current = this.ehForMessageOnConvoId;
                 do
                 {
-                    c = a;
-                    OnMessageConvoIdHandler b = (OnMessageConvoIdHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, (OnMessageConvoIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageConvoIdHandler updated = (OnMessageConvoIdHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageConvoIdHandler>(ref this.ehForMessageOnConvoId, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -546,25 +544,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnMessageConvoGuidHandler a, c;
-                a = this.ehForMessageOnConvoGuid;
+                OnMessageConvoGuidHandler current, expected;
+                current = this.ehForMessageOnConvoGuid;
                 do
                 {
-                    c = a;
-                    OnMessageConvoGuidHandler b = (OnMessageConvoGuidHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, (OnMessageConvoGuidHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageConvoGuidHandler updated = (OnMessageConvoGuidHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnMessageConvoGuidHandler a, c;
-                a = this.ehForMessageOnConvoGuid;
+                OnMessageConvoGuidHandler current, expected;
+                current = this.ehForMessageOnConvoGuid;
                 do
                 {
-                    c = a;
-                    OnMessageConvoGuidHandler b = (OnMessageConvoGuidHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, (OnMessageConvoGuidHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageConvoGuidHandler updated = (OnMessageConvoGuidHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageConvoGuidHandler>(ref this.ehForMessageOnConvoGuid, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -588,25 +586,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnMessageAuthorHandler a, c;
-                a = this.ehForMessageOnAuthor;
+                OnMessageAuthorHandler current, expected;
+                current = this.ehForMessageOnAuthor;
                 do
                 {
-                    c = a;
-                    OnMessageAuthorHandler b = (OnMessageAuthorHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, (OnMessageAuthorHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageAuthorHandler updated = (OnMessageAuthorHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnMessageAuthorHandler a, c;
-                a = this.ehForMessageOnAuthor;
+                OnMessageAuthorHandler current, expected;
+                current = this.ehForMessageOnAuthor;
                 do
                 {
-                    c = a;
-                    OnMessageAuthorHandler b = (OnMessageAuthorHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, (OnMessageAuthorHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageAuthorHandler updated = (OnMessageAuthorHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageAuthorHandler>(ref this.ehForMessageOnAuthor, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -630,25 +628,25 @@ e.contact = (SktContact) cyvotraRef.decoder.DecodeObject(2);
         {
             add
             {
-                OnMessageAuthorDisplaynameHandler a, c;
-                a = this.ehForMessageOnAuthorDisplayname;
+                OnMessageAuthorDisplaynameHandler current, expected;
+                current = this.ehForMessageOnAuthorDisplayname;
                 do
                 {
-                    c = a;
-                    OnMessageAuthorDisplaynameHandler b = (OnMessageAuthorDisplaynameHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, (OnMessageAuthorDisplaynameHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageAuthorDisplaynameHandler updated = (OnMessageAuthorDisplaynameHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnMessageAuthorDisplaynameHandler a, c;
-                a = this.ehForMessageOnAuthorDisplayname;
+                OnMessageAuthorDisplaynameHandler current, expected;
+                current = this.ehForMessageOnAuthorDisplayname;
                 do
                 {
-                    c = a;
-                    OnMessageAuthorDisplaynameHandler b = (OnMessageAuthorDisplaynameHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, (OnMessageAuthorDisplaynameHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnMessageAuthorDisplaynameHandler updated = (OnMessageAuthorDisplaynameHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnMessageAuthorDisplaynameHandler>(ref this.ehForMessageOnAuthorDisplayname, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 

@@ -12,25 +12,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationGivenDisplaynameHandler han;
-				OnConversationGivenDisplaynameHandler x = ehForConversationOnGivenDisplayname;
+				OnConversationGivenDisplaynameHandler expected;
+				OnConversationGivenDisplaynameHandler current = ehForConversationOnGivenDisplayname;
 				do
 				{
-					han = x;
-					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationGivenDisplaynameHandler updated = (OnConversationGivenDisplaynameHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationGivenDisplaynameHandler han;
-				OnConversationGivenDisplaynameHandler x = ehForConversationOnGivenDisplayname;
+				OnConversationGivenDisplaynameHandler expected;
+				OnConversationGivenDisplaynameHandler current = ehForConversationOnGivenDisplayname;
 				do
 				{
-					han = x;
-					OnConversationGivenDisplaynameHandler newhan = (OnConversationGivenDisplaynameHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationGivenDisplaynameHandler updated = (OnConversationGivenDisplaynameHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationGivenDisplaynameHandler>(ref ehForConversationOnGivenDisplayname, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationGivenDisplaynameInNewThread(object o)
@@ -60,25 +60,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationDisplaynameHandler han;
-				OnConversationDisplaynameHandler x = ehForConversationOnDisplayname;
+				OnConversationDisplaynameHandler expected;
+				OnConversationDisplaynameHandler current = ehForConversationOnDisplayname;
 				do
 				{
-					han = x;
-					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationDisplaynameHandler updated = (OnConversationDisplaynameHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationDisplaynameHandler han;
-				OnConversationDisplaynameHandler x = ehForConversationOnDisplayname;
+				OnConversationDisplaynameHandler expected;
+				OnConversationDisplaynameHandler current = ehForConversationOnDisplayname;
 				do
 				{
-					han = x;
-					OnConversationDisplaynameHandler newhan = (OnConversationDisplaynameHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationDisplaynameHandler updated = (OnConversationDisplaynameHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationDisplaynameHandler>(ref ehForConversationOnDisplayname, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationDisplaynameInNewThread(object o)
@@ -108,25 +108,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationLocalLivestatusHandler han;
-				OnConversationLocalLivestatusHandler x = ehForConversationOnLocalLivestatus;
+				OnConversationLocalLivestatusHandler expected;
+				OnConversationLocalLivestatusHandler current = ehForConversationOnLocalLivestatus;
 				do
 				{
-					han = x;
-					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationLocalLivestatusHandler updated = (OnConversationLocalLivestatusHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationLocalLivestatusHandler han;
-				OnConversationLocalLivestatusHandler x = ehForConversationOnLocalLivestatus;
+				OnConversationLocalLivestatusHandler expected;
+				OnConversationLocalLivestatusHandler current = ehForConversationOnLocalLivestatus;
 				do
 				{
-					han = x;
-					OnConversationLocalLivestatusHandler newhan = (OnConversationLocalLivestatusHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationLocalLivestatusHandler updated = (OnConversationLocalLivestatusHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationLocalLivestatusHandler>(ref ehForConversationOnLocalLivestatus, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationLocalLivestatusInNewThread(object o)
@@ -156,25 +156,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationInboxTimestampHandler han;
-				OnConversationInboxTimestampHandler x = ehForConversationOnInboxTimestamp;
+				OnConversationInboxTimestampHandler expected;
+				OnConversationInboxTimestampHandler current = ehForConversationOnInboxTimestamp;
 				do
 				{
-					han = x;
-					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationInboxTimestampHandler updated = (OnConversationInboxTimestampHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationInboxTimestampHandler han;
-				OnConversationInboxTimestampHandler x = ehForConversationOnInboxTimestamp;
+				OnConversationInboxTimestampHandler expected;
+				OnConversationInboxTimestampHandler current = ehForConversationOnInboxTimestamp;
 				do
 				{
-					han = x;
-					OnConversationInboxTimestampHandler newhan = (OnConversationInboxTimestampHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationInboxTimestampHandler updated = (OnConversationInboxTimestampHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationInboxTimestampHandler>(ref ehForConversationOnInboxTimestamp, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationInboxTimestampInNewThread(object o)
@@ -204,25 +204,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationInboxMessageIdHandler han;
-				OnConversationInboxMessageIdHandler x = ehForConversationOnInboxMessageId;
+				OnConversationInboxMessageIdHandler expected;
+				OnConversationInboxMessageIdHandler current = ehForConversationOnInboxMessageId;
 				do
 				{
-					han = x;
-					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationInboxMessageIdHandler updated = (OnConversationInboxMessageIdHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationInboxMessageIdHandler han;
-				OnConversationInboxMessageIdHandler x = ehForConversationOnInboxMessageId;
+				OnConversationInboxMessageIdHandler expected;
+				OnConversationInboxMessageIdHandler current = ehForConversationOnInboxMessageId;
 				do
 				{
-					han = x;
-					OnConversationInboxMessageIdHandler newhan = (OnConversationInboxMessageIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationInboxMessageIdHandler updated = (OnConversationInboxMessageIdHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationInboxMessageIdHandler>(ref ehForConversationOnInboxMessageId, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationInboxMessageIdInNewThread(object o)
@@ -252,25 +252,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationUnconsumedSuppressedMessagesHandler han;
-				OnConversationUnconsumedSuppressedMessagesHandler x = ehForConversationOnUnconsumedSuppressedMessages;
+				OnConversationUnconsumedSuppressedMessagesHandler expected;
+				OnConversationUnconsumedSuppressedMessagesHandler current = ehForConversationOnUnconsumedSuppressedMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedSuppressedMessagesHandler updated = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationUnconsumedSuppressedMessagesHandler han;
-				OnConversationUnconsumedSuppressedMessagesHandler x = ehForConversationOnUnconsumedSuppressedMessages;
+				OnConversationUnconsumedSuppressedMessagesHandler expected;
+				OnConversationUnconsumedSuppressedMessagesHandler current = ehForConversationOnUnconsumedSuppressedMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedSuppressedMessagesHandler newhan = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedSuppressedMessagesHandler updated = (OnConversationUnconsumedSuppressedMessagesHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedSuppressedMessagesHandler>(ref ehForConversationOnUnconsumedSuppressedMessages, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationUnconsumedSuppressedMessagesInNewThread(object o)
@@ -300,25 +300,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationUnconsumedNormalMessagesHandler han;
-				OnConversationUnconsumedNormalMessagesHandler x = ehForConversationOnUnconsumedNormalMessages;
+				OnConversationUnconsumedNormalMessagesHandler expected;
+				OnConversationUnconsumedNormalMessagesHandler current = ehForConversationOnUnconsumedNormalMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedNormalMessagesHandler updated = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationUnconsumedNormalMessagesHandler han;
-				OnConversationUnconsumedNormalMessagesHandler x = ehForConversationOnUnconsumedNormalMessages;
+				OnConversationUnconsumedNormalMessagesHandler expected;
+				OnConversationUnconsumedNormalMessagesHandler current = ehForConversationOnUnconsumedNormalMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedNormalMessagesHandler newhan = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedNormalMessagesHandler updated = (OnConversationUnconsumedNormalMessagesHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedNormalMessagesHandler>(ref ehForConversationOnUnconsumedNormalMessages, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationUnconsumedNormalMessagesInNewThread(object o)
@@ -348,25 +348,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationUnconsumedElevatedMessagesHandler han;
-				OnConversationUnconsumedElevatedMessagesHandler x = ehForConversationOnUnconsumedElevatedMessages;
+				OnConversationUnconsumedElevatedMessagesHandler expected;
+				OnConversationUnconsumedElevatedMessagesHandler current = ehForConversationOnUnconsumedElevatedMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedElevatedMessagesHandler updated = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationUnconsumedElevatedMessagesHandler han;
-				OnConversationUnconsumedElevatedMessagesHandler x = ehForConversationOnUnconsumedElevatedMessages;
+				OnConversationUnconsumedElevatedMessagesHandler expected;
+				OnConversationUnconsumedElevatedMessagesHandler current = ehForConversationOnUnconsumedElevatedMessages;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedElevatedMessagesHandler newhan = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedElevatedMessagesHandler updated = (OnConversationUnconsumedElevatedMessagesHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedElevatedMessagesHandler>(ref ehForConversationOnUnconsumedElevatedMessages, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationUnconsumedElevatedMessagesInNewThread(object o)
@@ -396,25 +396,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationUnconsumedMessagesVoiceHandler han;
-				OnConversationUnconsumedMessagesVoiceHandler x = ehForConversationOnUnconsumedMessagesVoice;
+				OnConversationUnconsumedMessagesVoiceHandler expected;
+				OnConversationUnconsumedMessagesVoiceHandler current = ehForConversationOnUnconsumedMessagesVoice;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedMessagesVoiceHandler updated = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationUnconsumedMessagesVoiceHandler han;
-				OnConversationUnconsumedMessagesVoiceHandler x = ehForConversationOnUnconsumedMessagesVoice;
+				OnConversationUnconsumedMessagesVoiceHandler expected;
+				OnConversationUnconsumedMessagesVoiceHandler current = ehForConversationOnUnconsumedMessagesVoice;
 				do
 				{
-					han = x;
-					OnConversationUnconsumedMessagesVoiceHandler newhan = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationUnconsumedMessagesVoiceHandler updated = (OnConversationUnconsumedMessagesVoiceHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationUnconsumedMessagesVoiceHandler>(ref ehForConversationOnUnconsumedMessagesVoice, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationUnconsumedMessagesVoiceInNewThread(object o)
@@ -444,25 +444,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationActiveVmIdHandler han;
-				OnConversationActiveVmIdHandler x = ehForConversationOnActiveVmId;
+				OnConversationActiveVmIdHandler expected;
+				OnConversationActiveVmIdHandler current = ehForConversationOnActiveVmId;
 				do
 				{
-					han = x;
-					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationActiveVmIdHandler updated = (OnConversationActiveVmIdHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationActiveVmIdHandler han;
-				OnConversationActiveVmIdHandler x = ehForConversationOnActiveVmId;
+				OnConversationActiveVmIdHandler expected;
+				OnConversationActiveVmIdHandler current = ehForConversationOnActiveVmId;
 				do
 				{
-					han = x;
-					OnConversationActiveVmIdHandler newhan = (OnConversationActiveVmIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationActiveVmIdHandler updated = (OnConversationActiveVmIdHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationActiveVmIdHandler>(ref ehForConversationOnActiveVmId, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationActiveVmIdInNewThread(object o)
@@ -492,25 +492,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationConsumptionHorizonHandler han;
-				OnConversationConsumptionHorizonHandler x = ehForConversationOnConsumptionHorizon;
+				OnConversationConsumptionHorizonHandler expected;
+				OnConversationConsumptionHorizonHandler current = ehForConversationOnConsumptionHorizon;
 				do
 				{
-					han = x;
-					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationConsumptionHorizonHandler updated = (OnConversationConsumptionHorizonHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationConsumptionHorizonHandler han;
-				OnConversationConsumptionHorizonHandler x = ehForConversationOnConsumptionHorizon;
+				OnConversationConsumptionHorizonHandler expected;
+				OnConversationConsumptionHorizonHandler current = ehForConversationOnConsumptionHorizon;
 				do
 				{
-					han = x;
-					OnConversationConsumptionHorizonHandler newhan = (OnConversationConsumptionHorizonHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationConsumptionHorizonHandler updated = (OnConversationConsumptionHorizonHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationConsumptionHorizonHandler>(ref ehForConversationOnConsumptionHorizon, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationConsumptionHorizonInNewThread(object o)
@@ -540,25 +540,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationLastActivityTimestampHandler han;
-				OnConversationLastActivityTimestampHandler x = ehForConversationOnLastActivityTimestamp;
+				OnConversationLastActivityTimestampHandler expected;
+				OnConversationLastActivityTimestampHandler current = ehForConversationOnLastActivityTimestamp;
 				do
 				{
-					han = x;
-					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationLastActivityTimestampHandler updated = (OnConversationLastActivityTimestampHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationLastActivityTimestampHandler han;
-				OnConversationLastActivityTimestampHandler x = ehForConversationOnLastActivityTimestamp;
+				OnConversationLastActivityTimestampHandler expected;
+				OnConversationLastActivityTimestampHandler current = ehForConversationOnLastActivityTimestamp;
 				do
 				{
-					han = x;
-					OnConversationLastActivityTimestampHandler newhan = (OnConversationLastActivityTimestampHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationLastActivityTimestampHandler updated = (OnConversationLastActivityTimestampHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationLastActivityTimestampHandler>(ref ehForConversationOnLastActivityTimestamp, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationLastActivityTimestampInNewThread(object o)
@@ -588,25 +588,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationSpawnedFromConvoIdHandler han;
-				OnConversationSpawnedFromConvoIdHandler x = ehForConversationOnSpawnedFromConvoId;
+				OnConversationSpawnedFromConvoIdHandler expected;
+				OnConversationSpawnedFromConvoIdHandler current = ehForConversationOnSpawnedFromConvoId;
 				do
 				{
-					han = x;
-					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationSpawnedFromConvoIdHandler updated = (OnConversationSpawnedFromConvoIdHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationSpawnedFromConvoIdHandler han;
-				OnConversationSpawnedFromConvoIdHandler x = ehForConversationOnSpawnedFromConvoId;
+				OnConversationSpawnedFromConvoIdHandler expected;
+				OnConversationSpawnedFromConvoIdHandler current = ehForConversationOnSpawnedFromConvoId;
 				do
 				{
-					han = x;
-					OnConversationSpawnedFromConvoIdHandler newhan = (OnConversationSpawnedFromConvoIdHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationSpawnedFromConvoIdHandler updated = (OnConversationSpawnedFromConvoIdHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationSpawnedFromConvoIdHandler>(ref ehForConversationOnSpawnedFromConvoId, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationSpawnedFromConvoIdInNewThread(object o)
@@ -636,25 +636,25 @@ namespace ValriTec
 		{
 			add
 			{
-				OnConversationCreatorHandler han;
-				OnConversationCreatorHandler x = ehForConversationOnCreator;
+				OnConversationCreatorHandler expected;
+				OnConversationCreatorHandler current = ehForConversationOnCreator;
 				do
 				{
-					han = x;
-					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Combine(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationCreatorHandler updated = (OnConversationCreatorHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, updated, expected);
+				} while (current != expected);
 			}
 			remove
 			{
-				OnConversationCreatorHandler han;
-				OnConversationCreatorHandler x = ehForConversationOnCreator;
+				OnConversationCreatorHandler expected;
+				OnConversationCreatorHandler current = ehForConversationOnCreator;
 				do
 				{
-					han = x;
-					OnConversationCreatorHandler newhan = (OnConversationCreatorHandler)Delegate.Remove(han, value);
-					x = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, newhan, han);
-				} while (x != han);
+					expected = current;
+					OnConversationCreatorHandler updated = (OnConversationCreatorHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<OnConversationCreatorHandler>(ref ehForConversationOnCreator, updated, expected);
+				} while (current != expected);
 			}
 		}
 		internal void OnConversationCreatorInNewThread(object o)

@@ -654,17 +654,17 @@ namespace ValriTec
       if(cyvotraRef.logging)
         cyvotraRef.Log("Event -> OnConversationParticipantListChange");
       OnConversationParticipantListChangeArgs eo = new OnConversationParticipantListChangeArgs();
-      int state=0;
-      int paramnum;
+      int tag=0;
+      int next;
       do
       {
-        paramnum=cyvotraRef.transport.ReadByte();
-        if(paramnum==SKFP.CPO_END_OF_EVENT_PARAMETERS)
+        next=cyvotraRef.transport.ReadByte();
+        if(next==SKFP.CPO_END_OF_EVENT_PARAMETERS)
           break;
-        state=cyvotraRef.transport.ReadByte();
-        if(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
-          cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationParticipantListChange",state));
-      }while(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
+        tag=cyvotraRef.transport.ReadByte();
+        if(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
+          cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationParticipantListChange",tag));
+      }while(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
       cyvotraRef.transport.ResumeSocketReaderFromEvent();
       eo.senderobj=sender;
       FireOnConversationParticipantListChange(sender, eo);
@@ -730,25 +730,25 @@ namespace ValriTec
       if(cyvotraRef.logging)
         cyvotraRef.Log("Event -> OnConversationMessage");
       OnConversationMessageArgs eo = new OnConversationMessageArgs();
-      int state=0;
-      int paramnum;
+      int tag=0;
+      int next;
       do
       {
-        paramnum=cyvotraRef.transport.ReadByte();
-        if(paramnum==SKFP.CPO_END_OF_EVENT_PARAMETERS)
+        next=cyvotraRef.transport.ReadByte();
+        if(next==SKFP.CPO_END_OF_EVENT_PARAMETERS)
           break;
-        state=cyvotraRef.transport.ReadByte();
-        switch(state)
+        tag=cyvotraRef.transport.ReadByte();
+        switch(tag)
         {
           case 1:
             eo.message = (SktMessage)cyvotraRef.decoder.DecodeObject(9);
             break;
           default:
-          if(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
-          cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationMessage",state));
+          if(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
+          cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationMessage",tag));
         break;
         }
-      }while(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
+      }while(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
       cyvotraRef.transport.ResumeSocketReaderFromEvent();
       eo.senderobj=sender;
       FireOnConversationMessage(sender, eo);

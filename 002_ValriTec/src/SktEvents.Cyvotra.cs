@@ -57,14 +57,14 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 
                 //no args
                 cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnParticipantLiveSessionVideosChanged");
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -125,10 +125,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.group = (SktContactGroup)cyvotraRef.decoder.DecodeObject(10);
@@ -138,7 +138,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraNewCustomContactGroup");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -199,10 +199,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.contact = (SktContact)cyvotraRef.decoder.DecodeObject(2);
@@ -212,7 +212,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraContactOnlineAppearance");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -273,10 +273,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.contact = (SktContact)cyvotraRef.decoder.DecodeObject(2);
@@ -286,7 +286,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraContactGoneOffline");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -347,10 +347,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.conversation = (SktConversation)cyvotraRef.decoder.DecodeObject(18);
@@ -368,7 +368,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraConversationListChange");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -429,10 +429,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.message = (SktMessage)cyvotraRef.decoder.DecodeObject(9);
@@ -454,7 +454,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraMessage");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -463,10 +463,10 @@ namespace ValriTec
             FireOnCyvotraMessage(sender, args);
             
             if (ehForConversationOnMessage != null){
-                OnConversationMessageArgs args2 = new OnConversationMessageArgs();
-                args2.message = args.message;
-                args2.senderobj = args.conversation;
-                FireOnConversationMessage(args.conversation, args2);
+                OnConversationMessageArgs conversationArgs = new OnConversationMessageArgs();
+                conversationArgs.message = args.message;
+                conversationArgs.senderobj = args.conversation;
+                FireOnConversationMessage(args.conversation, conversationArgs);
             }
         }
         #endregion
@@ -520,14 +520,14 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 
                 //no args
                 cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraAvailableVideoDeviceListChange");
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -586,14 +586,14 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 
                 //no args
                 cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraH264Activated");
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             
@@ -654,10 +654,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
                 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 0:
                         args.testType = (SktCyvotra.QUALITYTESTTYPE)cyvotraRef.decoder.DecodeUint();
@@ -683,7 +683,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraQualityTestResult");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             

@@ -271,10 +271,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.dtmf = (SktParticipant.DTMF)cyvotraRef.decoder.DecodeUint();
@@ -284,7 +284,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnParticipantIncomingDTMF");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -305,14 +305,14 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
 
                 //no args
                 cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraAvailableDeviceListChange");
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -372,14 +372,14 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
 
                 //no args
                 cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraNrgLevelsChange");
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -441,10 +441,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.type = (SktCyvotra.PROXYTYPE)cyvotraRef.decoder.DecodeUint();
@@ -454,7 +454,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraProxyAuthFailure");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -516,10 +516,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.appname = cyvotraRef.decoder.DecodeString();
@@ -537,7 +537,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraApp2AppDatagram");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -599,10 +599,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.appname = cyvotraRef.decoder.DecodeString();
@@ -624,7 +624,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraApp2AppStreamListChange");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -686,10 +686,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.success = (next == 'T');
@@ -707,7 +707,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraAuthTokenResult");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -769,10 +769,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.partnerId = cyvotraRef.decoder.DecodeUint64();
@@ -786,7 +786,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraAuthTokenRequest");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -848,10 +848,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.code = (SktCyvotra.AUTH_RESULT)cyvotraRef.decoder.DecodeUint();
@@ -865,7 +865,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnCyvotraAccountPartnerLinkResult");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -888,25 +888,25 @@ namespace ValriTec
         {
             add
             {
-                OnContactGroupTypeHandler a, c;
-                a = this.ehForContactGroupOnType;
+                OnContactGroupTypeHandler current, expected;
+                current = this.ehForContactGroupOnType;
                 do
                 {
-                    c = a;
-                    OnContactGroupTypeHandler b = (OnContactGroupTypeHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupTypeHandler>(ref this.ehForContactGroupOnType, (OnContactGroupTypeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupTypeHandler updated = (OnContactGroupTypeHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupTypeHandler>(ref this.ehForContactGroupOnType, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnContactGroupTypeHandler a, c;
-                a = this.ehForContactGroupOnType;
+                OnContactGroupTypeHandler current, expected;
+                current = this.ehForContactGroupOnType;
                 do
                 {
-                    c = a;
-                    OnContactGroupTypeHandler b = (OnContactGroupTypeHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupTypeHandler>(ref this.ehForContactGroupOnType, (OnContactGroupTypeHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupTypeHandler updated = (OnContactGroupTypeHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupTypeHandler>(ref this.ehForContactGroupOnType, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -934,25 +934,25 @@ namespace ValriTec
         {
             add
             {
-                OnContactGroupCustomGroupIdHandler a, c;
-                a = this.ehForContactGroupOnCustomGroupId;
+                OnContactGroupCustomGroupIdHandler current, expected;
+                current = this.ehForContactGroupOnCustomGroupId;
                 do
                 {
-                    c = a;
-                    OnContactGroupCustomGroupIdHandler b = (OnContactGroupCustomGroupIdHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupCustomGroupIdHandler>(ref this.ehForContactGroupOnCustomGroupId, (OnContactGroupCustomGroupIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupCustomGroupIdHandler updated = (OnContactGroupCustomGroupIdHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupCustomGroupIdHandler>(ref this.ehForContactGroupOnCustomGroupId, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnContactGroupCustomGroupIdHandler a, c;
-                a = this.ehForContactGroupOnCustomGroupId;
+                OnContactGroupCustomGroupIdHandler current, expected;
+                current = this.ehForContactGroupOnCustomGroupId;
                 do
                 {
-                    c = a;
-                    OnContactGroupCustomGroupIdHandler b = (OnContactGroupCustomGroupIdHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupCustomGroupIdHandler>(ref this.ehForContactGroupOnCustomGroupId, (OnContactGroupCustomGroupIdHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupCustomGroupIdHandler updated = (OnContactGroupCustomGroupIdHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupCustomGroupIdHandler>(ref this.ehForContactGroupOnCustomGroupId, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -980,25 +980,25 @@ namespace ValriTec
         {
             add
             {
-                OnContactGroupGivenDisplaynameHandler a, c;
-                a = this.ehForContactGroupOnGivenDisplayname;
+                OnContactGroupGivenDisplaynameHandler current, expected;
+                current = this.ehForContactGroupOnGivenDisplayname;
                 do
                 {
-                    c = a;
-                    OnContactGroupGivenDisplaynameHandler b = (OnContactGroupGivenDisplaynameHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupGivenDisplaynameHandler>(ref this.ehForContactGroupOnGivenDisplayname, (OnContactGroupGivenDisplaynameHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupGivenDisplaynameHandler updated = (OnContactGroupGivenDisplaynameHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupGivenDisplaynameHandler>(ref this.ehForContactGroupOnGivenDisplayname, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnContactGroupGivenDisplaynameHandler a, c;
-                a = this.ehForContactGroupOnGivenDisplayname;
+                OnContactGroupGivenDisplaynameHandler current, expected;
+                current = this.ehForContactGroupOnGivenDisplayname;
                 do
                 {
-                    c = a;
-                    OnContactGroupGivenDisplaynameHandler b = (OnContactGroupGivenDisplaynameHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupGivenDisplaynameHandler>(ref this.ehForContactGroupOnGivenDisplayname, (OnContactGroupGivenDisplaynameHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupGivenDisplaynameHandler updated = (OnContactGroupGivenDisplaynameHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupGivenDisplaynameHandler>(ref this.ehForContactGroupOnGivenDisplayname, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -1020,25 +1020,25 @@ namespace ValriTec
         {
             add
             {
-                OnContactGroupNrofcontactsHandler a, c;
-                a = this.ehForContactGroupOnNrofcontacts;
+                OnContactGroupNrofcontactsHandler current, expected;
+                current = this.ehForContactGroupOnNrofcontacts;
                 do
                 {
-                    c = a;
-                    OnContactGroupNrofcontactsHandler b = (OnContactGroupNrofcontactsHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsHandler>(ref this.ehForContactGroupOnNrofcontacts, (OnContactGroupNrofcontactsHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupNrofcontactsHandler updated = (OnContactGroupNrofcontactsHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsHandler>(ref this.ehForContactGroupOnNrofcontacts, updated, expected);
+                } while ((object)current != (object)expected);
             }
             remove
             {
-                OnContactGroupNrofcontactsHandler a, c;
-                a = this.ehForContactGroupOnNrofcontacts;
+                OnContactGroupNrofcontactsHandler current, expected;
+                current = this.ehForContactGroupOnNrofcontacts;
                 do
                 {
-                    c = a;
-                    OnContactGroupNrofcontactsHandler b = (OnContactGroupNrofcontactsHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsHandler>(ref this.ehForContactGroupOnNrofcontacts, (OnContactGroupNrofcontactsHandler)b, c);
-                } while ((object)a != (object)c);
+                    expected = current;
+                    OnContactGroupNrofcontactsHandler updated = (OnContactGroupNrofcontactsHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactGroupNrofcontactsHandler>(ref this.ehForContactGroupOnNrofcontacts, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 
@@ -1048,7 +1048,7 @@ namespace ValriTec
 
         internal void FireOnContactBirthday(SktContact sender, uint value)
         {
-            if (((ehForContactOnBirthday == null)))
+            if (ehForContactOnBirthday == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1056,13 +1056,13 @@ namespace ValriTec
 
             SktEvents.OnContactBirthdayArgs e = new OnContactBirthdayArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnContactBirthdayInNewThread));
             }
             else
             {
-                ((Form)(gui)).BeginInvoke(ehForContactOnBirthday, new Object[] { sender, e });
+                gui.BeginInvoke(ehForContactOnBirthday, new Object[] { sender, e });
             }
         }
 
@@ -1078,25 +1078,25 @@ namespace ValriTec
             if(cyvotraRef.logging)
                 cyvotraRef.Log("Event -> OnConversationSpawnConference");
             OnConversationSpawnConferenceArgs eo = new OnConversationSpawnConferenceArgs();
-            int state=0;
-            int paramnum;
+            int tag=0;
+            int next;
             do
             {
-                paramnum=cyvotraRef.transport.ReadByte();
-                if(paramnum==SKFP.CPO_END_OF_EVENT_PARAMETERS)
+                next=cyvotraRef.transport.ReadByte();
+                if(next==SKFP.CPO_END_OF_EVENT_PARAMETERS)
                     break;
-                state=cyvotraRef.transport.ReadByte();
-                switch(state)
+                tag=cyvotraRef.transport.ReadByte();
+                switch(tag)
                 {
                     case 1:
                         eo.spawned = (SktConversation)cyvotraRef.decoder.DecodeObject(18);
                         break;
                     default:
-                        if(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
-                            cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationSpawnConference",state));
+                        if(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS)
+                            cyvotraRef.FatalError(String.Format("Invalid event argument tag {0} in OnConversationSpawnConference",tag));
                         break;
                 }
-            }while(state!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
+            }while(tag!=SKFP.CPO_END_OF_EVENT_PARAMETERS);
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
             eo.senderobj=sender;
             FireOnConversationSpawnConference(sender, eo);
@@ -1199,10 +1199,10 @@ namespace ValriTec
             int next;
             do {
                 next = cyvotraRef.transport.ReadByte();
-                if (next == 122) break;
+                if (next == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 tag = cyvotraRef.transport.ReadByte();
 
-                if (tag == 122) break;
+                if (tag == SKFP.CPO_END_OF_EVENT_PARAMETERS) break;
                 switch (tag){
                     case 1:
                         args.contact = (SktContact)cyvotraRef.decoder.DecodeObject(2);
@@ -1212,7 +1212,7 @@ namespace ValriTec
                         cyvotraRef.FatalError("Invalid event argument tag " + tag + " in OnContactSearchNewResult");
                         break;
                 }
-            } while (tag != 122);
+            } while (tag != SKFP.CPO_END_OF_EVENT_PARAMETERS);
 
             cyvotraRef.transport.ResumeSocketReaderFromEvent();
 
@@ -1812,7 +1812,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferChatmsgGuidArgs : EventArgs
@@ -1824,7 +1823,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferChatmsgIndexArgs : EventArgs
@@ -1836,7 +1834,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnTransferConvoIdArgs : EventArgs
@@ -1848,7 +1845,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactTypeArgs : EventArgs
@@ -1860,7 +1856,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactSkypenameArgs : EventArgs
@@ -1872,7 +1867,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactPstnnumberArgs : EventArgs
@@ -1884,7 +1878,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactFullnameArgs : EventArgs
@@ -1896,7 +1889,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactBirthdayArgs : EventArgs
@@ -1908,7 +1900,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactProfileTimestampArgs : EventArgs
@@ -1920,7 +1911,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactNrofAuthedBuddiesArgs : EventArgs
@@ -1932,7 +1922,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactIpcountryArgs : EventArgs
@@ -1944,7 +1933,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactAvatarTimestampArgs : EventArgs
@@ -1956,7 +1944,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactMoodTimestampArgs : EventArgs
@@ -1968,7 +1955,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactReceivedAuthrequestArgs : EventArgs
@@ -1980,7 +1966,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactAuthreqTimestampArgs : EventArgs
@@ -1992,7 +1977,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactLastonlineTimestampArgs : EventArgs
@@ -2004,7 +1988,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactAvailabilityArgs : EventArgs
@@ -2016,7 +1999,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactDisplaynameArgs : EventArgs
@@ -2028,7 +2010,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactRefreshingArgs : EventArgs
@@ -2040,7 +2021,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGivenAuthlevelArgs : EventArgs
@@ -2052,7 +2032,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactGivenDisplaynameArgs : EventArgs
@@ -2064,7 +2043,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactAssignedCommentArgs : EventArgs
@@ -2076,7 +2054,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactLastusedTimestampArgs : EventArgs
@@ -2088,7 +2065,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationGivenDisplaynameArgs : EventArgs
@@ -2100,7 +2076,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationDisplaynameArgs : EventArgs
@@ -2112,7 +2087,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationLocalLivestatusArgs : EventArgs
@@ -2124,7 +2098,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationInboxTimestampArgs : EventArgs
@@ -2136,7 +2109,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationInboxMessageIdArgs : EventArgs
@@ -2148,7 +2120,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationUnconsumedSuppressedMessagesArgs : EventArgs
@@ -2160,7 +2131,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationUnconsumedNormalMessagesArgs : EventArgs
@@ -2172,7 +2142,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationUnconsumedElevatedMessagesArgs : EventArgs
@@ -2184,7 +2153,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationUnconsumedMessagesVoiceArgs : EventArgs
@@ -2196,7 +2164,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationActiveVmIdArgs : EventArgs
@@ -2208,7 +2175,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationConsumptionHorizonArgs : EventArgs
@@ -2220,7 +2186,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationLastActivityTimestampArgs : EventArgs
@@ -2232,7 +2197,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationSpawnedFromConvoIdArgs : EventArgs
@@ -2244,7 +2208,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationCreatorArgs : EventArgs
@@ -2256,7 +2219,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationCreationTimestampArgs : EventArgs
@@ -2268,7 +2230,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationMyStatusArgs : EventArgs
@@ -2280,7 +2241,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationOptJoiningEnabledArgs : EventArgs
@@ -2292,7 +2252,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationOptEntryLevelRankArgs : EventArgs
@@ -2304,7 +2263,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationOptDiscloseHistoryArgs : EventArgs
@@ -2316,7 +2274,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationOptAdminOnlyActivitiesArgs : EventArgs
@@ -2328,7 +2285,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationPasswordhintArgs : EventArgs
@@ -2340,7 +2296,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationMetaNameArgs : EventArgs
@@ -2352,7 +2307,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationMetaTopicArgs : EventArgs
@@ -2364,7 +2318,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationMetaGuidelinesArgs : EventArgs
@@ -2376,7 +2329,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationMetaPictureArgs : EventArgs
@@ -2388,7 +2340,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnConversationParticipantListChangeArgs : EventArgs
@@ -2397,7 +2348,6 @@ namespace ValriTec
 
             public OnConversationParticipantListChangeArgs()
             {
-                return;
             }
         }
         public class OnConversationMessageArgs : EventArgs
@@ -2407,7 +2357,6 @@ namespace ValriTec
 
             public OnConversationMessageArgs()
             {
-                return;
             }
         }
         public class OnConversationSpawnConferenceArgs : EventArgs
@@ -2417,7 +2366,6 @@ namespace ValriTec
 
             public OnConversationSpawnConferenceArgs()
             {
-                return;
             }
         }
         public class OnContactSearchContactSearchStatusArgs : EventArgs
@@ -2429,7 +2377,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnContactSearchNewResultArgs : EventArgs
@@ -2439,7 +2386,6 @@ namespace ValriTec
 
             public OnContactSearchNewResultArgs()
             {
-                return;
             }
         }
         public class OnSmsTypeArgs : EventArgs
@@ -2451,7 +2397,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsOutgoingReplyTypeArgs : EventArgs
@@ -2463,7 +2408,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsStatusArgs : EventArgs
@@ -2475,7 +2419,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsFailurereasonArgs : EventArgs
@@ -2487,7 +2430,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsIsFailedUnseenArgs : EventArgs
@@ -2499,7 +2441,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsTimestampArgs : EventArgs
@@ -2511,7 +2452,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsPriceArgs : EventArgs
@@ -2523,7 +2463,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsPricePrecisionArgs : EventArgs
@@ -2535,7 +2474,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsPriceCurrencyArgs : EventArgs
@@ -2547,7 +2485,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsReplyToNumberArgs : EventArgs
@@ -2559,7 +2496,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsTargetNumbersArgs : EventArgs
@@ -2571,7 +2507,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsTargetStatusesArgs : EventArgs
@@ -2583,7 +2518,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsBodyArgs : EventArgs
@@ -2595,7 +2529,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnSmsChatmsgIdArgs : EventArgs
@@ -2607,7 +2540,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountStatusArgs : EventArgs
@@ -2619,7 +2551,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountPwdchangestatusArgs : EventArgs
@@ -2631,7 +2562,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountLogoutreasonArgs : EventArgs
@@ -2643,7 +2573,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountCommitstatusArgs : EventArgs
@@ -2655,7 +2584,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountSuggestedSkypenameArgs : EventArgs
@@ -2667,7 +2595,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountSkypeoutBalanceCurrencyArgs : EventArgs
@@ -2679,7 +2606,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountSkypeoutBalanceArgs : EventArgs
@@ -2691,7 +2617,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountSkypeoutPrecisionArgs : EventArgs
@@ -2703,7 +2628,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountSkypeinNumbersArgs : EventArgs
@@ -2715,7 +2639,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountCblsyncstatusArgs : EventArgs
@@ -2727,7 +2650,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountOfflineCallforwardArgs : EventArgs
@@ -2739,7 +2661,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountChatPolicyArgs : EventArgs
@@ -2751,7 +2672,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountCyvotraCallPolicyArgs : EventArgs
@@ -2763,7 +2683,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountGenderArgs : EventArgs
@@ -2775,7 +2694,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountLanguagesArgs : EventArgs
@@ -2787,7 +2705,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountCountryArgs : EventArgs
@@ -2799,7 +2716,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountProvinceArgs : EventArgs
@@ -2811,7 +2727,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountCityArgs : EventArgs
@@ -2823,7 +2738,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountPhoneHomeArgs : EventArgs
@@ -2835,7 +2749,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountPhoneOfficeArgs : EventArgs
@@ -2847,7 +2760,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountPhoneMobileArgs : EventArgs
@@ -2859,7 +2771,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountEmailsArgs : EventArgs
@@ -2871,7 +2782,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountHomepageArgs : EventArgs
@@ -2883,7 +2793,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountAboutArgs : EventArgs
@@ -2895,7 +2804,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountProfileTimestampArgs : EventArgs
@@ -2907,7 +2815,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountMoodTextArgs : EventArgs
@@ -2919,7 +2826,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountTimezoneArgs : EventArgs
@@ -2931,7 +2837,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountNrofAuthedBuddiesArgs : EventArgs
@@ -2943,7 +2848,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountAvailabilityArgs : EventArgs
@@ -2955,7 +2859,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountAvatarImageArgs : EventArgs
@@ -2967,7 +2870,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountAvatarTimestampArgs : EventArgs
@@ -2979,7 +2881,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountMoodTimestampArgs : EventArgs
@@ -2991,7 +2892,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
         public class OnAccountRichMoodTextArgs : EventArgs
@@ -3003,7 +2903,6 @@ namespace ValriTec
             {
                 this.sender = sender;
                 this.value = newValue;
-                return;
             }
         }
     }

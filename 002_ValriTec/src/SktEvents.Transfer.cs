@@ -21,11 +21,11 @@ namespace ValriTec
     {
         #region Event class members
 
-        #region OnFileTransferStatus event
+        #region OnTransferStatus event
 
         internal void FireOnTransferStatus(SktTransfer sender, SktTransfer.STATUS value)
         {
-            if (((ehForTransferOnStatus == null)))
+            if (ehForTransferOnStatus == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -34,7 +34,7 @@ namespace ValriTec
 
             SktEvents.OnTransferStatusArgs e = new OnTransferStatusArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferStatusInNewThread));
@@ -43,7 +43,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnStatus, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnStatus, new Object[] { sender, e });
 
 
             }
@@ -53,7 +53,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferFailurereason event
+    #region OnTransferFailurereason event
 
         public event OnTransferFailurereasonHandler OnTransferFailurereason
         {
@@ -61,36 +61,36 @@ namespace ValriTec
             {
 
                 OnTransferFailurereasonHandler oldEventHandler;
-                OnTransferFailurereasonHandler startValue = ehForTransferOnFailurereason;
+                OnTransferFailurereasonHandler current = ehForTransferOnFailurereason;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFailurereasonHandler newEventHandler = (OnTransferFailurereasonHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferFailurereasonHandler oldEventHandler;
-                OnTransferFailurereasonHandler startValue = ehForTransferOnFailurereason;
+                OnTransferFailurereasonHandler current = ehForTransferOnFailurereason;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFailurereasonHandler newEventHandler = (OnTransferFailurereasonHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFailurereasonHandler>(ref ehForTransferOnFailurereason, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -105,7 +105,7 @@ namespace ValriTec
 
         internal void FireOnTransferFailurereason(SktTransfer sender, SktTransfer.FAILUREREASON value)
         {
-            if (((ehForTransferOnFailurereason == null)))
+            if (ehForTransferOnFailurereason == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -114,7 +114,7 @@ namespace ValriTec
 
             SktEvents.OnTransferFailurereasonArgs e = new OnTransferFailurereasonArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferFailurereasonInNewThread));
@@ -123,7 +123,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnFailurereason, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnFailurereason, new Object[] { sender, e });
 
 
             }
@@ -133,7 +133,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferStarttime event
+    #region OnTransferStarttime event
 
         public event OnTransferStarttimeHandler OnTransferStarttime
         {
@@ -141,36 +141,36 @@ namespace ValriTec
             {
 
                 OnTransferStarttimeHandler oldEventHandler;
-                OnTransferStarttimeHandler startValue = ehForTransferOnStarttime;
+                OnTransferStarttimeHandler current = ehForTransferOnStarttime;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferStarttimeHandler newEventHandler = (OnTransferStarttimeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferStarttimeHandler oldEventHandler;
-                OnTransferStarttimeHandler startValue = ehForTransferOnStarttime;
+                OnTransferStarttimeHandler current = ehForTransferOnStarttime;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferStarttimeHandler newEventHandler = (OnTransferStarttimeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferStarttimeHandler>(ref ehForTransferOnStarttime, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -185,7 +185,7 @@ namespace ValriTec
 
         internal void FireOnTransferStarttime(SktTransfer sender, System.DateTime value)
         {
-            if (((ehForTransferOnStarttime == null)))
+            if (ehForTransferOnStarttime == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -194,7 +194,7 @@ namespace ValriTec
 
             SktEvents.OnTransferStarttimeArgs e = new OnTransferStarttimeArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferStarttimeInNewThread));
@@ -203,7 +203,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnStarttime, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnStarttime, new Object[] { sender, e });
 
 
             }
@@ -213,7 +213,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferFinishtime event
+    #region OnTransferFinishtime event
 
         public event OnTransferFinishtimeHandler OnTransferFinishtime
         {
@@ -221,36 +221,36 @@ namespace ValriTec
             {
 
                 OnTransferFinishtimeHandler oldEventHandler;
-                OnTransferFinishtimeHandler startValue = ehForTransferOnFinishtime;
+                OnTransferFinishtimeHandler current = ehForTransferOnFinishtime;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFinishtimeHandler newEventHandler = (OnTransferFinishtimeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferFinishtimeHandler oldEventHandler;
-                OnTransferFinishtimeHandler startValue = ehForTransferOnFinishtime;
+                OnTransferFinishtimeHandler current = ehForTransferOnFinishtime;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFinishtimeHandler newEventHandler = (OnTransferFinishtimeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFinishtimeHandler>(ref ehForTransferOnFinishtime, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -265,7 +265,7 @@ namespace ValriTec
 
         internal void FireOnTransferFinishtime(SktTransfer sender, System.DateTime value)
         {
-            if (((ehForTransferOnFinishtime == null)))
+            if (ehForTransferOnFinishtime == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -274,7 +274,7 @@ namespace ValriTec
 
             SktEvents.OnTransferFinishtimeArgs e = new OnTransferFinishtimeArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferFinishtimeInNewThread));
@@ -283,7 +283,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnFinishtime, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnFinishtime, new Object[] { sender, e });
 
 
             }
@@ -293,7 +293,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferFilepath event
+    #region OnTransferFilepath event
 
         public event OnTransferFilepathHandler OnTransferFilepath
         {
@@ -301,36 +301,36 @@ namespace ValriTec
             {
 
                 OnTransferFilepathHandler oldEventHandler;
-                OnTransferFilepathHandler startValue = ehForTransferOnFilepath;
+                OnTransferFilepathHandler current = ehForTransferOnFilepath;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilepathHandler newEventHandler = (OnTransferFilepathHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferFilepathHandler oldEventHandler;
-                OnTransferFilepathHandler startValue = ehForTransferOnFilepath;
+                OnTransferFilepathHandler current = ehForTransferOnFilepath;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilepathHandler newEventHandler = (OnTransferFilepathHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilepathHandler>(ref ehForTransferOnFilepath, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -345,7 +345,7 @@ namespace ValriTec
 
         internal void FireOnTransferFilepath(SktTransfer sender, string value)
         {
-            if (((ehForTransferOnFilepath == null)))
+            if (ehForTransferOnFilepath == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -354,7 +354,7 @@ namespace ValriTec
 
             SktEvents.OnTransferFilepathArgs e = new OnTransferFilepathArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferFilepathInNewThread));
@@ -363,7 +363,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnFilepath, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnFilepath, new Object[] { sender, e });
 
 
             }
@@ -373,7 +373,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferFilename event
+    #region OnTransferFilename event
 
         public event OnTransferFilenameHandler OnTransferFilename
         {
@@ -381,36 +381,36 @@ namespace ValriTec
             {
 
                 OnTransferFilenameHandler oldEventHandler;
-                OnTransferFilenameHandler startValue = ehForTransferOnFilename;
+                OnTransferFilenameHandler current = ehForTransferOnFilename;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilenameHandler newEventHandler = (OnTransferFilenameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferFilenameHandler oldEventHandler;
-                OnTransferFilenameHandler startValue = ehForTransferOnFilename;
+                OnTransferFilenameHandler current = ehForTransferOnFilename;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilenameHandler newEventHandler = (OnTransferFilenameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilenameHandler>(ref ehForTransferOnFilename, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -425,7 +425,7 @@ namespace ValriTec
 
         internal void FireOnTransferFilename(SktTransfer sender, string value)
         {
-            if (((ehForTransferOnFilename == null)))
+            if (ehForTransferOnFilename == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -434,7 +434,7 @@ namespace ValriTec
 
             SktEvents.OnTransferFilenameArgs e = new OnTransferFilenameArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferFilenameInNewThread));
@@ -443,7 +443,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnFilename, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnFilename, new Object[] { sender, e });
 
 
             }
@@ -453,7 +453,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferFilesize event
+    #region OnTransferFilesize event
 
         public event OnTransferFilesizeHandler OnTransferFilesize
         {
@@ -461,36 +461,36 @@ namespace ValriTec
             {
 
                 OnTransferFilesizeHandler oldEventHandler;
-                OnTransferFilesizeHandler startValue = ehForTransferOnFilesize;
+                OnTransferFilesizeHandler current = ehForTransferOnFilesize;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilesizeHandler newEventHandler = (OnTransferFilesizeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferFilesizeHandler oldEventHandler;
-                OnTransferFilesizeHandler startValue = ehForTransferOnFilesize;
+                OnTransferFilesizeHandler current = ehForTransferOnFilesize;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferFilesizeHandler newEventHandler = (OnTransferFilesizeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferFilesizeHandler>(ref ehForTransferOnFilesize, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -505,7 +505,7 @@ namespace ValriTec
 
         internal void FireOnTransferFilesize(SktTransfer sender, string value)
         {
-            if (((ehForTransferOnFilesize == null)))
+            if (ehForTransferOnFilesize == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -514,7 +514,7 @@ namespace ValriTec
 
             SktEvents.OnTransferFilesizeArgs e = new OnTransferFilesizeArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferFilesizeInNewThread));
@@ -523,7 +523,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnFilesize, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnFilesize, new Object[] { sender, e });
 
 
             }
@@ -533,7 +533,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferBytestransferred event
+    #region OnTransferBytestransferred event
 
         public event OnTransferBytestransferredHandler OnTransferBytestransferred
         {
@@ -541,36 +541,36 @@ namespace ValriTec
             {
 
                 OnTransferBytestransferredHandler oldEventHandler;
-                OnTransferBytestransferredHandler startValue = ehForTransferOnBytestransferred;
+                OnTransferBytestransferredHandler current = ehForTransferOnBytestransferred;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferBytestransferredHandler newEventHandler = (OnTransferBytestransferredHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferBytestransferredHandler oldEventHandler;
-                OnTransferBytestransferredHandler startValue = ehForTransferOnBytestransferred;
+                OnTransferBytestransferredHandler current = ehForTransferOnBytestransferred;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferBytestransferredHandler newEventHandler = (OnTransferBytestransferredHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferBytestransferredHandler>(ref ehForTransferOnBytestransferred, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -585,7 +585,7 @@ namespace ValriTec
 
         internal void FireOnTransferBytestransferred(SktTransfer sender, string value)
         {
-            if (((ehForTransferOnBytestransferred == null)))
+            if (ehForTransferOnBytestransferred == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -594,7 +594,7 @@ namespace ValriTec
 
             SktEvents.OnTransferBytestransferredArgs e = new OnTransferBytestransferredArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferBytestransferredInNewThread));
@@ -603,7 +603,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnBytestransferred, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnBytestransferred, new Object[] { sender, e });
 
 
             }
@@ -613,7 +613,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferBytespersecond event
+    #region OnTransferBytespersecond event
 
         public event OnTransferBytespersecondHandler OnTransferBytespersecond
         {
@@ -621,36 +621,36 @@ namespace ValriTec
             {
 
                 OnTransferBytespersecondHandler oldEventHandler;
-                OnTransferBytespersecondHandler startValue = ehForTransferOnBytespersecond;
+                OnTransferBytespersecondHandler current = ehForTransferOnBytespersecond;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferBytespersecondHandler newEventHandler = (OnTransferBytespersecondHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferBytespersecondHandler oldEventHandler;
-                OnTransferBytespersecondHandler startValue = ehForTransferOnBytespersecond;
+                OnTransferBytespersecondHandler current = ehForTransferOnBytespersecond;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferBytespersecondHandler newEventHandler = (OnTransferBytespersecondHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferBytespersecondHandler>(ref ehForTransferOnBytespersecond, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -665,7 +665,7 @@ namespace ValriTec
 
         internal void FireOnTransferBytespersecond(SktTransfer sender, uint value)
         {
-            if (((ehForTransferOnBytespersecond == null)))
+            if (ehForTransferOnBytespersecond == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -674,7 +674,7 @@ namespace ValriTec
 
             SktEvents.OnTransferBytespersecondArgs e = new OnTransferBytespersecondArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferBytespersecondInNewThread));
@@ -683,7 +683,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnBytespersecond, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnBytespersecond, new Object[] { sender, e });
 
 
             }
@@ -693,7 +693,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferChatmsgGuid event
+    #region OnTransferChatmsgGuid event
 
         public event OnTransferChatmsgGuidHandler OnTransferChatmsgGuid
         {
@@ -701,36 +701,36 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgGuidHandler oldEventHandler;
-                OnTransferChatmsgGuidHandler startValue = ehForTransferOnChatmsgGuid;
+                OnTransferChatmsgGuidHandler current = ehForTransferOnChatmsgGuid;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferChatmsgGuidHandler newEventHandler = (OnTransferChatmsgGuidHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferChatmsgGuidHandler oldEventHandler;
-                OnTransferChatmsgGuidHandler startValue = ehForTransferOnChatmsgGuid;
+                OnTransferChatmsgGuidHandler current = ehForTransferOnChatmsgGuid;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferChatmsgGuidHandler newEventHandler = (OnTransferChatmsgGuidHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgGuidHandler>(ref ehForTransferOnChatmsgGuid, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -745,7 +745,7 @@ namespace ValriTec
 
         internal void FireOnTransferChatmsgGuid(SktTransfer sender, byte [] value)
         {
-            if (((ehForTransferOnChatmsgGuid == null)))
+            if (ehForTransferOnChatmsgGuid == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -754,7 +754,7 @@ namespace ValriTec
 
             SktEvents.OnTransferChatmsgGuidArgs e = new OnTransferChatmsgGuidArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferChatmsgGuidInNewThread));
@@ -763,7 +763,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnChatmsgGuid, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnChatmsgGuid, new Object[] { sender, e });
 
 
             }
@@ -773,7 +773,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferChatmsgIndex event
+    #region OnTransferChatmsgIndex event
 
         public event OnTransferChatmsgIndexHandler OnTransferChatmsgIndex
         {
@@ -781,36 +781,36 @@ namespace ValriTec
             {
 
                 OnTransferChatmsgIndexHandler oldEventHandler;
-                OnTransferChatmsgIndexHandler startValue = ehForTransferOnChatmsgIndex;
+                OnTransferChatmsgIndexHandler current = ehForTransferOnChatmsgIndex;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferChatmsgIndexHandler newEventHandler = (OnTransferChatmsgIndexHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferChatmsgIndexHandler oldEventHandler;
-                OnTransferChatmsgIndexHandler startValue = ehForTransferOnChatmsgIndex;
+                OnTransferChatmsgIndexHandler current = ehForTransferOnChatmsgIndex;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferChatmsgIndexHandler newEventHandler = (OnTransferChatmsgIndexHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferChatmsgIndexHandler>(ref ehForTransferOnChatmsgIndex, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -825,7 +825,7 @@ namespace ValriTec
 
         internal void FireOnTransferChatmsgIndex(SktTransfer sender, uint value)
         {
-            if (((ehForTransferOnChatmsgIndex == null)))
+            if (ehForTransferOnChatmsgIndex == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -834,7 +834,7 @@ namespace ValriTec
 
             SktEvents.OnTransferChatmsgIndexArgs e = new OnTransferChatmsgIndexArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferChatmsgIndexInNewThread));
@@ -843,7 +843,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnChatmsgIndex, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnChatmsgIndex, new Object[] { sender, e });
 
 
             }
@@ -853,7 +853,7 @@ namespace ValriTec
     #endregion 
 
 
-    #region OnFileTransferConvoId event
+    #region OnTransferConvoId event
 
         public event OnTransferConvoIdHandler OnTransferConvoId
         {
@@ -861,36 +861,36 @@ namespace ValriTec
             {
 
                 OnTransferConvoIdHandler oldEventHandler;
-                OnTransferConvoIdHandler startValue = ehForTransferOnConvoId;
+                OnTransferConvoIdHandler current = ehForTransferOnConvoId;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferConvoIdHandler newEventHandler = (OnTransferConvoIdHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnTransferConvoIdHandler oldEventHandler;
-                OnTransferConvoIdHandler startValue = ehForTransferOnConvoId;
+                OnTransferConvoIdHandler current = ehForTransferOnConvoId;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnTransferConvoIdHandler newEventHandler = (OnTransferConvoIdHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnTransferConvoIdHandler>(ref ehForTransferOnConvoId, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -905,7 +905,7 @@ namespace ValriTec
 
         internal void FireOnTransferConvoId(SktTransfer sender, SktConversation value)
         {
-            if (((ehForTransferOnConvoId == null)))
+            if (ehForTransferOnConvoId == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -914,7 +914,7 @@ namespace ValriTec
 
             SktEvents.OnTransferConvoIdArgs e = new OnTransferConvoIdArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnTransferConvoIdInNewThread));
@@ -923,7 +923,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForTransferOnConvoId, new Object[] { sender, e });
+                gui.BeginInvoke(ehForTransferOnConvoId, new Object[] { sender, e });
 
 
             }
@@ -940,36 +940,36 @@ namespace ValriTec
             {
 
                 OnContactTypeHandler oldEventHandler;
-                OnContactTypeHandler startValue = ehForContactOnType;
+                OnContactTypeHandler current = ehForContactOnType;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactTypeHandler newEventHandler = (OnContactTypeHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnContactTypeHandler oldEventHandler;
-                OnContactTypeHandler startValue = ehForContactOnType;
+                OnContactTypeHandler current = ehForContactOnType;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactTypeHandler newEventHandler = (OnContactTypeHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactTypeHandler>(ref ehForContactOnType, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -984,7 +984,7 @@ namespace ValriTec
 
         internal void FireOnContactType(SktContact sender, SktContact.TYPE value)
         {
-            if (((ehForContactOnType == null)))
+            if (ehForContactOnType == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -993,7 +993,7 @@ namespace ValriTec
 
             SktEvents.OnContactTypeArgs e = new OnContactTypeArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnContactTypeInNewThread));
@@ -1002,7 +1002,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForContactOnType, new Object[] { sender, e });
+                gui.BeginInvoke(ehForContactOnType, new Object[] { sender, e });
 
 
             }
@@ -1019,36 +1019,36 @@ namespace ValriTec
             {
 
                 OnContactSkypenameHandler oldEventHandler;
-                OnContactSkypenameHandler startValue = ehForContactOnSkypename;
+                OnContactSkypenameHandler current = ehForContactOnSkypename;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactSkypenameHandler newEventHandler = (OnContactSkypenameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnContactSkypenameHandler oldEventHandler;
-                OnContactSkypenameHandler startValue = ehForContactOnSkypename;
+                OnContactSkypenameHandler current = ehForContactOnSkypename;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactSkypenameHandler newEventHandler = (OnContactSkypenameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactSkypenameHandler>(ref ehForContactOnSkypename, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -1063,7 +1063,7 @@ namespace ValriTec
 
         internal void FireOnContactSkypename(SktContact sender, string value)
         {
-            if (((ehForContactOnSkypename == null)))
+            if (ehForContactOnSkypename == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1072,7 +1072,7 @@ namespace ValriTec
 
             SktEvents.OnContactSkypenameArgs e = new OnContactSkypenameArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnContactSkypenameInNewThread));
@@ -1081,7 +1081,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForContactOnSkypename, new Object[] { sender, e });
+                gui.BeginInvoke(ehForContactOnSkypename, new Object[] { sender, e });
 
 
             }
@@ -1098,36 +1098,36 @@ namespace ValriTec
             {
 
                 OnContactPstnnumberHandler oldEventHandler;
-                OnContactPstnnumberHandler startValue = ehForContactOnPstnnumber;
+                OnContactPstnnumberHandler current = ehForContactOnPstnnumber;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactPstnnumberHandler newEventHandler = (OnContactPstnnumberHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnContactPstnnumberHandler oldEventHandler;
-                OnContactPstnnumberHandler startValue = ehForContactOnPstnnumber;
+                OnContactPstnnumberHandler current = ehForContactOnPstnnumber;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactPstnnumberHandler newEventHandler = (OnContactPstnnumberHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactPstnnumberHandler>(ref ehForContactOnPstnnumber, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -1142,7 +1142,7 @@ namespace ValriTec
 
         internal void FireOnContactPstnnumber(SktContact sender, string value)
         {
-            if (((ehForContactOnPstnnumber == null)))
+            if (ehForContactOnPstnnumber == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1151,7 +1151,7 @@ namespace ValriTec
 
             SktEvents.OnContactPstnnumberArgs e = new OnContactPstnnumberArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnContactPstnnumberInNewThread));
@@ -1160,7 +1160,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForContactOnPstnnumber, new Object[] { sender, e });
+                gui.BeginInvoke(ehForContactOnPstnnumber, new Object[] { sender, e });
 
 
             }
@@ -1177,36 +1177,36 @@ namespace ValriTec
             {
 
                 OnContactFullnameHandler oldEventHandler;
-                OnContactFullnameHandler startValue = ehForContactOnFullname;
+                OnContactFullnameHandler current = ehForContactOnFullname;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactFullnameHandler newEventHandler = (OnContactFullnameHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnContactFullnameHandler oldEventHandler;
-                OnContactFullnameHandler startValue = ehForContactOnFullname;
+                OnContactFullnameHandler current = ehForContactOnFullname;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactFullnameHandler newEventHandler = (OnContactFullnameHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactFullnameHandler>(ref ehForContactOnFullname, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }
@@ -1221,7 +1221,7 @@ namespace ValriTec
 
         internal void FireOnContactFullname(SktContact sender, string value)
         {
-            if (((ehForContactOnFullname == null)))
+            if (ehForContactOnFullname == null)
             {
                 // No one subscribed, hence nothing to do...
                 return;
@@ -1230,7 +1230,7 @@ namespace ValriTec
 
             SktEvents.OnContactFullnameArgs e = new OnContactFullnameArgs(sender, value);
 
-            if ((gui == null))
+            if (gui == null)
             {
 
                 FireCallbackInSeparateThread(e, new ParameterizedThreadStart(OnContactFullnameInNewThread));
@@ -1239,7 +1239,7 @@ namespace ValriTec
             else
             {
 
-                ((Form)(gui)).BeginInvoke(ehForContactOnFullname, new Object[] { sender, e });
+                gui.BeginInvoke(ehForContactOnFullname, new Object[] { sender, e });
 
 
             }
@@ -1256,36 +1256,36 @@ namespace ValriTec
             {
 
                 OnContactBirthdayHandler oldEventHandler;
-                OnContactBirthdayHandler startValue = ehForContactOnBirthday;
+                OnContactBirthdayHandler current = ehForContactOnBirthday;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactBirthdayHandler newEventHandler = (OnContactBirthdayHandler)Delegate.Combine(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
             remove
             {
 
                 OnContactBirthdayHandler oldEventHandler;
-                OnContactBirthdayHandler startValue = ehForContactOnBirthday;
+                OnContactBirthdayHandler current = ehForContactOnBirthday;
 
                 do
                 {
 
-                    oldEventHandler = startValue;
+                    oldEventHandler = current;
 
                     OnContactBirthdayHandler newEventHandler = (OnContactBirthdayHandler)Delegate.Remove(oldEventHandler, value);
 
-                    startValue = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
+                    current = System.Threading.Interlocked.CompareExchange<OnContactBirthdayHandler>(ref ehForContactOnBirthday, newEventHandler, oldEventHandler);
 
-                } while ((startValue != oldEventHandler));
+                } while (current != oldEventHandler);
 
             }
         }

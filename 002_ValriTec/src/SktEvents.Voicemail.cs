@@ -41,27 +41,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPartnerHandleHandler handler = ehForVoicemailOnPartnerHandle;
-				OnVoicemailPartnerHandleHandler handler2;
+				OnVoicemailPartnerHandleHandler current = ehForVoicemailOnPartnerHandle;
+				OnVoicemailPartnerHandleHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPartnerHandleHandler value2 = (OnVoicemailPartnerHandleHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, value2, handler2);
+					expected = current;
+					OnVoicemailPartnerHandleHandler updated = (OnVoicemailPartnerHandleHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailPartnerHandleHandler handler = ehForVoicemailOnPartnerHandle;
-				OnVoicemailPartnerHandleHandler handler2;
+				OnVoicemailPartnerHandleHandler current = ehForVoicemailOnPartnerHandle;
+				OnVoicemailPartnerHandleHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPartnerHandleHandler value2 = (OnVoicemailPartnerHandleHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, value2, handler2);
+					expected = current;
+					OnVoicemailPartnerHandleHandler updated = (OnVoicemailPartnerHandleHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerHandle, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -99,27 +99,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPartnerDispnameHandler handler = ehForVoicemailOnPartnerDispname;
-				OnVoicemailPartnerDispnameHandler handler2;
+				OnVoicemailPartnerDispnameHandler current = ehForVoicemailOnPartnerDispname;
+				OnVoicemailPartnerDispnameHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPartnerDispnameHandler value2 = (OnVoicemailPartnerDispnameHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, value2, handler2);
+					expected = current;
+					OnVoicemailPartnerDispnameHandler updated = (OnVoicemailPartnerDispnameHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailPartnerDispnameHandler handler = ehForVoicemailOnPartnerDispname;
-				OnVoicemailPartnerDispnameHandler handler2;
+				OnVoicemailPartnerDispnameHandler current = ehForVoicemailOnPartnerDispname;
+				OnVoicemailPartnerDispnameHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPartnerDispnameHandler value2 = (OnVoicemailPartnerDispnameHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, value2, handler2);
+					expected = current;
+					OnVoicemailPartnerDispnameHandler updated = (OnVoicemailPartnerDispnameHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPartnerDispname, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -157,27 +157,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailStatusHandler handler = ehForVoicemailOnStatus;
-				OnVoicemailStatusHandler handler2;
+				OnVoicemailStatusHandler current = ehForVoicemailOnStatus;
+				OnVoicemailStatusHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailStatusHandler value2 = (OnVoicemailStatusHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, value2, handler2);
+					expected = current;
+					OnVoicemailStatusHandler updated = (OnVoicemailStatusHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailStatusHandler handler = ehForVoicemailOnStatus;
-				OnVoicemailStatusHandler handler2;
+				OnVoicemailStatusHandler current = ehForVoicemailOnStatus;
+				OnVoicemailStatusHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailStatusHandler value2 = (OnVoicemailStatusHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, value2, handler2);
+					expected = current;
+					OnVoicemailStatusHandler updated = (OnVoicemailStatusHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnStatus, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -215,27 +215,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailFailurereasonHandler handler = ehForVoicemailOnFailurereason;
-				OnVoicemailFailurereasonHandler handler2;
+				OnVoicemailFailurereasonHandler current = ehForVoicemailOnFailurereason;
+				OnVoicemailFailurereasonHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailFailurereasonHandler value2 = (OnVoicemailFailurereasonHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, value2, handler2);
+					expected = current;
+					OnVoicemailFailurereasonHandler updated = (OnVoicemailFailurereasonHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailFailurereasonHandler handler = ehForVoicemailOnFailurereason;
-				OnVoicemailFailurereasonHandler handler2;
+				OnVoicemailFailurereasonHandler current = ehForVoicemailOnFailurereason;
+				OnVoicemailFailurereasonHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailFailurereasonHandler value2 = (OnVoicemailFailurereasonHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, value2, handler2);
+					expected = current;
+					OnVoicemailFailurereasonHandler updated = (OnVoicemailFailurereasonHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnFailurereason, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -273,27 +273,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailSubjectHandler handler = ehForVoicemailOnSubject;
-				OnVoicemailSubjectHandler handler2;
+				OnVoicemailSubjectHandler current = ehForVoicemailOnSubject;
+				OnVoicemailSubjectHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailSubjectHandler value2 = (OnVoicemailSubjectHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, value2, handler2);
+					expected = current;
+					OnVoicemailSubjectHandler updated = (OnVoicemailSubjectHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailSubjectHandler handler = ehForVoicemailOnSubject;
-				OnVoicemailSubjectHandler handler2;
+				OnVoicemailSubjectHandler current = ehForVoicemailOnSubject;
+				OnVoicemailSubjectHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailSubjectHandler value2 = (OnVoicemailSubjectHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, value2, handler2);
+					expected = current;
+					OnVoicemailSubjectHandler updated = (OnVoicemailSubjectHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnSubject, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -331,27 +331,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailTimestampHandler handler = ehForVoicemailOnTimestamp;
-				OnVoicemailTimestampHandler handler2;
+				OnVoicemailTimestampHandler current = ehForVoicemailOnTimestamp;
+				OnVoicemailTimestampHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailTimestampHandler value2 = (OnVoicemailTimestampHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, value2, handler2);
+					expected = current;
+					OnVoicemailTimestampHandler updated = (OnVoicemailTimestampHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailTimestampHandler handler = ehForVoicemailOnTimestamp;
-				OnVoicemailTimestampHandler handler2;
+				OnVoicemailTimestampHandler current = ehForVoicemailOnTimestamp;
+				OnVoicemailTimestampHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailTimestampHandler value2 = (OnVoicemailTimestampHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, value2, handler2);
+					expected = current;
+					OnVoicemailTimestampHandler updated = (OnVoicemailTimestampHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnTimestamp, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -389,27 +389,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailDurationHandler handler = ehForVoicemailOnDuration;
-				OnVoicemailDurationHandler handler2;
+				OnVoicemailDurationHandler current = ehForVoicemailOnDuration;
+				OnVoicemailDurationHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailDurationHandler value2 = (OnVoicemailDurationHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, value2, handler2);
+					expected = current;
+					OnVoicemailDurationHandler updated = (OnVoicemailDurationHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailDurationHandler handler = ehForVoicemailOnDuration;
-				OnVoicemailDurationHandler handler2;
+				OnVoicemailDurationHandler current = ehForVoicemailOnDuration;
+				OnVoicemailDurationHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailDurationHandler value2 = (OnVoicemailDurationHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, value2, handler2);
+					expected = current;
+					OnVoicemailDurationHandler updated = (OnVoicemailDurationHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnDuration, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -447,27 +447,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailAllowedDurationHandler handler = ehForVoicemailOnAllowedDuration;
-				OnVoicemailAllowedDurationHandler handler2;
+				OnVoicemailAllowedDurationHandler current = ehForVoicemailOnAllowedDuration;
+				OnVoicemailAllowedDurationHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailAllowedDurationHandler value2 = (OnVoicemailAllowedDurationHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, value2, handler2);
+					expected = current;
+					OnVoicemailAllowedDurationHandler updated = (OnVoicemailAllowedDurationHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailAllowedDurationHandler handler = ehForVoicemailOnAllowedDuration;
-				OnVoicemailAllowedDurationHandler handler2;
+				OnVoicemailAllowedDurationHandler current = ehForVoicemailOnAllowedDuration;
+				OnVoicemailAllowedDurationHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailAllowedDurationHandler value2 = (OnVoicemailAllowedDurationHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, value2, handler2);
+					expected = current;
+					OnVoicemailAllowedDurationHandler updated = (OnVoicemailAllowedDurationHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnAllowedDuration, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -505,27 +505,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailPlaybackProgressHandler handler = ehForVoicemailOnPlaybackProgress;
-				OnVoicemailPlaybackProgressHandler handler2;
+				OnVoicemailPlaybackProgressHandler current = ehForVoicemailOnPlaybackProgress;
+				OnVoicemailPlaybackProgressHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPlaybackProgressHandler value2 = (OnVoicemailPlaybackProgressHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, value2, handler2);
+					expected = current;
+					OnVoicemailPlaybackProgressHandler updated = (OnVoicemailPlaybackProgressHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailPlaybackProgressHandler handler = ehForVoicemailOnPlaybackProgress;
-				OnVoicemailPlaybackProgressHandler handler2;
+				OnVoicemailPlaybackProgressHandler current = ehForVoicemailOnPlaybackProgress;
+				OnVoicemailPlaybackProgressHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailPlaybackProgressHandler value2 = (OnVoicemailPlaybackProgressHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, value2, handler2);
+					expected = current;
+					OnVoicemailPlaybackProgressHandler updated = (OnVoicemailPlaybackProgressHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnPlaybackProgress, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -563,27 +563,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailConvoIdHandler handler = ehForVoicemailOnConvoId;
-				OnVoicemailConvoIdHandler handler2;
+				OnVoicemailConvoIdHandler current = ehForVoicemailOnConvoId;
+				OnVoicemailConvoIdHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailConvoIdHandler value2 = (OnVoicemailConvoIdHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, value2, handler2);
+					expected = current;
+					OnVoicemailConvoIdHandler updated = (OnVoicemailConvoIdHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailConvoIdHandler handler = ehForVoicemailOnConvoId;
-				OnVoicemailConvoIdHandler handler2;
+				OnVoicemailConvoIdHandler current = ehForVoicemailOnConvoId;
+				OnVoicemailConvoIdHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailConvoIdHandler value2 = (OnVoicemailConvoIdHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, value2, handler2);
+					expected = current;
+					OnVoicemailConvoIdHandler updated = (OnVoicemailConvoIdHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnConvoId, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -621,27 +621,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnVoicemailChatmsgGuidHandler handler = ehForVoicemailOnChatmsgGuid;
-				OnVoicemailChatmsgGuidHandler handler2;
+				OnVoicemailChatmsgGuidHandler current = ehForVoicemailOnChatmsgGuid;
+				OnVoicemailChatmsgGuidHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailChatmsgGuidHandler value2 = (OnVoicemailChatmsgGuidHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, value2, handler2);
+					expected = current;
+					OnVoicemailChatmsgGuidHandler updated = (OnVoicemailChatmsgGuidHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnVoicemailChatmsgGuidHandler handler = ehForVoicemailOnChatmsgGuid;
-				OnVoicemailChatmsgGuidHandler handler2;
+				OnVoicemailChatmsgGuidHandler current = ehForVoicemailOnChatmsgGuid;
+				OnVoicemailChatmsgGuidHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnVoicemailChatmsgGuidHandler value2 = (OnVoicemailChatmsgGuidHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, value2, handler2);
+					expected = current;
+					OnVoicemailChatmsgGuidHandler updated = (OnVoicemailChatmsgGuidHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForVoicemailOnChatmsgGuid, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -679,27 +679,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferTypeHandler handler = ehForTransferOnType;
-				OnTransferTypeHandler handler2;
+				OnTransferTypeHandler current = ehForTransferOnType;
+				OnTransferTypeHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferTypeHandler value2 = (OnTransferTypeHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnType, value2, handler2);
+					expected = current;
+					OnTransferTypeHandler updated = (OnTransferTypeHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnType, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnTransferTypeHandler handler = ehForTransferOnType;
-				OnTransferTypeHandler handler2;
+				OnTransferTypeHandler current = ehForTransferOnType;
+				OnTransferTypeHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferTypeHandler value2 = (OnTransferTypeHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnType, value2, handler2);
+					expected = current;
+					OnTransferTypeHandler updated = (OnTransferTypeHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnType, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -737,27 +737,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferPartnerHandleHandler handler = ehForTransferOnPartnerHandle;
-				OnTransferPartnerHandleHandler handler2;
+				OnTransferPartnerHandleHandler current = ehForTransferOnPartnerHandle;
+				OnTransferPartnerHandleHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferPartnerHandleHandler value2 = (OnTransferPartnerHandleHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, value2, handler2);
+					expected = current;
+					OnTransferPartnerHandleHandler updated = (OnTransferPartnerHandleHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnTransferPartnerHandleHandler handler = ehForTransferOnPartnerHandle;
-				OnTransferPartnerHandleHandler handler2;
+				OnTransferPartnerHandleHandler current = ehForTransferOnPartnerHandle;
+				OnTransferPartnerHandleHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferPartnerHandleHandler value2 = (OnTransferPartnerHandleHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, value2, handler2);
+					expected = current;
+					OnTransferPartnerHandleHandler updated = (OnTransferPartnerHandleHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnPartnerHandle, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -795,27 +795,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferPartnerDispnameHandler handler = ehForTransferOnPartnerDispname;
-				OnTransferPartnerDispnameHandler handler2;
+				OnTransferPartnerDispnameHandler current = ehForTransferOnPartnerDispname;
+				OnTransferPartnerDispnameHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferPartnerDispnameHandler value2 = (OnTransferPartnerDispnameHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, value2, handler2);
+					expected = current;
+					OnTransferPartnerDispnameHandler updated = (OnTransferPartnerDispnameHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnTransferPartnerDispnameHandler handler = ehForTransferOnPartnerDispname;
-				OnTransferPartnerDispnameHandler handler2;
+				OnTransferPartnerDispnameHandler current = ehForTransferOnPartnerDispname;
+				OnTransferPartnerDispnameHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferPartnerDispnameHandler value2 = (OnTransferPartnerDispnameHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, value2, handler2);
+					expected = current;
+					OnTransferPartnerDispnameHandler updated = (OnTransferPartnerDispnameHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnPartnerDispname, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>
@@ -853,27 +853,27 @@ namespace ValriTec
 		{
 			add
 			{
-				OnTransferStatusHandler handler = ehForTransferOnStatus;
-				OnTransferStatusHandler handler2;
+				OnTransferStatusHandler current = ehForTransferOnStatus;
+				OnTransferStatusHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferStatusHandler value2 = (OnTransferStatusHandler)Delegate.Combine(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnStatus, value2, handler2);
+					expected = current;
+					OnTransferStatusHandler updated = (OnTransferStatusHandler)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnStatus, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 			remove
 			{
-				OnTransferStatusHandler handler = ehForTransferOnStatus;
-				OnTransferStatusHandler handler2;
+				OnTransferStatusHandler current = ehForTransferOnStatus;
+				OnTransferStatusHandler expected;
 				do
 				{
-					handler2 = handler;
-					OnTransferStatusHandler value2 = (OnTransferStatusHandler)Delegate.Remove(handler2, value);
-					handler = Interlocked.CompareExchange(ref ehForTransferOnStatus, value2, handler2);
+					expected = current;
+					OnTransferStatusHandler updated = (OnTransferStatusHandler)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange(ref ehForTransferOnStatus, updated, expected);
 				}
-				while (handler != handler2);
+				while (current != expected);
 			}
 		}
 		/// <summary>

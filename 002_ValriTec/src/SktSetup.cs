@@ -17,11 +17,3 @@ namespace ValriTec
         internal const int CPO_END_OF_EVENT_PARAMETERS = 122;
     }
 }
-
-namespace ValriTec.Builtins
-{
-}
-
-namespace ValriTec.Defines
-{
-}
