@@ -1,6 +1,6 @@
 // The Cyvotra runtime stand-in's audio and video side: the devices it reports, the sound devices chosen, and the videos
 // of call participants, whose generated frames it draws into each renderer's shared mapping (frame layout at the top of
-// 002_ValriTec/src/SktVideoRenderer.cs) through the kernel32 stand-in, plugins/libkernel32.so (ValriTecRuntime.csproj).
+// ValriTec/src/SktVideoRenderer.cs) through the kernel32 stand-in, plugins/libkernel32.so (ValriTecRuntime.csproj).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

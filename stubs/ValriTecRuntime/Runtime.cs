@@ -1,7 +1,7 @@
 /*
  * Stands in for the Cyvotra runtime host program (plugins/windows-x86-valritec.exe) that ValriTec's
  * SktCyvotra talks to. Listens on 127.0.0.1:8963 (first argument: another port) with TLS (plugins/ISIM.pfx)
- * and speaks the wire format written at the top of 002_ValriTec/src/SktTransport.cs. One shared world for
+ * and speaks the wire format written at the top of ValriTec/src/SktTransport.cs. One shared world for
  * every connected client, read from accounts.txt beside the program (its format is written at its top):
  * logins, buddies and authorisation requests, presence, profile texts, avatars, dialogs and conferences,
  * messages (and their edits), typing, contact searches, calls (ringing, live sessions, mute), conferences spawned from
@@ -73,7 +73,7 @@ namespace ValriTecRuntime
 
     static class Program
     {
-        // ids of the wrapper (002_ValriTec/src)
+        // ids of the wrapper (ValriTec/src)
         public const uint SEARCH = 1, CONTACT = 2, ACCOUNT = 5, TRANSFER = 6, MESSAGE = 9, GROUP = 10, VIDEO = 11, CONVERSATION = 18, PARTICIPANT = 19;
         public const uint P_SKYPENAME = 4, P_FULLNAME = 5, P_CITY = 12, P_EMAILS = 16, P_ABOUT = 18, P_RECEIVED_AUTHREQUEST = 20;
         public const uint P_DISPLAYNAME = 21, P_GIVEN_AUTHLEVEL = 23, P_MOOD_TEXT = 26, P_AVAILABILITY = 34, P_AVATAR_IMAGE = 37;
