@@ -1,6 +1,6 @@
 /*
  * Stands in for the Windows DLLs user32 and kernel32 under Mono on Linux: the functions that
- * 001_ISIM and ValriTec P/Invoke. Built twice by 001_ISIM/ISIM.csproj into the output folder:
+ * ISIM and ValriTec P/Invoke. Built twice by ISIM/ISIM.csproj into the output folder:
  *   gcc -shared -fPIC -DUSER32 win32.c -o libuser32.so -lX11 -lXss
  *   gcc -shared -fPIC -DKERNEL32 win32.c -o libkernel32.so
  * user32: GetLastInputInfo reports the real X11 idle time (XScreenSaver extension of $DISPLAY);
